@@ -1,6 +1,6 @@
 namespace PlayerIOClient.Internal
 {
-	internal class OneScoreValue : PlayerIOClient.OneScoreValue {
+	internal class OneScoreValueOut : PlayerIOClient.OneScoreValue {
 		
 		private int score;
 		
@@ -29,7 +29,7 @@ namespace PlayerIOClient.Internal
 		/**
 			Instantiate a instance of this type through this constructor
 		*/
-		public OneScoreValue(Channel.OneScoreValue item) {
+		public OneScoreValueOut(Channel.OneScoreValue item) {
 			// A null item does not throw. It leaves Score and TopRank at 0 and Percentile at 0.0.
 			if(item != null)
 			{

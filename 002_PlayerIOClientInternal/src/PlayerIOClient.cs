@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace PlayerIOClient.Internal
 {
-	public abstract partial class PlayerIOClient
+	public abstract partial class PlayerIOClientChannel
 	{
 		/// <summary>
 		/// Achievements of a single entry in a batch result.
@@ -40,7 +40,7 @@ namespace PlayerIOClient.Internal
 		/// Caller for the GetProgressForUsers call.
 		/// </summary>
 		public abstract class GetProgressForUsersCaller<T> {
-			public global::PlayerIOClient.Internal.PlayerIOClient Channel;
+			public global::PlayerIOClient.Internal.PlayerIOClientChannel Channel;
 			private Callback<T> onSuccess;
 			
 			//User Input
@@ -278,7 +278,7 @@ namespace PlayerIOClient.Internal
 		/// Caller for the SetOneAchievementProgress call.
 		/// </summary>
 		public abstract class SetOneAchievementProgressCaller<T> {
-			public global::PlayerIOClient.Internal.PlayerIOClient Channel;
+			public global::PlayerIOClient.Internal.PlayerIOClientChannel Channel;
 			private Callback<T> onSuccess;
 			
 			//User Input
@@ -491,7 +491,7 @@ namespace PlayerIOClient.Internal
 		/// Caller for the IncrementOneAchievementProgress call.
 		/// </summary>
 		public abstract class IncrementOneAchievementProgressCaller<T> {
-			public global::PlayerIOClient.Internal.PlayerIOClient Channel;
+			public global::PlayerIOClient.Internal.PlayerIOClientChannel Channel;
 			private Callback<T> onSuccess;
 			
 			//User Input
@@ -699,7 +699,7 @@ namespace PlayerIOClient.Internal
 		/// Caller for the CompleteOneAchievement call.
 		/// </summary>
 		public abstract class CompleteOneAchievementCaller<T> {
-			public global::PlayerIOClient.Internal.PlayerIOClient Channel;
+			public global::PlayerIOClient.Internal.PlayerIOClientChannel Channel;
 			private Callback<T> onSuccess;
 			
 			//User Input
@@ -889,7 +889,7 @@ namespace PlayerIOClient.Internal
 		/// Caller for the UnlockOneAchievement call.
 		/// </summary>
 		public abstract class UnlockOneAchievementCaller<T> {
-			public global::PlayerIOClient.Internal.PlayerIOClient Channel;
+			public global::PlayerIOClient.Internal.PlayerIOClientChannel Channel;
 			private Callback<T> onSuccess;
 			
 			//User Input
@@ -1033,7 +1033,7 @@ namespace PlayerIOClient.Internal
 		/// Caller for the GetAchievementProgress call.
 		/// </summary>
 		public abstract class GetAchievementProgressCaller<T> {
-			public global::PlayerIOClient.Internal.PlayerIOClient Channel;
+			public global::PlayerIOClient.Internal.PlayerIOClientChannel Channel;
 			private Callback<T> onSuccess;
 			
 			//User Conversion

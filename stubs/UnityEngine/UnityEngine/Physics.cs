@@ -1,0 +1,81 @@
+// Stand-in for UnityEngine's physics (Rigidbody, Rigidbody2D, the 2D colliders, Physics, Physics2D): nothing moves or
+// collides. Physics2D.Raycast finds only the object the host clicks, in the frame of the click.
+using StandIn;
+
+namespace UnityEngine
+{
+	public class Rigidbody : Component
+	{
+		public void AddForce(Vector3 force) { }
+	}
+
+	public class Rigidbody2D : Component
+	{
+		public float angularVelocity { get; set; }
+		public float gravityScale { get; set; } = 1f;
+
+		public void AddForce(Vector2 force) { }
+		public void AddForceAtPosition(Vector2 force, Vector2 position) { }
+		public void AddTorque(float torque) { }
+	}
+
+	public class Collider2D : Behaviour
+	{
+		public Vector2 offset { get; set; }
+
+		internal virtual Vector2 Size => Vector2.zero;
+
+		/// <summary>Centred on the object plus the offset, sized by the collider's size and the object's scale.</summary>
+		public Bounds bounds
+		{
+			get
+			{
+				Vector3 s = Size;
+				s.Scale(transform.lossyScale);
+				return new Bounds(transform.TransformPoint(offset), s);
+			}
+		}
+	}
+
+	public class BoxCollider2D : Collider2D
+	{
+		public Vector2 size { get; set; } = new Vector2(1f, 1f);
+
+		internal override Vector2 Size => size;
+	}
+
+	public class CircleCollider2D : Collider2D
+	{
+	}
+
+	public class EdgeCollider2D : Collider2D
+	{
+		public Vector2[] points { get; set; }
+	}
+
+	public static class Physics
+	{
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
+		{
+			hitInfo = new RaycastHit();
+			return false;
+		}
+	}
+
+	public static class Physics2D
+	{
+		/// <summary>The clicked object's collider when the point lies in it during the click's frame; else no hit.</summary>
+		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction)
+		{
+			var go = Engine.clicked;
+			var col = go == null ? null : go.GetExisting(typeof(Collider2D)) as Collider2D;
+			if (col != null)
+			{
+				Bounds b = col.bounds;
+				if (System.Math.Abs(origin.x - b.center.x) <= b.size.x / 2f + 0.01f && System.Math.Abs(origin.y - b.center.y) <= b.size.y / 2f + 0.01f)
+					return new RaycastHit2D { collider = col };
+			}
+			return new RaycastHit2D();
+		}
+	}
+}
