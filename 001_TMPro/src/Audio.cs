@@ -201,7 +201,7 @@ public class Audio : kMonoBehaviour {
     /// scales by the music slider instead of the sound slider, which is how victory themes follow
     /// music volume.
     /// </summary>
-    public static AudioSource Play(AudioClip clip, Vector3 position, float volume = 1, float pitch = 1, bool useMusicVol = false) {
+    public static AudioSource Play(AudioClip clip, Vector3 position = default, float volume = 1, float pitch = 1, bool useMusicVol = false) {
         GameObject go = new GameObject();
         AudioSource source = go.AddComponent<AudioSource>();
         source.clip = clip;

@@ -6,7 +6,7 @@ using UnityEngine;
 public class ChallengeCenter
 {
     public bool STEAM_ACH_LOADED;
-    protected Callback<UserStatsReceived_t> SteamUserStatsReceived;
+    protected Steamworks.Callback<UserStatsReceived_t> SteamUserStatsReceived;
 
     public ChallengeCenter() {
         Thread statThread = new Thread(delegate () {
@@ -16,7 +16,7 @@ public class ChallengeCenter
     }
 
     private void RequestSteamStats() {
-        this.SteamUserStatsReceived = Callback<UserStatsReceived_t>.Create(new Callback<UserStatsReceived_t>.DispatchDelegate(this.OnSteamUserStatsReceived));
+        this.SteamUserStatsReceived = Steamworks.Callback<UserStatsReceived_t>.Create(new Steamworks.Callback<UserStatsReceived_t>.DispatchDelegate(this.OnSteamUserStatsReceived));
         SteamUserStats.RequestCurrentStats();
     }
 

@@ -26,7 +26,7 @@ public class Expl : kMonoBehaviour {
 		
 		this.expl = e;
 		life = e.endTick - e.startTick;
-		pos = new Vector2(e.X, e.Y);
+		pos = new Vector2((float)e.X, (float)e.Y);
 		// A radius of 50 gives scale 1 for the circle; the particle effect uses 100 as its unit
 		// size instead.
 		transform.localScale = new Vector3(e.rad / 50f, e.rad / 50f, 1);

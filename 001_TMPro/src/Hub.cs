@@ -10,6 +10,7 @@ using System.Linq;
 public class Hub : MonoBehaviour
 {
     public static GameObject prefab;
+    public static class Menu { public const int ACCT = 1, GEARS = 8; }
     public GameObject hubTabPrefab;
 
     public static Hub hub = null;

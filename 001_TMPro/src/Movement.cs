@@ -28,7 +28,7 @@ public static class Movement
 			bool flag = false;
 			if (Movement.canMove() && !GameChatBox.instance.showingChat)
 			{
-				if (Input.GetKey(KeyCode.A) || (ControllerMap_Game.group == ControlGroup.A && GamePad.GetAxis(GamePad.Axis.LeftStick, true, false).x < -0.5f))
+				if (Input.GetKey(KeyCode.A) || (ControllerMap_Game.group == ControllerMap_Game.Group.TANK && GamePad.GetAxis(GamePad.Axis.LeftStick, true, false).x < -0.5f))
 				{
 					float num = (float)Movement.generateXSpeed(Game.round.me.x, Game.round.me.speed, Game.round.me.traction, true, true);
 					// Left rounds the target down and right rounds it up, so the reachability
@@ -43,7 +43,7 @@ public static class Movement
 				}
 				else
 				{
-					if (Input.GetKey(KeyCode.D) || (ControllerMap_Game.group == ControlGroup.A && GamePad.GetAxis(GamePad.Axis.LeftStick, true, false).x > 0.5f))
+					if (Input.GetKey(KeyCode.D) || (ControllerMap_Game.group == ControllerMap_Game.Group.TANK && GamePad.GetAxis(GamePad.Axis.LeftStick, true, false).x > 0.5f))
 					{
 						float num2 = (float)Movement.generateXSpeed(Game.round.me.x, Game.round.me.speed, Game.round.me.traction, false, true);
 						if (num2 > 0f && Movement.CanGetToInt(Mathf.CeilToInt(Game.round.me.x + num2), false))

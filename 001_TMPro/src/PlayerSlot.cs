@@ -182,11 +182,11 @@ public class PlayerSlot : kMonoBehaviour {
 			if (pl.team == team)
 				num++;
 				
-		foreach (AIInfo ai in Game.ais)
+		foreach (AI ai in Game.ais)
 			if (ai.team == team)
 				num++;
 				
-		foreach (Game.AdditionalTankInfo info in Game.additionalTanks)
+		foreach (AdditionalTank info in Game.additionalTanks)
 			if (info.team == team)
 				num++;
 				

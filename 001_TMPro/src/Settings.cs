@@ -12,6 +12,7 @@ public class Settings {
     public static bool gpad;
     public static string partCode;
     public static string victorySong;
+    public enum MUSIC_STATES { NO_MUSIC, REGULAR_GAME, INITIATION_GAME }
 
     public static HubSetting[] settings = new HubSetting[]{
 			new HubSetting("musicvol", "Music Volume", new string[]{"0%", "10%", "20%", "30%", "40%", "50%", "60%", "70%", "80%", "90%", "100%"}, () => {

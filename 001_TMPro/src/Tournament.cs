@@ -22,7 +22,8 @@ public class TourneyMatch
 	public enum TourneyMatchState{
 		WAITING,
 		STARTED,
-		FINISHED
+		FINISHED,
+		UPCOMING
 	}
 	
 	public TourneyTeam t1;

@@ -11,7 +11,7 @@ public class WeaponDef
     public int index;
     public bool NEW;
 
-	public WeaponDef(string n, string c, int l, string d, int avgDmg) {
+	public WeaponDef(string n, string c, int l, string d = "", int avgDmg = 0) {
 		name = n;
 		className = c;
 		lvlMod = l;

@@ -1,5 +1,5 @@
-// The web API channel under its many names: the abstract Call each piece's callers use, and the
-// members of Channel and RemoteServices the pieces expect. The concrete transport is not here.
+// The web API channel under its many names: the Call each piece's callers use, forwarding to the one
+// transport (WebTransport.cs), and the members of Channel and RemoteServices the pieces expect.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -14,8 +14,10 @@ namespace PlayerIOClient.Internal
 	/// <summary>A call of the web API: args under a method id, the decoded reply or an error E.</summary>
 	public abstract class ProtoChannel
 	{
-		public abstract O Call<A, O, E>(int method, A args) where A : IProtoMessage, new() where O : IProtoMessage, new() where E : Exception;
-		public abstract void Call<A, O, E>(int method, A args, Callback<O> success, Callback<E> error) where A : IProtoMessage, new() where O : IProtoMessage, new() where E : Exception;
+		internal Http.WebTransport Transport;
+
+		public virtual O Call<A, O, E>(int method, A args) where A : IProtoMessage, new() where O : IProtoMessage, new() where E : Exception { return Transport.Call<A, O, E>(method, args); }
+		public virtual void Call<A, O, E>(int method, A args, Callback<O> success, Callback<E> error) where A : IProtoMessage, new() where O : IProtoMessage, new() where E : Exception { Transport.Call(method, args, success, error); }
 	}
 
 	public abstract partial class identifier115 : ProtoChannel { }
@@ -32,12 +34,13 @@ namespace PlayerIOClient.Internal
 	public abstract partial class Channel
 	{
 		protected string endpointUrl;
+		internal Http.WebTransport Transport;
 
-		public abstract O Call<A, O, E>(int method, A args) where A : Message, new() where O : Message, new() where E : Exception;
-		public abstract void Call<A, O, E>(int method, A args, Callback<O> success, Callback<E> error) where A : Message, new() where O : Message, new() where E : Exception;
+		public virtual O Call<A, O, E>(int method, A args) where A : Message, new() where O : Message, new() where E : Exception { return Transport.Call<A, O, E>(method, args); }
+		public virtual void Call<A, O, E>(int method, A args, Callback<O> success, Callback<E> error) where A : Message, new() where O : Message, new() where E : Exception { Transport.Call(method, args, success, error); }
 
 		/// <summary>The token sent with every request; replies may replace it.</summary>
-		public abstract string playerToken { get; set; }
+		public virtual string playerToken { get { return Transport.Token; } set { Transport.Token = value; } }
 
 		public string Token { get { return playerToken; } }
 
@@ -105,6 +108,24 @@ namespace PlayerIOClient.Internal.Http
 		{
 			var data = ProtoSerializer.Serialize(args);
 			return data.Length > 0 ? data : new byte[] { 0 };
+		}
+
+		/// <summary>A whole reply: the token when one is handed out, the status, the body.</summary>
+		public static byte[] Reply(string token, bool isError, IProtoMessage body)
+		{
+			var reply = new MemoryStream();
+			reply.WriteByte((byte)(token != null ? 1 : 0));
+			if (token != null)
+			{
+				var data = Encoding.UTF8.GetBytes(token);
+				reply.WriteByte((byte)(data.Length >> 8));
+				reply.WriteByte((byte)data.Length);
+				reply.Write(data, 0, data.Length);
+			}
+			reply.WriteByte((byte)(isError ? 1 : 0));
+			var bytes = ProtoSerializer.Serialize(body);
+			reply.Write(bytes, 0, bytes.Length);
+			return reply.ToArray();
 		}
 
 		/// <summary>Reads the header off the reply; true when the body is an error. token is the

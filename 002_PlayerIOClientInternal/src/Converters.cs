@@ -32,6 +32,43 @@ namespace PlayerIOClient.Internal
 			return rooms?.Select(r => new RoomInfo { Id = r.Id, RoomType = r.RoomType, OnlineUsers = r.OnlineUsers, RoomData = Convert(r.RoomData) ?? new Dictionary<string, string>() }).ToArray();
 		}
 
+		/// <summary>A BigDB value as stored on the wire: string, int, uint, long, bool, float,
+		/// double, byte[] or DateTime (as milliseconds since 1970).</summary>
+		public static identifier115.identifier247 ToValue(object value)
+		{
+			switch (value)
+			{
+				case string v: return new identifier115.identifier247 { identifier248 = identifier115.identifier270.String, identifier249 = v };
+				case int v: return new identifier115.identifier247 { identifier248 = identifier115.identifier270.Int, identifier250 = v };
+				case uint v: return new identifier115.identifier247 { identifier248 = identifier115.identifier270.UInt, identifier251 = v };
+				case long v: return new identifier115.identifier247 { identifier248 = identifier115.identifier270.Long, identifier252 = v };
+				case bool v: return new identifier115.identifier247 { identifier248 = identifier115.identifier270.Bool, identifier253 = v };
+				case float v: return new identifier115.identifier247 { identifier248 = identifier115.identifier270.Float, identifier254 = v };
+				case double v: return new identifier115.identifier247 { identifier248 = identifier115.identifier270.Double, identifier255 = v };
+				case byte[] v: return new identifier115.identifier247 { identifier248 = identifier115.identifier270.ByteArray, identifier256 = v };
+				case DateTime v: return new identifier115.identifier247 { identifier248 = identifier115.identifier270.DateTime, identifier257 = new DateTimeOffset(v.ToUniversalTime()).ToUnixTimeMilliseconds() };
+				default: throw new ArgumentException("BigDB can't store " + (value == null ? "null" : value.GetType().Name));
+			}
+		}
+
+		/// <summary>The value ToValue stored; null for arrays and objects.</summary>
+		public static object FromValue(identifier115.identifier247 value)
+		{
+			switch (value.identifier248)
+			{
+				case identifier115.identifier270.String: return value.identifier249;
+				case identifier115.identifier270.Int: return value.identifier250;
+				case identifier115.identifier270.UInt: return value.identifier251;
+				case identifier115.identifier270.Long: return value.identifier252;
+				case identifier115.identifier270.Bool: return value.identifier253;
+				case identifier115.identifier270.Float: return value.identifier254;
+				case identifier115.identifier270.Double: return value.identifier255;
+				case identifier115.identifier270.ByteArray: return value.identifier256;
+				case identifier115.identifier270.DateTime: return DateTimeOffset.FromUnixTimeMilliseconds(value.identifier257).UtcDateTime;
+				default: return null;
+			}
+		}
+
 		public static List<O> ConvertAll<I, O>(I[] items, Func<I, O> convert) { return items?.Select(convert).ToList(); }
 
 		/// <summary>The payload of an item to buy; a BuyItemInfo carries its key only.</summary>

@@ -52,7 +52,7 @@ namespace Tests.Library
 			// Field 1 (RoomType, a string) sent as a varint.
 			var body = new MemoryStream(new byte[] { 0x08, 0x01 });
 
-			Assert.Throws<ProtocolBuffersErrors.InvalidPacketException>(() => ProtoSerializer.Deserialize<Multiplayer.ListRoomsMessage>(body));
+			Assert.Throws<ProtocolBuffersErrors.InvalidPacketException>(() => ProtoSerializer.Deserialize<PlayerIOClient.Internal.Multiplayer.ListRoomsMessage>(body));
 		}
 
 		[Fact]

@@ -48,5 +48,13 @@ namespace UnityEngine
 		LeftArrow = 276,
 		RightShift = 303,
 		LeftShift = 304,
+		JoystickButton0 = 330,
+		JoystickButton1 = 331,
+		JoystickButton2 = 332,
+		JoystickButton3 = 333,
+		JoystickButton4 = 334,
+		JoystickButton5 = 335,
+		JoystickButton6 = 336,
+		JoystickButton7 = 337,
 	}
 }
