@@ -1,20 +1,15 @@
 using UnityEngine;
 
 /// <summary>
-/// Marksman: free for all, single shots and no HP; accurate hits score points over a fixed five
-/// turns (the lobby shows "5T" for it).
+/// Marksman: scored as Points (no HP, damage earns points), but free for all with single shots,
+/// and always five turns (the lobby shows "5T" for it).
 /// </summary>
-public class GM_Marksman : GameMode {
+public class GM_Marksman : GM_Points {
 	
-	public static string _key = "mk";
-	public static string _briefRules = "LAND THE MOST ACCURATE SHOTS";
-	public static string _tooltip = "EVERY HIT SCORES POINTS, AND THE CLOSER THE BETTER - MOST POINTS AFTER 5 TURNS WINS!";
+	public static new string _key = "mk";
+	public static new string _briefRules = "LAND THE MOST ACCURATE SHOTS";
+	public static new string _tooltip = "EVERY HIT SCORES POINTS, AND THE CLOSER THE BETTER - MOST POINTS AFTER 5 TURNS WINS!";
 	
-    public GM_Marksman() {
-        useHP = false;
-        usePts = true;
-		resultsStyle = "pt";
-    }
     public override string key {
         get {
             return _key;
