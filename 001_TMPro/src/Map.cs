@@ -71,10 +71,10 @@ public static class Map {
 	}
 
 	/// <summary>
-	/// A gradient theme colours things that take one colour with the middle of its gradient.
+	/// A gradient theme's colour is the middle of its gradient.
 	/// </summary>
 	public static void SetColor(ThemeDef theme) {
-		color = theme.gradient == null ? theme.color : Color.Lerp(theme.gradient.l, theme.gradient.r, 0.5f);
+		color = theme.color;
 		gradient = theme.gradient;
 		Recolor();
 	}

@@ -71,6 +71,9 @@ public static class Simulator {
 		tick = 0;
 	}
 
+	/// <summary>
+	/// A value goes into its field as the message holds it, so it must be of the field's own type.
+	/// </summary>
 	static object Read(Message m, ref uint i, Type t) {
 		if (t.IsPrimitive || t == typeof(string))
 			return m[i++];
