@@ -29,7 +29,7 @@ namespace PlayerIOClient.Internal
 
 		public static RoomInfo[] Convert(List<Multiplayer.RoomInfo> rooms)
 		{
-			return rooms?.Select(r => new RoomInfo { Id = r.Id, RoomType = r.RoomType, OnlineUsers = r.OnlineUsers, RoomData = Convert(r.RoomData) ?? new Dictionary<string, string>() }).ToArray();
+			return rooms?.Select(r => new RoomInfo { Id = r.Id, RoomType = r.RoomType, OnlineUsers = r.OnlineUsers, RoomData = Convert(r.RoomData) ?? new Dictionary<string, string>() }).ToArray() ?? new RoomInfo[0];
 		}
 
 		/// <summary>A BigDB value as stored on the wire: string, int, uint, long, bool, float,

@@ -9,7 +9,7 @@ using PlayerIOClient.Internal;
 
 namespace Server
 {
-	public class User
+	public partial class User
 	{
 		public string Id, Name, Password, Email, InvitedBy;
 		public int? Score;

@@ -23,6 +23,7 @@ namespace Tests.Library
 			var topic = Guid.NewGuid().ToString("N");
 			var host = NewClient();
 			var guest = NewClient();
+			Assert.Empty(Wait<RoomInfo[]>((ok, fail) => guest.Multiplayer.ListRooms("SSLU Chat v94", new Dictionary<string, string> { { "topic", topic } }, 10, 0, ok, fail)));
 			var hostConnection = Wait<Connection>((ok, fail) => host.Multiplayer.CreateJoinRoom(null, "SSLU Chat v94", true, new Dictionary<string, string> { { "topic", topic } }, null, ok, fail));
 			var heard = new TaskCompletionSource<Message>();
 			hostConnection.OnMessage += (sender, message) => heard.TrySetResult(message);

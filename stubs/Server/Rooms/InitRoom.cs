@@ -1,5 +1,8 @@
-// Stands in for the game's "SSLU Init v94" room: each user's own room (its id is the user id).
-// Its game logic comes with later issues; for now a second login of the same user takes over.
+// Stands in for the game's "SSLU Init v94" room: each user's own room (its id is the user id). On
+// join it sends the player's stored state as InitSuccess; a second login of the same user takes over.
+using System.Collections.Generic;
+using PlayerIOClient;
+
 namespace Server
 {
 	public class InitRoom : RoomHandler
@@ -14,6 +17,35 @@ namespace Server
 					other.Disconnect("logged_on_elsewhere");
 				}
 			}
+			player.Send(InitSuccess(Server.Users[player.ConnectUserId]));
+		}
+
+		/// <summary>The layout Me.Load reads: xp, elo, mod, last news seen, hacker flag, then the
+		/// items, tank upgrades, weapon upgrades, stats and missions blocks.</summary>
+		public static Message InitSuccess(User u)
+		{
+			var m = Message.Create("InitSuccess", u.Xp, u.Elo, u.Mod, u.LastNewsSeen, u.PossibleHacker);
+			pairs(m, u.ItemCounts);
+			pairs(m, u.ItemXp);
+			m.Add(u.SkillResetWait);
+			pairs(m, u.TankUpgrades);
+			pairs(m, u.WeaponXp);
+			pairs(m, u.Stats);
+			m.Add(u.Missions.Count);
+			foreach (var set in u.Missions)
+			{
+				m.Add(set.Key, set.Value.Count);
+				foreach (var done in set.Value)
+					m.Add(done);
+			}
+			return m;
+		}
+
+		private static void pairs<T>(Message m, Dictionary<string, T> block)
+		{
+			m.Add(block.Count);
+			foreach (var pair in block)
+				m.Add(pair.Key, pair.Value);
 		}
 	}
 }

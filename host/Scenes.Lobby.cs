@@ -1,0 +1,65 @@
+// The host's scene table: the Lobby (menu tree, sliders, chat, friends, daily spinner) and its prefabs.
+using UnityEngine;
+
+namespace Host
+{
+	static partial class Scenes
+	{
+		static void Lobby()
+		{
+			MainCamera();
+			var root = Obj("Root");
+			root.tag = "Root";
+			Obj<Scene_Lobby>("Scene_Lobby", null, s => {
+				s.tourneySlot_prefab = TourneySlotPrefab();
+				s.friendSlot_prefab = Prefab("FriendSlot", p => Obj("JoinBtn", p.transform, typeof(SteamFriendJoinBtn)), typeof(LobbyFriendSlot));
+				s.tutDialogPrefab = Prefab("TutDialog", p => {
+					Obj("Dialog/Yes", p.transform, typeof(LobbyTutDialogYes));
+					Obj("Dialog/No", p.transform, typeof(LobbyTutDialogNo));
+				}, typeof(LobbyTutDialog));
+			});
+			Obj<MenuTree>("MenuTree", root.transform, m => m.menuOptionPrefab = Prefab("MenuOption", typeof(MenuOption)));
+			var sliders = Obj("Sliders", root.transform, typeof(LobbySliders)).transform;
+			Obj("Slider_News", sliders, typeof(LobbyNews));
+			Obj("Slider_News/WinOfTheDay", sliders, typeof(WinOfTheDayBox));
+			Obj("Slider_News/WinOfTheDay/Btn", sliders, typeof(MouseDetector));
+			Obj<Slider_Multiplayer>("Slider_Multiplayer", sliders, s => {
+				s.slot_prefab = Prefab<GameSlot>("GameSlot", g => {
+					g.friend_prefab = FriendBoxPrefab();
+					g.plrCountBox_prefab = Prefab("PlayerCountBox");
+					g.gameObject.AddComponent<ToolTip>();
+					Obj("Map", g.transform, typeof(MiniTerrain));
+				});
+				s.tourneyslot_prefab = TourneySlotPrefab();
+				s.titlePrefab = TitlePrefab();
+			}).transform.Find("Slots");
+			Obj<Slider_Singleplayer>("Slider_Singleplayer", sliders, s => {
+				s.boxPrefab = Prefab("MissionBox", p => Obj("Map", p.transform, typeof(MiniTerrain)), typeof(LobbyMissionBox));
+				s.titlePrefab = TitlePrefab();
+			}).transform.Find("SetHolder");
+			Obj<Slider_Leaderboards>("Slider_Leaderboards", sliders, s => s.entryPrefab = Prefab("LeaderboardEntry", typeof(LeaderboardEntry)));
+			Obj("Slider_Leaderboards/MenuTitle/A_L", sliders, typeof(MouseDetector));
+			Obj("Slider_Leaderboards/MenuTitle/A_R", sliders, typeof(MouseDetector));
+			var chat = Obj<LobbyChatBox>("LobbyChat", root.transform, c => {
+				c.userPrefab = Prefab("ChatUser", p => Obj("Mute", p.transform, typeof(MouseDetector)), typeof(LobbyChatUserSlot));
+				c.chunkPrefab = Prefab("ChatChunk", typeof(LobbyChatChunkMC));
+			}).transform;
+			Obj("InputText", chat, typeof(InputText));
+			Obj("ScrollBar/Scroller", chat, typeof(Scroller));
+			Obj("SteamFriends", root.transform, typeof(LobbySteamFriends));
+			Obj("SteamFriends/ScrollBar/Scroller", root.transform, typeof(Scroller));
+			var spinner = Obj("DailyWinSpinner", root.transform, typeof(DailyWinSpinner)).transform;
+			for (int i = 0; i < 8; i++) Obj("Spinner/Nums/Num" + i, spinner, typeof(SpinnerNum));
+		}
+
+		static GameObject FriendBoxPrefab() => Prefab("FriendBox", typeof(GameSlotFriend));
+
+		static GameObject TourneySlotPrefab() => Prefab<TourneySlot>("TourneySlot", t => {
+			t.friend_prefab = FriendBoxPrefab();
+			t.plrCountBox_prefab = Prefab("PlayerCountBox");
+		});
+
+		/// <summary>A list's title row, whose refresh button refreshes the server list.</summary>
+		static GameObject TitlePrefab() => Prefab("ListTitle", p => Obj("RefreshBtn", p.transform, typeof(LobbyRefreshBtn)), typeof(LobbyMissionTitle));
+	}
+}

@@ -1,0 +1,155 @@
+// The host's scene table: Room, Game, Results, Tournament and the map editor, each with its entry script and the
+// objects its scripts find by name; the jobs that play these scenes finish their wiring.
+using UnityEngine;
+
+namespace Host
+{
+	static partial class Scenes
+	{
+		static void Room()
+		{
+			MainCamera();
+			Obj<Scene_Room>("Scene_Room", null, s => {
+				s.playerSlot_prefab = Prefab("PlayerSlot", p => Kids(p, "TankBox", typeof(MouseDetector), "TankBox/Tank", typeof(DynamicTank),
+					"KickBtn", typeof(PlayerSlotKickBtn), "ReadyBtn", typeof(ReadyBtn), "BoxesEnd/MuteBtn", typeof(MouseDetector),
+					"BoxesEnd/ReportBtn", typeof(MouseDetector), "BoxesEnd/Elo", typeof(ToolTip),
+					"TeamBox/RightArrow", typeof(PlayerSlotTeamBoxArrow), "TeamBox/LeftArrow", typeof(PlayerSlotTeamBoxArrow)), typeof(PlayerSlot));
+				s.aiSlot_prefab = Prefab("AISlot", p => Kids(p, "TankBox/Tank", typeof(DynamicTank), "BoxesEnd/KickBtn", typeof(MouseDetector),
+					"Level/UpArrow", typeof(MouseDetector), "Level/DownArrow", typeof(MouseDetector),
+					"TeamBox/RightArrow", typeof(AISlotTeamBoxArrow), "TeamBox/LeftArrow", typeof(AISlotTeamBoxArrow)), typeof(AISlot));
+				s.additionalTankSlot_prefab = Prefab("AdditionalTankSlot", p => Kids(p, "TankBox/Tank", typeof(DynamicTank), "BoxesEnd/KickBtn", typeof(MouseDetector),
+					"TeamBox/RightArrow", typeof(ATSlotTeamBoxArrow), "TeamBox/LeftArrow", typeof(ATSlotTeamBoxArrow)), typeof(AdditionalTankSlot));
+				s.waitingSlot_prefab = Prefab("WaitingSlot", typeof(RoomWaitingSlot));
+				s.blankSlot_prefab = Prefab("BlankSlot", typeof(RoomBlankSlot));
+				s.roomOption_prefab = Prefab("RoomOption", p => p.GetComponent<RoomOption>().buttonPrefab = Prefab("RoomOptionButton", typeof(RoomOptionButton), typeof(ToolTip)),
+					typeof(RoomOption), typeof(ToolTip));
+				s.menuBtnReadyCheckYes = Art("ReadyCheckYes");
+				s.menuBtnReadyCheckNo = Art("ReadyCheckNo");
+			});
+			Kids(Obj<RoomChatBox>("ChatBox", null, c => c.chunkPrefab = Prefab("RoomChatChunk", typeof(RoomChatChunk))).gameObject,
+				"InputText", typeof(InputText), "ScrollBar/Scroller", typeof(Scroller));
+			Obj("PlayerSlots");
+			Obj<GameOptionsHolder>("RoomOptions", null, h => h.miniTankPrefab = Prefab("MiniTank")).transform.Find("MiniMap").gameObject.AddComponent<MiniTerrain>();
+			Obj<RoomControllerList>("ControllerList", null, c => c.btnPrefab = Prefab("RoomMenuBtn", typeof(RoomMenuBtn)));
+			Kids(Obj<RoomMapSel>("MapSel", null, m => {
+				m.themePrefab = Prefab("MapSelTheme", typeof(RoomMapSelTheme));
+				m.boxPrefab = Prefab("MapSelBox", typeof(RoomMapSelBox));
+			}).gameObject, "Top/XCol", typeof(MouseDetector), "Scroller", typeof(Scroller));
+			Kids(Obj("RoomTitle", null, typeof(RoomTitle)), "Wrench", typeof(MouseDetector), "Input", typeof(InputText));
+			Obj("LeaveBtn", null, typeof(LeaveGameBtn));
+		}
+
+		static void GameScene()
+		{
+			MainCamera();
+			Obj<Scene_Game>("Scene_Game", null, s => {
+				s.tankPrefab = Prefab("Tank", p => Obj("DynamicTank", p.transform, typeof(DynamicTank)), typeof(TankMC));
+				s.projPrefab = Prefab("Proj", typeof(Proj));
+				s.explPrefab = Prefab("Expl", typeof(Expl));
+				s.gridBoxPrefab = Prefab("GridBox", typeof(GridBox));
+				s.floaterPrefab = Prefab("Floater", typeof(Floater));
+				s.chatChunkPrefab = Prefab("GameChatChunk", typeof(ChatChunk));
+				s.chatBubblePrefab = Prefab("ChatBubble", typeof(ChatBubble));
+				s.cratePrefab = Prefab("Crate", typeof(CrateMC));
+				s.wepDropFlyerPrefab = Prefab("WepDropFlyer", typeof(WepDropFlyer));
+				s.crateLootFlyerPrefab = Prefab("CrateLootFlyer", typeof(CrateLootFlyer));
+				s.xpFlyerPrefab = Prefab("XPFlyer", typeof(XPFlyer));
+				s.tankTooltipPrefab = Prefab("TankTooltip", typeof(TankTooltip));
+				s.regenPlusPrefab = Prefab("RegenPlus", typeof(RegenPlus));
+				s.gearPrefab = Prefab("Gear", typeof(Gear));
+				s.prop_weaponDropPrefab = Prefab("WeaponDrop", typeof(WeaponDropMC));
+				s.jetpackOverlayPrefab = Prefab("JetpackOverlay", typeof(jetpackUseOverlay));
+				s.empOverlayPrefab = Prefab("EmpOverlay", typeof(empUseOverlay));
+				s.supplyDropPrefab = Prefab("SupplyDrop", typeof(Item_SupplyDropCrate));
+				s.tracerDotPrefab = Prefab("TracerDot", typeof(TracerDot));
+				s.CHARGE_FlyerPrefab = Prefab("ChargeFlyer", typeof(CHARGE_Flyer));
+				// Effects and props that their code only places and destroys.
+				s.cratePop = Prefab("CratePop");
+				s.wepDropPop = Prefab("WepDropPop");
+				s.fireDust = Prefab("FireDust");
+				s.tankExpl = Prefab("TankExpl");
+				s.prop_buffPrefab = Prefab("PropBuff");
+				s.buffPop = Prefab("BuffPop");
+				s.prop_bumperPrefab = Prefab("PropBumper");
+				s.prop_cbumperPrefab = Prefab("PropCBumper");
+				s.prop_portalPrefab = Prefab("PropPortal");
+				s.prop_targetPrefab = Prefab("PropTarget");
+				s.prop_gearHeliPrefab = Prefab("PropGearHeli");
+				s.prop_teleHeliPrefab = Prefab("PropTeleHeli");
+				s.targetPop = Prefab("TargetPop");
+				s.gearHeliPop = Prefab("GearHeliPop");
+				s.teleHeliPop = Prefab("TeleHeliPop");
+				s.jetpackEffectPrefab = Prefab("JetpackEffect");
+				s.empBlastPrefab = Prefab("EmpBlast");
+				s.teleportEffectPrefab = Prefab("TeleportEffect");
+			});
+			foreach (var name in new[] { "UI Camera", "Back Camera", "Collider Camera", "Glow Camera" })
+				Obj(name, null, typeof(Camera));
+			foreach (var name in new[] { "GlowRT", "RainStorm", "DragAIInd", "WeaponGridBack" })
+				Obj(name);
+			Obj("BackSmoke").tag = "BackSmoke";
+			Obj("BackWind").tag = "BackWind";
+			Obj("Terrain", null, typeof(Terrain));
+			foreach (var script in new[] { typeof(HUD), typeof(TopHUD), typeof(Aimer), typeof(WindInd), typeof(TurnTimer), typeof(HUDHealthArmorInd), typeof(Debris), typeof(Background) })
+				Obj(script.Name, null, script);
+			Obj<WeaponSelector>("WeaponSelector", null, w => w.tabPrefab = Prefab("WepTab", typeof(HUDWepTab)));
+			Obj<ItemSelector>("ItemSelector", null, i => i.itemListBoxPrefab = Prefab("ItemListBox", typeof(ItemListBox)));
+			Kids(Obj("GameChatBox", null, typeof(GameChatBox)), "InputText", typeof(InputText), "ScrollBar/Scroller", typeof(Scroller));
+		}
+
+		static void Results()
+		{
+			MainCamera();
+			Obj<Scene_Results>("Scene_Results", null, s => {
+				s.unlockScreenPrefab = UnlockScreenPrefab();
+				s.resultTankPrefab = Prefab("ResultTank", p => Obj("DynamicTank", p.transform, typeof(DynamicTank)), typeof(ResultTankMC));
+				s.resultTankExpl = Prefab("ResultTankExpl");
+				s.bonusMCPrefab = Prefab("BonusMC", p => Obj("XPBar", p.transform, typeof(ResultsXPBar)), typeof(BonusMC));
+				s.wepBonusMCPrefab = Prefab("WepBonusMC", typeof(BigWeaponSlot));
+				s.itemBonusMCPrefab = Prefab("ItemBonusMC", typeof(BigItemSlot));
+				s.resultGearPrefab = Prefab("ResultGear", typeof(ResultGear));
+				s.tempAudio = Prefab("TempAudio");
+				foreach (var f in typeof(Scene_Results).GetFields())
+					if (f.FieldType == typeof(Sprite)) f.SetValue(s, Art(f.Name));
+			});
+			Obj("XPBar", null, typeof(ResultsXPBar));
+			Obj("GearInd", null, typeof(ResultsGearInd));
+			Obj("ResultsBackGround", null, typeof(ResultsBackGround));
+			Obj("ResultsGround", null, typeof(ResultsGround));
+			foreach (var name in new[] { "ResultsWords", "WepBonusHolder", "FFControls" })
+				Obj(name);
+		}
+
+		static void Tournament()
+		{
+			MainCamera();
+			var root = Obj("Root", null, typeof(Scene_Tournament));
+			root.tag = "Root";
+			root.transform.Find("Loading/Players");
+			Obj<TourneyOptionsHolder>("TourneyOptions", root.transform, h => h.tourneyOption_prefab =
+				Prefab<TourneyOption>("TourneyOption", o => o.buttonPrefab = Prefab("TourneyOptionButton", typeof(TourneyOptionButton))));
+			Obj<BracketDisplay>("Bracket", root.transform, b => {
+				b.matchPrefab = Prefab("BracketMatch", typeof(BracketMatch));
+				b.sepPrefab = Prefab("BracketSep");
+				b.titlePrefab = Prefab("BracketTitle");
+				b.bracketSlotPrefab = Prefab("BracketSlot", typeof(BracketSlot));
+			});
+			Kids(Obj<TournamentChatBox>("Chat", root.transform, c => c.chunkPrefab = Prefab("TourneyChatChunk", typeof(TournamentChatChunk))).gameObject,
+				"InputText", typeof(InputText), "ScrollBar/Scroller", typeof(Scroller));
+			Kids(Obj<TourneyPlayerList>("Players", root.transform, l => l.slotPrefab = Prefab("TourneyPlayerSlot", typeof(TourneyPlayerSlot))).gameObject,
+				"ScrollBar/Scroller", typeof(Scroller));
+			Obj("LeaveBtn", root.transform, typeof(TourneyLeaveBtn));
+		}
+
+		static void MapEditor()
+		{
+			MainCamera();
+			Obj<MapCreator>("MapCreator", null, m => {
+				m.mapStr = "";
+				m.tankPrefab = Prefab("EditorTank");
+				m.targetPrefab = Prefab("EditorTarget");
+			});
+			Obj("Mode");
+		}
+	}
+}

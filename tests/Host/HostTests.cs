@@ -1,0 +1,175 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading.Tasks;
+using PlayerIOClient;
+using Server;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The engine's tests share its static state, so they run alone, one at a time.</summary>
+[CollectionDefinition("Engine", DisableParallelization = true)]
+public class EngineCollection { }
+
+/// <summary>The stand-in backend for the host's tests: rooms on 8184, where the game's tester login looks.</summary>
+public sealed class HostFixture : IDisposable
+{
+	public readonly StandInServer Server = new StandInServer();
+	public readonly string ApiUrl;
+
+	public HostFixture()
+	{
+		ApiUrl = "http://127.0.0.1:" + Server.Start(0, 8184).Item1 + "/api";
+		Environment.SetEnvironmentVariable("PLAYERIO_API_URL", ApiUrl);
+		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.GetTempFileName());
+	}
+
+	public void Dispose() { Server.Stop(); }
+}
+
+/// <summary>The start of the program through the host's command runner: boot, splash, connect and login.</summary>
+[Collection("Engine")]
+public class HostTests : IClassFixture<HostFixture>, IDisposable
+{
+	readonly HostFixture fixture;
+	readonly TextWriter console = Console.Out;
+	readonly StringWriter output = new StringWriter();
+
+	public HostTests(HostFixture fixture)
+	{
+		this.fixture = fixture;
+		Console.SetOut(output);
+	}
+
+	public void Dispose()
+	{
+		Quit();
+		Console.SetOut(console);
+	}
+
+	/// <summary>As a player quitting: the init connection closes without the game seeing it.</summary>
+	static void Quit()
+	{
+		if (PIO.initConn != null)
+		{
+			PIO.initConn.OnDisconnect -= InitHandler.Disconnect;
+			PIO.initConn.Disconnect();
+		}
+		PIO.initConn = null;
+		PIO.client = null;
+	}
+
+	/// <summary>Runs frames until the condition holds (or the frames run out).</summary>
+	static void WaitFor(Func<bool> done, int frames)
+	{
+		for (int i = 0; i < frames && !done(); i++) Host.Runner.Run("wait 1");
+	}
+
+	void Boot(bool tester, string name = null)
+	{
+		PIO.TESTER_ACCT = tester;
+		PIO.TESTER_NAME = name;
+		Scene_Connect.CANADVANCE = false;
+		Host.Runner.Start("Init");
+		WaitFor(() => Application.loadedLevelName == "Connect", 300);
+	}
+
+	[Fact]
+	public void BootAndSplashReachConnect()
+	{
+		Boot(true, "boot" + Guid.NewGuid().ToString("N"));
+		Assert.Contains("scene: Init\nscene: Splash\nscene: Connect\n", output.ToString().Replace("\r", ""));
+		Assert.NotNull(Game.audio);
+		Assert.NotNull(Sidebar.instance);
+	}
+
+	[Fact]
+	public void TesterRegistersThenLogsInAndReachesTheMenu()
+	{
+		string name = "tester" + Guid.NewGuid().ToString("N").Substring(0, 8);
+		Boot(true, name);
+		WaitFor(() => Scene_Connect.CANADVANCE, 250);
+		User user = fixture.Server.Users["simple" + name];
+		Assert.Equal(0, Me.xp);
+		user.Xp = 2500;
+		user.ItemCounts["shield"] = 3;
+		user.TankUpgrades["hp1"] = true;
+		user.WeaponXp["shot"] = 40;
+		user.Stats["kills"] = 7;
+		user.Missions["1"] = new List<bool> { true, false };
+		Quit();
+		Boot(true, name);
+		WaitFor(() => Scene_Connect.CANADVANCE, 250);
+		Assert.Equal(2500, Me.xp);
+		Assert.Equal(3, Me.itemStash.num("shield"));
+		Assert.True(Me.tankUpgrades.has("hp1"));
+		Assert.Equal(40, Me.weaponUpgrades.wepXP("shot"));
+		Assert.Equal(7, Me.statCenter.getStat("kills"));
+		Assert.True(Me.missionControl.isComplete("1", 0));
+		Assert.False(Me.missionControl.isComplete("1", 1));
+		Host.Runner.Run("key Return");
+		WaitFor(() => Application.loadedLevelName == "Lobby", 100);
+		Host.Runner.Run("wait 2");
+		Host.Runner.Run("tree Root/MenuTree");
+		string text = output.ToString();
+		Assert.Contains("Using (D)ebug Servers", text);
+		Assert.Contains("scene: Lobby", text);
+		foreach (var item in new[] { "MULTIPLAYER", "SINGLEPLAYER", "FIRING RANGE", "LEADERBOARDS", "COMMUNITY", "OPTIONS", "EXIT" })
+			Assert.Contains("Text \"" + item + "\"", text);
+	}
+
+	[Fact]
+	public void SteamTicketLogsInAsTheSteamUser()
+	{
+		Boot(false);
+		WaitFor(() => Scene_Connect.CANADVANCE, 250);
+		Assert.Equal("steam" + StandIn.Steam.UserId, PIO.client.ConnectUserId);
+		Assert.Contains("Using (R)eal Servers", output.ToString());
+	}
+
+	[Fact]
+	public void ServerDownShowsTheErrorAndRetriesLonger()
+	{
+		Environment.SetEnvironmentVariable("PLAYERIO_API_URL", "http://127.0.0.1:1/api");
+		try
+		{
+			Scene_Connect.ERROR_TIMER_CAP = 1;
+			Boot(true, "down");
+			Host.Runner.Run("wait 20");
+			Host.Runner.Run("tree ConnectText");
+			Assert.Contains("ConnectText \"Error, Retrying in 1\"", output.ToString());
+			Host.Runner.Run("wait 60");
+			Host.Runner.Run("tree ConnectText");
+			string text = output.ToString();
+			Assert.Contains("Error connecting:", text);
+			Assert.Equal(2, text.Split("scene: Connect").Length - 1);
+			Assert.Contains("ConnectText \"Error, Retrying in 6\"", text);
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("PLAYERIO_API_URL", fixture.ApiUrl);
+			Scene_Connect.ERROR_TIMER_CAP = 10;
+		}
+	}
+
+	[Fact]
+	public void SecondLoginDisconnectsTheFirst()
+	{
+		string name = "twice" + Guid.NewGuid().ToString("N").Substring(0, 8);
+		Boot(true, name);
+		WaitFor(() => Scene_Connect.CANADVANCE, 250);
+		var joined = new TaskCompletionSource<Connection>();
+		PlayerIO.QuickConnect.SimpleConnect("game", name, "password", null, client => {
+			client.Multiplayer.DevelopmentServer = new ServerEndpoint("127.0.0.1", 8184);
+			client.Multiplayer.CreateJoinRoom(client.ConnectUserId, PIO.initConnName, false, null, null, joined.SetResult, e => joined.SetException(e));
+		}, e => joined.SetException(e));
+		WaitFor(() => joined.Task.IsCompleted, 100);
+		Connection second = joined.Task.Result;
+		Host.Runner.Run("wait 10");
+		WaitFor(() => Scene_Connect.CANADVANCE, 250);
+		second.Disconnect();
+		string text = output.ToString();
+		Assert.Contains("This user has been logged on elsewhere.", text);
+		Assert.Contains("You lost connection with the ShellShock servers.\nlogged_on_elsewhere", text.Replace("\r", ""));
+	}
+}
