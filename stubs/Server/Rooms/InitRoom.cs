@@ -5,7 +5,7 @@ using PlayerIOClient;
 
 namespace Server
 {
-	public class InitRoom : RoomHandler
+	public partial class InitRoom : RoomHandler
 	{
 		public override void OnJoin(Player player)
 		{
@@ -18,6 +18,14 @@ namespace Server
 				}
 			}
 			player.Send(InitSuccess(Server.Users[player.ConnectUserId]));
+		}
+
+		/// <summary>Each message type the init room answers goes to its handler (in the InitRoom.*.cs files).</summary>
+		public override void OnMessage(Player player, Message message)
+		{
+			switch (message.Type)
+			{
+			}
 		}
 
 		/// <summary>The layout Me.Load reads: xp, elo, mod, last news seen, hacker flag, then the

@@ -1,44 +1,10 @@
-// The host's scene table: Room, Game, Results, Tournament and the map editor, each with its entry script and the
-// objects its scripts find by name; the jobs that play these scenes finish their wiring.
+// The host's scene table: the Game and Results scenes, with their entry scripts and the objects their scripts find by name.
 using UnityEngine;
 
 namespace Host
 {
 	static partial class Scenes
 	{
-		static void Room()
-		{
-			MainCamera();
-			Obj<Scene_Room>("Scene_Room", null, s => {
-				s.playerSlot_prefab = Prefab("PlayerSlot", p => Kids(p, "TankBox", typeof(MouseDetector), "TankBox/Tank", typeof(DynamicTank),
-					"KickBtn", typeof(PlayerSlotKickBtn), "ReadyBtn", typeof(ReadyBtn), "BoxesEnd/MuteBtn", typeof(MouseDetector),
-					"BoxesEnd/ReportBtn", typeof(MouseDetector), "BoxesEnd/Elo", typeof(ToolTip),
-					"TeamBox/RightArrow", typeof(PlayerSlotTeamBoxArrow), "TeamBox/LeftArrow", typeof(PlayerSlotTeamBoxArrow)), typeof(PlayerSlot));
-				s.aiSlot_prefab = Prefab("AISlot", p => Kids(p, "TankBox/Tank", typeof(DynamicTank), "BoxesEnd/KickBtn", typeof(MouseDetector),
-					"Level/UpArrow", typeof(MouseDetector), "Level/DownArrow", typeof(MouseDetector),
-					"TeamBox/RightArrow", typeof(AISlotTeamBoxArrow), "TeamBox/LeftArrow", typeof(AISlotTeamBoxArrow)), typeof(AISlot));
-				s.additionalTankSlot_prefab = Prefab("AdditionalTankSlot", p => Kids(p, "TankBox/Tank", typeof(DynamicTank), "BoxesEnd/KickBtn", typeof(MouseDetector),
-					"TeamBox/RightArrow", typeof(ATSlotTeamBoxArrow), "TeamBox/LeftArrow", typeof(ATSlotTeamBoxArrow)), typeof(AdditionalTankSlot));
-				s.waitingSlot_prefab = Prefab("WaitingSlot", typeof(RoomWaitingSlot));
-				s.blankSlot_prefab = Prefab("BlankSlot", typeof(RoomBlankSlot));
-				s.roomOption_prefab = Prefab("RoomOption", p => p.GetComponent<RoomOption>().buttonPrefab = Prefab("RoomOptionButton", typeof(RoomOptionButton), typeof(ToolTip)),
-					typeof(RoomOption), typeof(ToolTip));
-				s.menuBtnReadyCheckYes = Art("ReadyCheckYes");
-				s.menuBtnReadyCheckNo = Art("ReadyCheckNo");
-			});
-			Kids(Obj<RoomChatBox>("ChatBox", null, c => c.chunkPrefab = Prefab("RoomChatChunk", typeof(RoomChatChunk))).gameObject,
-				"InputText", typeof(InputText), "ScrollBar/Scroller", typeof(Scroller));
-			Obj("PlayerSlots");
-			Obj<GameOptionsHolder>("RoomOptions", null, h => h.miniTankPrefab = Prefab("MiniTank")).transform.Find("MiniMap").gameObject.AddComponent<MiniTerrain>();
-			Obj<RoomControllerList>("ControllerList", null, c => c.btnPrefab = Prefab("RoomMenuBtn", typeof(RoomMenuBtn)));
-			Kids(Obj<RoomMapSel>("MapSel", null, m => {
-				m.themePrefab = Prefab("MapSelTheme", typeof(RoomMapSelTheme));
-				m.boxPrefab = Prefab("MapSelBox", typeof(RoomMapSelBox));
-			}).gameObject, "Top/XCol", typeof(MouseDetector), "Scroller", typeof(Scroller));
-			Kids(Obj("RoomTitle", null, typeof(RoomTitle)), "Wrench", typeof(MouseDetector), "Input", typeof(InputText));
-			Obj("LeaveBtn", null, typeof(LeaveGameBtn));
-		}
-
 		static void GameScene()
 		{
 			MainCamera();
@@ -118,38 +84,6 @@ namespace Host
 			Obj("ResultsGround", null, typeof(ResultsGround));
 			foreach (var name in new[] { "ResultsWords", "WepBonusHolder", "FFControls" })
 				Obj(name);
-		}
-
-		static void Tournament()
-		{
-			MainCamera();
-			var root = Obj("Root", null, typeof(Scene_Tournament));
-			root.tag = "Root";
-			root.transform.Find("Loading/Players");
-			Obj<TourneyOptionsHolder>("TourneyOptions", root.transform, h => h.tourneyOption_prefab =
-				Prefab<TourneyOption>("TourneyOption", o => o.buttonPrefab = Prefab("TourneyOptionButton", typeof(TourneyOptionButton))));
-			Obj<BracketDisplay>("Bracket", root.transform, b => {
-				b.matchPrefab = Prefab("BracketMatch", typeof(BracketMatch));
-				b.sepPrefab = Prefab("BracketSep");
-				b.titlePrefab = Prefab("BracketTitle");
-				b.bracketSlotPrefab = Prefab("BracketSlot", typeof(BracketSlot));
-			});
-			Kids(Obj<TournamentChatBox>("Chat", root.transform, c => c.chunkPrefab = Prefab("TourneyChatChunk", typeof(TournamentChatChunk))).gameObject,
-				"InputText", typeof(InputText), "ScrollBar/Scroller", typeof(Scroller));
-			Kids(Obj<TourneyPlayerList>("Players", root.transform, l => l.slotPrefab = Prefab("TourneyPlayerSlot", typeof(TourneyPlayerSlot))).gameObject,
-				"ScrollBar/Scroller", typeof(Scroller));
-			Obj("LeaveBtn", root.transform, typeof(TourneyLeaveBtn));
-		}
-
-		static void MapEditor()
-		{
-			MainCamera();
-			Obj<MapCreator>("MapCreator", null, m => {
-				m.mapStr = "";
-				m.tankPrefab = Prefab("EditorTank");
-				m.targetPrefab = Prefab("EditorTarget");
-			});
-			Obj("Mode");
 		}
 	}
 }
