@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading.Tasks;
+using PlayerIOClient;
+using Server;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The engine's tests share its static state, so they run alone, one at a time.</summary>
+[CollectionDefinition("Engine", DisableParallelization = true)]
+public class EngineCollection { }
+
+/// <summary>The stand-in backend for the host's tests: rooms on 8184, where the game's tester login looks.</summary>
+public sealed class HostFixture : IDisposable
+{
+	public readonly StandInServer Server = new StandInServer();
+	public readonly string ApiUrl;
+
+	public HostFixture()
+	{
+		ApiUrl = "http://127.0.0.1:" + Server.Start(0, 8184).Item1 + "/api";
+		Environment.SetEnvironmentVariable("PLAYERIO_API_URL", ApiUrl);
+		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.GetTempFileName());
+	}
+
+	public void Dispose() { Server.Stop(); }
+}
+
+/// <summary>What the tests that drive the game through the host's command runner share: the stand-in backend, the
+/// captured output, booting into Connect and quitting.</summary>
+[Collection("Engine")]
+public abstract class HostTestBase : IClassFixture<HostFixture>, IDisposable
+{
+	protected readonly HostFixture fixture;
+	readonly TextWriter console = Console.Out;
+	protected readonly StringWriter output = new StringWriter();
+
+	protected HostTestBase(HostFixture fixture)
+	{
+		this.fixture = fixture;
+		Console.SetOut(output);
+	}
+
+	public void Dispose()
+	{
+		Quit();
+		Console.SetOut(console);
+	}
+
+	/// <summary>As a player quitting: the init connection closes without the game seeing it.</summary>
+	protected static void Quit()
+	{
+		if (PIO.initConn != null)
+		{
+			PIO.initConn.OnDisconnect -= InitHandler.Disconnect;
+			PIO.initConn.Disconnect();
+		}
+		PIO.initConn = null;
+		PIO.client = null;
+	}
+
+	/// <summary>Runs frames until the condition holds (or the frames run out).</summary>
+	protected static void WaitFor(Func<bool> done, int frames)
+	{
+		for (int i = 0; i < frames && !done(); i++) Host.Runner.Run("wait 1");
+	}
+
+	protected void Boot(bool tester, string name = null)
+	{
+		PIO.TESTER_ACCT = tester;
+		PIO.TESTER_NAME = name;
+		Scene_Connect.CANADVANCE = false;
+		Host.Runner.Start("Init");
+		WaitFor(() => Application.loadedLevelName == "Connect", 300);
+	}
+}
