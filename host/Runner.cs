@@ -1,6 +1,6 @@
 // The host's frame loop and commands. Each frame is one 20 ms tick of the engine stand-in, kept in step with real time
 // as a player's engine keeps it, so answers from the network arrive at the frames they would. Between commands the
-// game does not advance: only wait, key and click run frames. What happens is printed: scene loads ("scene: X"),
+// game does not advance: only wait, key, click and mouse run frames. What happens is printed: scene loads ("scene: X"),
 // Debug.Log lines and script errors (the engine stand-in prints those), and what tree and failed commands say.
 using System;
 using System.Diagnostics;
@@ -59,6 +59,18 @@ namespace Host
 					break;
 				case "type":
 					Engine.Type(arg);
+					break;
+				case "axis":
+					string[] axis = arg.Split(' ');
+					Engine.SetAxis(axis[0], float.Parse(axis[1], System.Globalization.CultureInfo.InvariantCulture));
+					break;
+				case "mouse":
+					string[] xy = arg.Split(' ');
+					Engine.ClickAt(new Vector3(int.Parse(xy[0]), int.Parse(xy[1]), 0f));
+					Frames(1);
+					break;
+				case "invite":
+					Steam.Invite(ulong.Parse(arg));
 					break;
 				case "tree":
 					Console.Write(Engine.Tree(arg));

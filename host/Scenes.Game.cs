@@ -5,22 +5,34 @@ namespace Host
 {
 	static partial class Scenes
 	{
+		/// <summary>Placeholder sprites in the script's sprite and sprite-array fields.</summary>
+		static T Arts<T>(T script) where T : Component
+		{
+			foreach (var f in typeof(T).GetFields())
+				if (f.FieldType == typeof(Sprite)) f.SetValue(script, Art(f.Name));
+				else if (f.FieldType == typeof(Sprite[])) f.SetValue(script, new[] { Art(f.Name + "0") });
+			return script;
+		}
+
 		static void GameScene()
 		{
+			// The catalogue's fallback trail (the engine's placeholder) carries the game's Trail script, as Proj reads it.
+			var trail = Resources.Load<GameObject>("Trails/regTrail");
+			if (trail.GetComponent<Trail>() == null) trail.AddComponent<Trail>();
 			MainCamera();
 			Obj<Scene_Game>("Scene_Game", null, s => {
 				s.tankPrefab = Prefab("Tank", p => Obj("DynamicTank", p.transform, typeof(DynamicTank)), typeof(TankMC));
 				s.projPrefab = Prefab("Proj", typeof(Proj));
 				s.explPrefab = Prefab("Expl", typeof(Expl));
-				s.gridBoxPrefab = Prefab("GridBox", typeof(GridBox));
+				s.gridBoxPrefab = Prefab<GridBox>("GridBox", g => g.tabPrefab = Prefab("GridBoxTab", typeof(GridBoxTab)));
 				s.floaterPrefab = Prefab("Floater", typeof(Floater));
-				s.chatChunkPrefab = Prefab("GameChatChunk", typeof(ChatChunk));
+				s.chatChunkPrefab = Prefab<ChatChunk>("GameChatChunk", k => k.messagePrefab = Prefab("GameChatLine"));
 				s.chatBubblePrefab = Prefab("ChatBubble", typeof(ChatBubble));
 				s.cratePrefab = Prefab("Crate", typeof(CrateMC));
 				s.wepDropFlyerPrefab = Prefab("WepDropFlyer", typeof(WepDropFlyer));
 				s.crateLootFlyerPrefab = Prefab("CrateLootFlyer", typeof(CrateLootFlyer));
 				s.xpFlyerPrefab = Prefab("XPFlyer", typeof(XPFlyer));
-				s.tankTooltipPrefab = Prefab("TankTooltip", typeof(TankTooltip));
+				s.tankTooltipPrefab = Prefab("TankTooltip", p => Obj("Mute", p.transform, typeof(MouseDetector)), typeof(TankTooltip));
 				s.regenPlusPrefab = Prefab("RegenPlus", typeof(RegenPlus));
 				s.gearPrefab = Prefab("Gear", typeof(Gear));
 				s.prop_weaponDropPrefab = Prefab("WeaponDrop", typeof(WeaponDropMC));
@@ -51,16 +63,22 @@ namespace Host
 			});
 			foreach (var name in new[] { "UI Camera", "Back Camera", "Collider Camera", "Glow Camera" })
 				Obj(name, null, typeof(Camera));
-			foreach (var name in new[] { "GlowRT", "RainStorm", "DragAIInd", "WeaponGridBack" })
+			foreach (var name in new[] { "GlowRT", "RainStorm", "DragAIInd" })
 				Obj(name);
 			Obj("BackSmoke").tag = "BackSmoke";
 			Obj("BackWind").tag = "BackWind";
 			Obj("Terrain", null, typeof(Terrain));
-			foreach (var script in new[] { typeof(HUD), typeof(TopHUD), typeof(Aimer), typeof(WindInd), typeof(TurnTimer), typeof(HUDHealthArmorInd), typeof(Debris), typeof(Background) })
+			foreach (var script in new[] { typeof(TopHUD), typeof(Aimer), typeof(AimerControllerVisuals), typeof(WindInd), typeof(TurnTimer),
+				typeof(HUDHealthArmorInd), typeof(XPPraise) })
 				Obj(script.Name, null, script);
+			Obj("WeaponGrid/WeaponGridBack", Obj("HUD", null, typeof(HUD)).transform, typeof(HUDWeaponGridBack));
+			Obj<Debris>("Debris", null, d => d.rocks = new[] { Prefab("Rock") });
+			Arts(Obj<Background>("Background"));
+			Arts(Obj<GameXPInd>("GameXPInd", null, x => x.skillShotPrefab = Prefab("SkillShot")));
 			Obj<WeaponSelector>("WeaponSelector", null, w => w.tabPrefab = Prefab("WepTab", typeof(HUDWepTab)));
-			Obj<ItemSelector>("ItemSelector", null, i => i.itemListBoxPrefab = Prefab("ItemListBox", typeof(ItemListBox)));
-			Kids(Obj("GameChatBox", null, typeof(GameChatBox)), "InputText", typeof(InputText), "ScrollBar/Scroller", typeof(Scroller));
+			Obj("MissionResetBtn", null, typeof(MissionResetBtn));
+			Obj("ItemList/Back", Arts(Obj<ItemSelector>("ItemSelector", null, i => i.itemListBoxPrefab = Prefab("ItemListBox", typeof(ItemListBox)))).transform, typeof(MouseDetector));
+			Kids(Obj("GameChatBox", null, typeof(GameChatBox)), "InputText", typeof(InputText), "ScrollBar/Scroller", typeof(Scroller), "Top", typeof(GameChatBoxTop));
 		}
 
 		static void Results()
@@ -71,12 +89,11 @@ namespace Host
 				s.resultTankPrefab = Prefab("ResultTank", p => Obj("DynamicTank", p.transform, typeof(DynamicTank)), typeof(ResultTankMC));
 				s.resultTankExpl = Prefab("ResultTankExpl");
 				s.bonusMCPrefab = Prefab("BonusMC", p => Obj("XPBar", p.transform, typeof(ResultsXPBar)), typeof(BonusMC));
-				s.wepBonusMCPrefab = Prefab("WepBonusMC", typeof(BigWeaponSlot));
+				s.wepBonusMCPrefab = Prefab<BigWeaponSlot>("WepBonusMC", w => { w.iconPrefab = Prefab("WepBonusIcon"); w.sepPrefab = Prefab("WepBonusSep"); });
 				s.itemBonusMCPrefab = Prefab("ItemBonusMC", typeof(BigItemSlot));
 				s.resultGearPrefab = Prefab("ResultGear", typeof(ResultGear));
 				s.tempAudio = Prefab("TempAudio");
-				foreach (var f in typeof(Scene_Results).GetFields())
-					if (f.FieldType == typeof(Sprite)) f.SetValue(s, Art(f.Name));
+				Arts(s);
 			});
 			Obj("XPBar", null, typeof(ResultsXPBar));
 			Obj("GearInd", null, typeof(ResultsGearInd));
@@ -84,6 +101,7 @@ namespace Host
 			Obj("ResultsGround", null, typeof(ResultsGround));
 			foreach (var name in new[] { "ResultsWords", "WepBonusHolder", "FFControls" })
 				Obj(name);
+			Obj("SkipBtn", null, typeof(SkipResultsBtn));
 		}
 	}
 }

@@ -42,12 +42,12 @@ namespace Host
 			Obj("Slider_Leaderboards/MenuTitle/A_R", sliders, typeof(MouseDetector));
 			var chat = Obj<LobbyChatBox>("LobbyChat", root.transform, c => {
 				c.userPrefab = Prefab("ChatUser", p => Obj("Mute", p.transform, typeof(MouseDetector)), typeof(LobbyChatUserSlot));
-				c.chunkPrefab = Prefab("ChatChunk", typeof(LobbyChatChunkMC));
+				c.chunkPrefab = Prefab("ChatChunk", p => p.GetComponent<LobbyChatChunkMC>().messagePrefab = Prefab("ChatLine"), typeof(LobbyChatChunkMC));
 			}).transform;
-			Obj("InputText", chat, typeof(InputText));
-			Obj("ScrollBar/Scroller", chat, typeof(Scroller));
+			Obj<InputText>("InputText", chat, t => t.inputText = "");
+			Obj<Scroller>("ScrollBar/Scroller", chat, sc => sc.scrollHeight = 2.5f);
 			Obj("SteamFriends", root.transform, typeof(LobbySteamFriends));
-			Obj("SteamFriends/ScrollBar/Scroller", root.transform, typeof(Scroller));
+			Obj<Scroller>("SteamFriends/ScrollBar/Scroller", root.transform, sc => sc.scrollHeight = 3.5f);
 			var spinner = Obj("DailyWinSpinner", root.transform, typeof(DailyWinSpinner)).transform;
 			for (int i = 0; i < 8; i++) Obj("Spinner/Nums/Num" + i, spinner, typeof(SpinnerNum));
 		}

@@ -18,24 +18,28 @@ namespace Host
 					"TeamBox/RightArrow", typeof(AISlotTeamBoxArrow), "TeamBox/LeftArrow", typeof(AISlotTeamBoxArrow)), typeof(AISlot));
 				s.additionalTankSlot_prefab = Prefab("AdditionalTankSlot", p => Kids(p, "TankBox/Tank", typeof(DynamicTank), "BoxesEnd/KickBtn", typeof(MouseDetector),
 					"TeamBox/RightArrow", typeof(ATSlotTeamBoxArrow), "TeamBox/LeftArrow", typeof(ATSlotTeamBoxArrow)), typeof(AdditionalTankSlot));
-				s.waitingSlot_prefab = Prefab("WaitingSlot", typeof(RoomWaitingSlot));
+				// An open seat: in a skirmish it offers a computer player or one more tank of the host's.
+				s.waitingSlot_prefab = Prefab("WaitingSlot", p => Kids(p, "AddAIBtn", typeof(AddAIBtn), "AddHumanBtn", typeof(AddHumanBtn)), typeof(RoomWaitingSlot));
 				s.blankSlot_prefab = Prefab("BlankSlot", typeof(RoomBlankSlot));
 				s.roomOption_prefab = Prefab("RoomOption", p => p.GetComponent<RoomOption>().buttonPrefab = Prefab("RoomOptionButton", typeof(RoomOptionButton), typeof(ToolTip)),
 					typeof(RoomOption), typeof(ToolTip));
 				s.menuBtnReadyCheckYes = Art("ReadyCheckYes");
 				s.menuBtnReadyCheckNo = Art("ReadyCheckNo");
 			});
-			Kids(Obj<RoomChatBox>("ChatBox", null, c => c.chunkPrefab = Prefab("RoomChatChunk", typeof(RoomChatChunk))).gameObject,
+			// The title's input before the chat's: the engine types into the first focused field drawn, the title's only while editing.
+			Kids(Obj("RoomTitle", null, typeof(RoomTitle)), "Wrench", typeof(MouseDetector), "Input", typeof(InputText));
+			Kids(Obj<RoomChatBox>("ChatBox", null, c => c.chunkPrefab = Prefab<RoomChatChunk>("RoomChatChunk", k => k.messagePrefab = Prefab("RoomChatLine"))).gameObject,
 				"InputText", typeof(InputText), "ScrollBar/Scroller", typeof(Scroller));
 			Obj("PlayerSlots");
-			Obj<GameOptionsHolder>("RoomOptions", null, h => h.miniTankPrefab = Prefab("MiniTank")).transform.Find("MiniMap").gameObject.AddComponent<MiniTerrain>();
+			Obj<GameOptionsHolder>("RoomOptions", null, h => h.miniTankPrefab = Prefab("MiniTank")).transform.Find("MiniMap").gameObject.AddComponent<MiniTerrain>().gameObject.AddComponent<LobbyMiniMap>();
+			Obj("ControllerMap", null, typeof(ControllerMap_Room));
 			Obj<RoomControllerList>("ControllerList", null, c => c.btnPrefab = Prefab("RoomMenuBtn", typeof(RoomMenuBtn)));
 			Kids(Obj<RoomMapSel>("MapSel", null, m => {
 				m.themePrefab = Prefab("MapSelTheme", typeof(RoomMapSelTheme));
-				m.boxPrefab = Prefab("MapSelBox", typeof(RoomMapSelBox));
+				m.boxPrefab = Prefab("MapSelBox", p => Obj("Map", p.transform, typeof(MiniTerrain)), typeof(RoomMapSelBox));
 			}).gameObject, "Top/XCol", typeof(MouseDetector), "Scroller", typeof(Scroller));
-			Kids(Obj("RoomTitle", null, typeof(RoomTitle)), "Wrench", typeof(MouseDetector), "Input", typeof(InputText));
 			Obj("LeaveBtn", null, typeof(LeaveGameBtn));
+			Obj("ModKillRoomBtn", null, typeof(ModKillRoomBtn));
 		}
 	}
 }

@@ -37,8 +37,7 @@ namespace Host
 				s.tutorialOverlayPrefab = Prefab("TutorialOverlay", typeof(TutorialOverlay));
 				s.gameMessagePrefab = Prefab("GameMessage", p => Obj("OkBtn", p.transform, typeof(MouseDetector)), typeof(GameMessage));
 				s.grapplePrefab = Prefab("Grapple", typeof(GrapplingHook));
-				// Left without UpdateCheckerObject: it fetches two outside addresses, which this workplace never reaches.
-				s.updateChecker = Prefab("UpdateChecker");
+				s.updateChecker = Prefab("UpdateChecker", typeof(UpdateCheckerObject));
 				s.popupDialog = Prefab("PopupDialog", p => {
 					Obj("Btn1", p.transform, typeof(MouseDetector));
 					Obj("Btn2", p.transform, typeof(MouseDetector));

@@ -14,15 +14,16 @@ namespace Host
 			Obj<TourneyOptionsHolder>("TourneyOptions", root.transform, h => h.tourneyOption_prefab =
 				Prefab<TourneyOption>("TourneyOption", o => o.buttonPrefab = Prefab("TourneyOptionButton", typeof(TourneyOptionButton))));
 			Obj<BracketDisplay>("Bracket", root.transform, b => {
-				b.matchPrefab = Prefab("BracketMatch", typeof(BracketMatch));
+				b.bracketSlotPrefab = Prefab("BracketSlot", p => Obj("Tank", p.transform, typeof(DynamicTank)), typeof(BracketSlot));
+				b.matchPrefab = Prefab<BracketMatch>("BracketMatch", m => m.slotPrefab = b.bracketSlotPrefab);
 				b.sepPrefab = Prefab("BracketSep");
 				b.titlePrefab = Prefab("BracketTitle");
-				b.bracketSlotPrefab = Prefab("BracketSlot", typeof(BracketSlot));
 			});
-			Kids(Obj<TournamentChatBox>("Chat", root.transform, c => c.chunkPrefab = Prefab("TourneyChatChunk", typeof(TournamentChatChunk))).gameObject,
-				"InputText", typeof(InputText), "ScrollBar/Scroller", typeof(Scroller));
-			Kids(Obj<TourneyPlayerList>("Players", root.transform, l => l.slotPrefab = Prefab("TourneyPlayerSlot", typeof(TourneyPlayerSlot))).gameObject,
-				"ScrollBar/Scroller", typeof(Scroller));
+			Obj<TournamentChatBox>("Chat", root.transform, c => c.chunkPrefab = Prefab<TournamentChatChunk>("TourneyChatChunk", k => k.messagePrefab = Prefab("TourneyChatLine")));
+			Obj<InputText>("Chat/InputText", root.transform, i => i.inputText = "");
+			Obj<TourneyPlayerList>("Players", root.transform, l => l.slotPrefab = Prefab("TourneyPlayerSlot", typeof(TourneyPlayerSlot)));
+			foreach (var list in new[] { "Chat", "Players" })
+				Obj<Scroller>(list + "/ScrollBar/Scroller", root.transform, s => s.scrollHeight = 2f);
 			Obj("LeaveBtn", root.transform, typeof(TourneyLeaveBtn));
 		}
 	}

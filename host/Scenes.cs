@@ -14,7 +14,8 @@ namespace Host
 	{
 		static readonly Dictionary<string, Action> table = new Dictionary<string, Action> {
 			{ "Init", Init }, { "Splash", Splash }, { "Connect", Connect }, { "Lobby", Lobby }, { "Room", Room },
-			{ "Game", GameScene }, { "Results", Results }, { "Tournament", Tournament }, { "MapCreator", MapEditor }
+			{ "Game", GameScene }, { "Results", Results }, { "Tournament", Tournament }, { "MapCreator", MapEditor },
+			{ "Samples", Samples }
 		};
 
 		static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
@@ -71,10 +72,10 @@ namespace Host
 		/// <summary>A placeholder sprite for an inspector field.</summary>
 		static Sprite Art(string name) => new Sprite { name = name };
 
-		/// <summary>The scene's main camera, with the shaker the scripts shake it by.</summary>
+		/// <summary>The scene's main camera, with the shaker the scripts shake it by and the editor's screenshot movie.</summary>
 		static GameObject MainCamera()
 		{
-			var cam = Obj("Main Camera", null, typeof(Camera), typeof(Shaker));
+			var cam = Obj("Main Camera", null, typeof(Camera), typeof(Shaker), typeof(ScreenshotMovie));
 			cam.tag = "MainCamera";
 			cam.transform.position = new Vector3(0f, 0f, -10f);
 			return cam;

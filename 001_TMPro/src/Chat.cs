@@ -19,7 +19,7 @@ public class Chat
 	}
 
     public void GotMessage(Message m) {
-        var extra = new object[m.Count];
+        var extra = new object[m.Count - 2];
         for (uint i = 2; i < m.Count; i ++) {
             extra[i-2] = m[i];
         }

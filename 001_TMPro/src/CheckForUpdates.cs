@@ -13,6 +13,7 @@ public static class CheckForUpdates
     {
         // The OneSec counter triggers a recheck every 600 seconds when the setting is on.
         Timers.OneSec += OneSec;
+        GetCurrent();
         Check();
         initted = true;
     }

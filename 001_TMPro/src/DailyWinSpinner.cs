@@ -93,7 +93,7 @@ public class DailyWinSpinner : MonoBehaviour
             // the winning number from.
             if (timer == 301)
             {
-                if (rewardVals[idxOn] >= 0)
+                if (rewardVals[idxOn] > 0)
                 {
                     Audio.Play(Game.audio.goodpiano, Vector3.zero);
                 }

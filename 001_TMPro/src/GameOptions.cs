@@ -685,7 +685,6 @@ public class GameOptions {
 	public int map = 0;
 	/// <summary>
 	/// Reads theme, map and count, then count key/value pairs; next is left past the last pair.
-	/// With a count of 0 the loop never runs and next is not moved.
 	/// </summary>
 	public void LoadFromMessage(PlayerIOClient.Message m, uint start, ref uint next) {
 		theme = m.GetInt(start++);
@@ -695,8 +694,8 @@ public class GameOptions {
 		for (uint i = 0; i < amt; ++i) {
 			// Pair i sits at start+2i (key) and start+2i+1 (value).
 			options[m.GetString(start+(i*2))] = m[start+(i*2)+1];
-			next = start + (i*2)+2;
 		}
+		next = start + (uint)amt*2;
 		RebuildConstraints();
 	}
 }

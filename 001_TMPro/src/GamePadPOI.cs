@@ -120,7 +120,23 @@ public class GamePadPOI {
 		}
 	}
 	
+	/// <summary>
+	/// While the controller is in use: the d-pad moves the cursor, Y presses the selected target (A, B and X belong to
+	/// the menus' own lists), and the indicator sits on it.
+	/// </summary>
 	static public void FixedUpdate() {
+		if (indicator == null) return;
+		ENABLED = GamePad.ACTIVE;
+		if (ENABLED) {
+			Filter();
+			if (GamePad.GetAxisPast(GamePad.Axis.Dpad, 0.5f)) MoveCursor(GamePad.GetAxis(GamePad.Axis.Dpad));
+			if (selected != null) {
+				indicator.transform.SetXY(selected.pos.x, selected.pos.y);
+				if (selected.onFrmSel != null) selected.onFrmSel();
+				if (GamePad.GetButtonDown(GamePad.Button.Y) && selected.sel != null) selected.sel();
+			}
+		}
+		indicator.SetActive(ENABLED && selected != null);
 	}
 	static public void Update() {
 	}

@@ -46,13 +46,13 @@ public class GearStash {
 	}
 
 	/// <summary>
-	/// Appends to pvItems without clearing, so calling it twice duplicates the catalogue. At most
-	/// 1000 items are read.
+	/// Replaces pvItems with the catalogue. At most 1000 items are read.
 	/// </summary>
 	static public void LoadAllItems() {
 		PIO.client.BigDB.LoadRange("PayVaultItems","ByPrice",null,null,null,1000,
 			delegate(DatabaseObject[] obs) {
 				LOADED_PVITEMS = true;
+				pvItems.Clear();
 				foreach(var ob in obs) {
 					pvItems.Add( new PVItem(ob) );
 				}

@@ -21,7 +21,7 @@ public class HubProgressLevelSlot : MonoBehaviour
 
         transform.Find("Bar").SR().SetAlpha(Me.xp >= xpForLvl ? 1 : 0.5f);
         // Fill is clamped to 0..1. For example, 1,500 of 2,000 xp gives 0.75.
-        transform.Find("Bar").SetScale(Mathf.Max(0, Mathf.Min(1f, Me.xp / (float)xpForLvl)), 1);
+        transform.Find("Bar").SetScale(Mathf.Max(0, Mathf.Min(1f, xpForLvl > 0 ? Me.xp / (float)xpForLvl : 1f)), 1);
 
         transform.Find("XPToGo").GetComponent<TextMesh>().text = Me.xp < xpForLvl ? (xpForLvl.AddCommas() + " xp required  (" + (xpForLvl - Me.xp).AddCommas() + " to go)") : string.Empty;
 

@@ -125,6 +125,7 @@ public class HubScreen_Clan : HubScreen {
                 // Join/create popup is hidden by zero scale and moved off screen while in a clan.
                 this.transform.Find("Popup").SetScale(0f); this.transform.Find("Popup").SetX(-1000f);
             } else {
+                Me.inClan = Me.clanLeader = false;
                 this.transform.Find("Tag").TMP().text = string.Empty;
                 this.transform.Find("LeaveClanBtn").SR().enabled = this.transform.Find("LeaveClanBtn").Comp<BoxCollider2D>().enabled = false;
                 this.transform.Find("Popup").SetScale(1f); this.transform.Find("Popup").SetX(0f);

@@ -381,7 +381,7 @@ public class Round {
             if (arsenalTank != null)
                 arsenalTank.arsenal.LoadWepsFromMessage(m, i, ref i);
             else
-                i++;
+                i += 1 + 5 * (uint)m.GetInt(i);
 
             // CRATE INFO ---------------------
             List<Crate> oldCrates = new List<Crate>();

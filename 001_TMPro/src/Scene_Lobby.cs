@@ -280,10 +280,8 @@ public class Scene_Lobby : kMonoBehaviour
 
   public void StartMission(string set, int num) {
     if(!GameHandler.AFFILIATED_WITH_GAME) {
-      GameHandler.AFFILIATED_WITH_GAME = true;
-      // When the mission is locked, AFFILIATED_WITH_GAME stays true and nothing clears it on this
-      // path.
       if(Me.missionControl.isUnlocked(set, num)) {
+        GameHandler.AFFILIATED_WITH_GAME = true;
         LoadingCover.Show("startmission", "Starting Mission...");
         PIO.client.Multiplayer.CreateJoinRoom(null, PIO.gameConnName, false, new Dictionary<string, string>{{"mission", "true"}, {"missionSet", set}, {"missionNum", "" + num}}, getJoinData(),
           delegate(Connection connection){

@@ -30,7 +30,7 @@ public class Scene_Results : kMonoBehaviour
     /// Current phase of the sequence, 1 to 9; each phase resets timer to 0 when it hands over to
     /// the next.
     /// </summary>
-    int STEP = 1;
+    internal int STEP = 1;
 
     List<GameObject> tanks;
     ResultTank me;

@@ -110,9 +110,7 @@ public class Scene_Room : kMonoBehaviour
 			// getting ready. Leaving ready needs no dialog.
 			if (!Game.me.ready && Game.options.wager > 0 && Game.options.wager > Me.agreedWager)
 			{
-				// Strictly more gears than the wager are needed; holding exactly the wager is
-				// refused.
-				if (Me.gearStash.gears > Game.options.wager)
+				if (Me.gearStash.gears >= Game.options.wager)
 				{
 					PopupDialog.Show("Wager " + Game.options.wager + " Gear" + ((Game.options.wager > 1) ? "s" : string.Empty) + "?", "No", delegate
 					{

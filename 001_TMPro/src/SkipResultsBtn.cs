@@ -11,10 +11,10 @@ public class SkipResultsBtn : kMonoBehaviour {
 	}
 
 	/// <summary>
-	/// Leaves the results screen for whichever scene Game.GetRoomScene returns.
+	/// Jumps to the results' last phase, which leaves for the scene the match calls for.
 	/// </summary>
 	void OnMouseDown () {
-		Transition.ChangeScene (Game.GetRoomScene ());
+		Scene_Results.instance.STEP = 9;
 	}
 
 }

@@ -28,7 +28,7 @@ namespace Server
 		public Dictionary<string, string> RoomData, JoinData;
 	}
 
-	public class StandInServer
+	public partial class StandInServer
 	{
 		public readonly Dictionary<string, User> Users = new Dictionary<string, User>();
 		public readonly Dictionary<string, User> Tokens = new Dictionary<string, User>();

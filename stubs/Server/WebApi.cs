@@ -43,6 +43,7 @@ namespace Server
 			this.server = server;
 			Port = port != 0 ? port : freePort();
 			listener.Prefixes.Add("http://127.0.0.1:" + Port + "/api/");
+			listener.Prefixes.Add("http://127.0.0.1:" + Port + "/www/");
 			listener.Start();
 			register();
 			new Thread(listen) { IsBackground = true }.Start();
@@ -68,7 +69,11 @@ namespace Server
 				while (true)
 				{
 					var context = listener.GetContext();
-					ThreadPool.QueueUserWorkItem(_ => serve(context));
+					// A request still being answered when the server stops finds its response closed.
+					ThreadPool.QueueUserWorkItem(_ => {
+						try { serve(context); }
+						catch (Exception e) when (e is HttpListenerException || e is ObjectDisposedException) { }
+					});
 				}
 			}
 			catch (Exception e) when (e is HttpListenerException || e is ObjectDisposedException)
@@ -78,6 +83,11 @@ namespace Server
 
 		private void serve(HttpListenerContext context)
 		{
+			if (context.Request.Url.AbsolutePath.StartsWith("/www/"))
+			{
+				server.Page(context);
+				return;
+			}
 			var body = new MemoryStream();
 			context.Request.InputStream.CopyTo(body);
 			if (body.Length == 1 && body.GetBuffer()[0] == 0)

@@ -48,9 +48,18 @@ public abstract class HostTestBase : IClassFixture<HostFixture>, IDisposable
 		Console.SetOut(console);
 	}
 
-	/// <summary>As a player quitting: the init connection closes without the game seeing it.</summary>
+	/// <summary>As a player quitting: the init connection (and a game's with its Steam lobby, and the lobby chat's) closes
+	/// without the game seeing it.</summary>
 	protected static void Quit()
 	{
+		if (PIO.gameConn != null)
+		{
+			PIO.gameConn.OnDisconnect -= GameHandler.Disconnect;
+			PIO.gameConn.Disconnect();
+			Steamworks.SteamMatchmaking.LeaveLobby(Game.getLobbySteamID());
+		}
+		PIO.gameConn = null;
+		GameHandler.AFFILIATED_WITH_GAME = false;
 		if (PIO.initConn != null)
 		{
 			PIO.initConn.OnDisconnect -= InitHandler.Disconnect;
@@ -58,6 +67,10 @@ public abstract class HostTestBase : IClassFixture<HostFixture>, IDisposable
 		}
 		PIO.initConn = null;
 		PIO.client = null;
+		if (LobbyChat.chat != null)
+			LobbyChat.chat.conn.Disconnect();
+		LobbyChat.chat = null;
+		LobbyChat.loading = false;
 	}
 
 	/// <summary>Runs frames until the condition holds (or the frames run out).</summary>
@@ -73,5 +86,15 @@ public abstract class HostTestBase : IClassFixture<HostFixture>, IDisposable
 		Scene_Connect.CANADVANCE = false;
 		Host.Runner.Start("Init");
 		WaitFor(() => Application.loadedLevelName == "Connect", 300);
+	}
+
+	/// <summary>Boots as a new tester with this name, logs in and presses Enter into the Lobby.</summary>
+	protected void ReachLobby(string name)
+	{
+		Boot(true, name);
+		WaitFor(() => Scene_Connect.CANADVANCE, 250);
+		Host.Runner.Run("key Return");
+		WaitFor(() => Application.loadedLevelName == "Lobby", 100);
+		Host.Runner.Run("wait 2");
 	}
 }

@@ -26,7 +26,10 @@ namespace Tests.Library
 			Assert.Empty(Wait<RoomInfo[]>((ok, fail) => guest.Multiplayer.ListRooms("SSLU Chat v94", new Dictionary<string, string> { { "topic", topic } }, 10, 0, ok, fail)));
 			var hostConnection = Wait<Connection>((ok, fail) => host.Multiplayer.CreateJoinRoom(null, "SSLU Chat v94", true, new Dictionary<string, string> { { "topic", topic } }, null, ok, fail));
 			var heard = new TaskCompletionSource<Message>();
-			hostConnection.OnMessage += (sender, message) => heard.TrySetResult(message);
+			hostConnection.OnMessage += (sender, message) => {
+				if (message.Type != "UserList")
+					heard.TrySetResult(message);
+			};
 
 			var room = Wait<RoomInfo[]>((ok, fail) => guest.Multiplayer.ListRooms("SSLU Chat v94", new Dictionary<string, string> { { "topic", topic } }, 10, 0, ok, fail)).Single();
 			Assert.Equal(1, room.OnlineUsers);

@@ -38,13 +38,15 @@ namespace Server
 			public int Index, Power, Angle;
 		}
 
-		/// <summary>A prop: its type as Turn names it and its ints in Turn's order; a target also has a scale.</summary>
+		/// <summary>A prop: its type as Turn names it and its ints in Turn's order; a target also has a scale, a weapon
+		/// drop its weapon.</summary>
 		public class Prop
 		{
 			public int Id;
 			public string Type;
 			public int[] Values;
 			public float Scale;
+			public Shot Weapon;
 		}
 
 		public class Battle
@@ -203,6 +205,7 @@ namespace Server
 			b.Overall++;
 			foreach (var t in b.Tanks.Where(t => t.Alive && t.Turn == b.Turn))
 			{
+				regen(t);
 				t.Fuel = t.FuelCap;
 				foreach (var key in t.Cooldowns.Keys.ToList())
 					t.Cooldowns[key]--;
@@ -323,6 +326,34 @@ namespace Server
 			{
 				round.Crates.Remove(c);
 				Broadcast("CrateHit", new object[] { c[0], t.Id, false, 1 }.Concat(loot(t)).ToArray());
+			}
+			foreach (var p in round.Props.Where(p => p.Type == "wepdrop" && Math.Abs(p.Values[0] - t.X) < 20).ToList())
+			{
+				round.Props.Remove(p);
+				if (!t.AnyWeapon)
+				{
+					if (!t.Arsenal.ContainsKey(p.Weapon.Fam))
+						t.Arsenal[p.Weapon.Fam] = new int[4];
+					t.Arsenal[p.Weapon.Fam][p.Weapon.Index]++;
+				}
+				Broadcast("WepDropHit", p.Id, t.Id, p.Weapon.Fam, p.Weapon.Index);
+			}
+		}
+
+		/// <summary>The chassis upgrades' regeneration as a tank's turn starts: a 5% chance of 5 hp for each of
+		/// skill_chassis2 and skill_chassis3, of 5 armor for each of skill_chassis1 and skill_chassis3.</summary>
+		private void regen(Tank t)
+		{
+			Func<string, int> has = key => t.Owner != null && t.Owner.TankUpgrades.GetValueOrDefault(key) ? 5 : 0;
+			if (options.mode.useHP && t.Hp < t.HpCap && rand.Next(100) < has("skill_chassis2") + has("skill_chassis3"))
+			{
+				t.Hp = Math.Min(t.HpCap, t.Hp + 5);
+				Broadcast("HPArmorRegen", t.Id, false, 5);
+			}
+			if (options.mode.useHP && t.Armor < t.ArmorCap && rand.Next(100) < has("skill_chassis1") + has("skill_chassis3"))
+			{
+				t.Armor = Math.Min(t.ArmorCap, t.Armor + 5);
+				Broadcast("HPArmorRegen", t.Id, true, 5);
 			}
 		}
 
@@ -470,7 +501,7 @@ namespace Server
 		{
 			var b = round;
 			var me = b.Tanks.Where(t => t.Seat == seat && !t.IsAi).OrderBy(t => !(t.Alive && t.Turn == b.Turn)).First();
-			var m = Message.Create("Turn", b.Overall, b.Turn, turnTime(), true, true, 0, seat.User.Xp, false, b.Wind, b.T1Pts, b.T2Pts, false);
+			var m = Message.Create("Turn", b.Overall - 1, b.Turn, turnTime(), true, true, 0, seat.User.Xp, false, b.Wind, b.T1Pts, b.T2Pts, false);
 			var mode = options.mode.key;
 			if (mode == GM_Shoccer._key)
 				m.Add((float)b.BallX, (float)b.BallY);
@@ -581,6 +612,7 @@ namespace Server
 					m.Add(t.Cuid, t.Name, t.Team, t.Hp, t.Armor, t.HpCap, 0, t.Dmg, t.Bot?.PartCode ?? t.Seat.PartCode, won.Contains(t), t == music, t.Pts);
 				s.Conn.Send(m);
 				s.Conn.Send("XPUpdate", user.Xp);
+				InitRoom.RoundEnded(Server, s.Conn, user, rows.Sum(r => (int)r[2]), victory);
 				if (type == GameType.MP)
 				{
 					user.Elo += victory ? 10 : -10;
@@ -588,6 +620,7 @@ namespace Server
 				}
 				s.Conn.Send(block("WeaponUpgUpdate", user.WeaponXp));
 				s.Conn.Send(block("StatsUpdate", user.Stats));
+				InitRoom.RoundOver(Server, user);
 				if (wonMission)
 				{
 					var sets = Message.Create("MissionUpdate", user.Missions.Count);
@@ -601,6 +634,7 @@ namespace Server
 			ais.ForEach(a => a.WonLast = won.Any(t => t.Bot == a));
 			if (mission != null || type == GameType.TM)
 			{
+				TournamentRoom.MatchOver(Server, RoomData, won.Where(t => !t.IsAi).Select(t => t.Cuid));
 				farewell = mission != null ? "mission_over" : "tourneymatch_over";
 				farewellAt = DateTime.UtcNow.AddSeconds(1);
 			}

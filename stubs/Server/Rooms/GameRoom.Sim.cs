@@ -194,7 +194,8 @@ namespace Server
 
 		/// <summary>Damage to a tank: a shield halves it and goes; armor takes it before hp (in modes with hp); in
 		/// Charge it drains the battery into the shooter's. The shooter scores it (points, XP in the weapon's family).
-		/// A tank at no hp blows up; an assassin whose target it was hunts its target next.</summary>
+		/// A tank at no hp blows up, leaving a weapon it held (or, a computer player's, one it could use) lying where
+		/// it was, and the shooter's gear for the kill; an assassin whose target it was hunts its target next.</summary>
 		private void hurt(Message sim, int tick, Tank by, Tank o, int dmg, string fam, List<string> skills)
 		{
 			var b = round;
@@ -237,7 +238,18 @@ namespace Server
 				return;
 			o.Alive = false;
 			by.Kills += o != by ? 1 : 0;
-			sim.Add("PlayerExpl", tick + 5, o.Id, by.Id, -1, 0);
+			var held = o.Arsenal.Where(w => w.Value.Sum() > 0).Select(w => Content.C_WEP.getFamily(w.Key)).ToList();
+			var fams = held.Count > 0 || !o.IsAi ? held : Content.C_WEP.families.Where(f => usable(o, f)).ToList();
+			var drop = fams.Count == 0 ? null : new Prop { Id = ++b.Ids, Type = "wepdrop", Values = new[] { (int)o.X, o.Id } };
+			if (drop != null)
+			{
+				var f = fams[rand.Next(fams.Count)];
+				drop.Weapon = new Shot { Fam = f.key, Index = held.Count > 0 ? Array.FindIndex(o.Arsenal[f.key], c => c > 0) : level(o, f) };
+				b.Props.Add(drop);
+			}
+			sim.Add("PlayerExpl", tick + 5, o.Id, by.Id, drop?.Id ?? -1, (int)o.X);
+			if (o != by)
+				sim.Add("Gear", tick + 5, ++b.Ids, (int)o.X, (int)ground(o.X), by.Id, 0);
 			foreach (var h in b.Tanks.Where(h => h.Target == o.Id))
 				h.Target = o.Target == h.Id ? 0 : o.Target;
 		}

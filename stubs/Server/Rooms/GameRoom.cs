@@ -108,6 +108,7 @@ namespace Server
 				else if (mission != null)
 					options.options[options.SHOT_KEY] = mission.shotType;
 			}
+			TournamentRoom.MatchOptions(Server, data, options.options);
 			options.RebuildConstraints();
 			timer = new Timer(_ => { lock (Server) tick(); }, null, 100, 100);
 		}
@@ -140,7 +141,7 @@ namespace Server
 						options.options.Clear();
 						for (uint i = 0; i < m.GetInt(2); i++)
 							options.options[m.GetString(3 + 2 * i)] = m[4 + 2 * i];
-						options.RebuildConstraints();
+						keepToRules();
 					}
 					break;
 				case "ChangePartCode":
@@ -203,6 +204,19 @@ namespace Server
 					return;
 			}
 			changed();
+		}
+
+		/// <summary>GameOptions' rules, as the client's menus offer them: each option the rules (rebuilt from the options
+		/// before it) no longer offer, or offer without the value set, falls back to its default, one at a time.</summary>
+		private void keepToRules()
+		{
+			options.RebuildConstraints();
+			var wrong = options.options.Keys.FirstOrDefault(k => !options.constraints.TryGetValue(k, out var c) || !c.vals.Contains(options.options[k]));
+			if (wrong != null)
+			{
+				options.options.Remove(wrong);
+				keepToRules();
+			}
 		}
 
 		/// <summary>Whether a tank may take team t: 0 (undecided) always, else while fewer than half the cap hold it.</summary>
@@ -273,7 +287,7 @@ namespace Server
 			}
 			else if (ticks % 10 == 0)
 				hostIdle = 0;
-			if (round != null)
+			if (round != null || farewell != null)
 				step();
 		}
 	}

@@ -18,6 +18,7 @@ namespace Server
 				}
 			}
 			player.Send(InitSuccess(Server.Users[player.ConnectUserId]));
+			player.Send(dailyWin(Server.Users[player.ConnectUserId]));
 		}
 
 		/// <summary>Each message type the init room answers goes to its handler (in the InitRoom.*.cs files).</summary>
@@ -25,6 +26,14 @@ namespace Server
 		{
 			switch (message.Type)
 			{
+				case "ClaimDailyWin": claimDailyWin(player); break;
+				case "ReadNews": readNews(player, message); break;
+				case "BuyTankUpg": case "ResetTankUpgs": tankUpgrade(Server.Users[player.ConnectUserId], message); break;
+				case "CreateClan": case "RequestJoinClan": case "ApproveDenyClanMember": case "KickClanMember":
+				case "LeaveClan": case "PostClanMessage": case "ChangeClanName": case "RefreshClan": clan(Server.Users[player.ConnectUserId], message); break;
+				case "PushSteamAchievement": achievement(Server.Users[player.ConnectUserId], message.GetString(0)); break;
+				// The player object and the vault are the server's own memory: nothing to reload.
+				case "RefreshPayVault": case "RefreshInitPlayerObject": break;
 			}
 		}
 

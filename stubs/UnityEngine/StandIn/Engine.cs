@@ -30,7 +30,7 @@ namespace StandIn
 		internal static int frames;
 		internal static string sceneName = "";
 		internal static string pendingScene;
-		internal static bool building;
+		internal static bool building, loaded;
 		/// <summary>The object clicked in this frame (Physics2D.Raycast reports its collider).</summary>
 		internal static GameObject clicked;
 		static Camera mainCamera;
@@ -38,12 +38,16 @@ namespace StandIn
 		static readonly List<GameObject> nextClicks = new List<GameObject>();
 		static List<GameObject> clicks = new List<GameObject>();
 		static string nextTyped;
+		static Vector3? nextMouse;
 
 		/// <summary>Set by the host: builds the named scene's objects.</summary>
 		public static Action<string> SceneBuilder;
 
 		/// <summary>Scene names by build index, for Application.LoadLevel(int).</summary>
 		public static string[] SceneNames = new string[0];
+
+		/// <summary>Application.isEditor: the game runs as in the engine's editor when the program was started with -editor.</summary>
+		public static bool Editor { get; set; } = Array.IndexOf(Environment.GetCommandLineArgs(), "-editor") >= 0;
 
 		/// <summary>Set once Application.Quit has been called.</summary>
 		public static bool QuitRequested { get; set; }
@@ -83,12 +87,16 @@ namespace StandIn
 			finally { building = false; }
 			foreach (var go in roots.ToArray()) Life.Sync(go);
 			SceneManager.RaiseLoaded(name);
+			loaded = true;
 		}
 
 		/// <summary>Runs one frame (see the top of this file).</summary>
 		public static void Frame()
 		{
 			MainThread.Install();
+			// After a scene load, as in Unity, its scripts start before anything the network posted runs.
+			if (loaded) Life.RunStarts();
+			loaded = false;
 			MainThread.Instance.RunPending();
 			frames++;
 			BeginInput();
@@ -134,6 +142,10 @@ namespace StandIn
 			return go != null;
 		}
 
+		/// <summary>A click at a screen point (pixels) in the next frame: the mouse moves there and its button is down in
+		/// that frame (up in the next); no object's scripts are told.</summary>
+		public static void ClickAt(Vector3 screen) => nextMouse = screen;
+
 		/// <summary>The active object at a path of names from a scene root ("Root/Child"), persistent objects included.</summary>
 		public static GameObject Find(string path) => FindPath(path.Trim('/'));
 
@@ -171,17 +183,25 @@ namespace StandIn
 		internal static GameObject FindPath(string path)
 		{
 			var parts = path.Split('/');
-			foreach (var go in roots.ToArray())
+			string[] top = parts[0].Split('#');
+			var tops = roots.ToArray().Where(r => r.active && !r.destroyed && r.name == top[0]);
+			if (top.Length > 1) tops = tops.Skip(int.Parse(top[1])).Take(1);
+			foreach (var go in tops.ToList())
 				if (Walk(go, parts, 0) is GameObject found) return found;
 			return null;
 		}
 
+		/// <summary>A part "name#n" is the n-th (from 0) active object of that name among its siblings (or the scene roots),
+		/// where several share it.</summary>
 		static GameObject Walk(GameObject go, string[] parts, int i)
 		{
-			if (!go.active || go.destroyed || go.name != parts[i]) return null;
+			if (!go.active || go.destroyed || go.name != parts[i].Split('#')[0]) return null;
 			if (i == parts.Length - 1) return go;
-			foreach (var t in go.transform.children)
-				if (Walk(t.gameObject, parts, i + 1) is GameObject found) return found;
+			string[] next = parts[i + 1].Split('#');
+			var kids = go.transform.children.Select(t => t.gameObject).Where(c => c.active && !c.destroyed && c.name == next[0]);
+			if (next.Length > 1) kids = kids.Skip(int.Parse(next[1])).Take(1);
+			foreach (var c in kids.ToList())
+				if (Walk(c, parts, i + 1) is GameObject found) return found;
 			return null;
 		}
 
@@ -241,7 +261,9 @@ namespace StandIn
 			Input.mouseUp = Input.mouseDown;
 			clicks = new List<GameObject>(nextClicks);
 			nextClicks.Clear();
-			Input.mouseDown = Input.mouseHeld = clicks.Count > 0;
+			Input.mouseDown = Input.mouseHeld = clicks.Count > 0 || nextMouse != null;
+			if (nextMouse != null) Input.mousePosition = nextMouse.Value;
+			nextMouse = null;
 			clicked = clicks.Count > 0 ? clicks[clicks.Count - 1] : null;
 			if (clicked != null)
 			{

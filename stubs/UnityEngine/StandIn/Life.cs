@@ -124,10 +124,12 @@ namespace StandIn
 			else o.destroyed = true;
 		}
 
+		/// <summary>The transform goes last, so that OnDisable and OnDestroy still reach the object's children.</summary>
 		static void DestroyTree(GameObject go)
 		{
-			foreach (var c in go.components.ToArray()) Retire(c);
+			foreach (var c in go.components.ToArray()) if (!(c is Transform)) Retire(c);
 			foreach (var t in go.transform.children.ToArray()) DestroyTree(t.gameObject);
+			Retire(go.transform);
 			go.destroyed = true;
 		}
 

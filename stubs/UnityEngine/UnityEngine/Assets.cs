@@ -1,5 +1,7 @@
 // Stand-in for UnityEngine's assets (ScriptableObject, Material, Texture, Texture2D, RenderTexture, Sprite, Font, Mesh,
 // AudioClip): named placeholders that keep their fields and hold no pixels, glyphs or sound.
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
 	public class ScriptableObject : Object
@@ -8,11 +10,14 @@ namespace UnityEngine
 
 	public class Material : Object
 	{
+		readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
+
 		public Material() { }
-		public Material(Material source) { name = source?.name; }
+		public Material(Material source) { name = source?.name; if (source != null) offsets = new Dictionary<string, Vector2>(source.offsets); }
 
 		public void SetColor(string propertyName, Color color) { }
-		public void SetTextureOffset(string propertyName, Vector2 offset) { }
+		public void SetTextureOffset(string propertyName, Vector2 offset) { offsets[propertyName] = offset; }
+		public Vector2 GetTextureOffset(string propertyName) => offsets.TryGetValue(propertyName, out var o) ? o : Vector2.zero;
 		public void SetTextureScale(string propertyName, Vector2 scale) { }
 	}
 

@@ -77,11 +77,15 @@ namespace UnityEngine
 
 		public T[] GetComponentsInChildren<T>() => transform.GetComponentsInChildren<T>();
 
-		/// <summary>The first active scene object with this name, or at this path ("a/b") from a scene root.</summary>
+		/// <summary>The first active object with this name (the loaded scene's before the persistent ones), or at this path
+		/// ("a/b") from a scene root.</summary>
 		public static GameObject Find(string name)
 		{
 			if (name.IndexOf('/') >= 0) return Engine.FindPath(name.TrimStart('/'));
-			foreach (var go in Engine.SceneObjects())
+			var all = Engine.SceneObjects();
+			foreach (var go in all)
+				if (go.name == name && !go.transform.root.gameObject.persistent) return go;
+			foreach (var go in all)
 				if (go.name == name) return go;
 			return null;
 		}

@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine's physics (Rigidbody, Rigidbody2D, the 2D colliders, Physics, Physics2D): nothing moves or
-// collides. Physics2D.Raycast finds only the object the host clicks, in the frame of the click.
+// collides. Physics2D.Raycast finds the object the host clicks in the frame of the click, else the collider at the point.
 using StandIn;
 
 namespace UnityEngine
@@ -64,18 +64,26 @@ namespace UnityEngine
 
 	public static class Physics2D
 	{
-		/// <summary>The clicked object's collider when the point lies in it during the click's frame; else no hit.</summary>
+		/// <summary>During a click's frame, the clicked object's collider when the point lies in it; in other frames the
+		/// enabled collider of an active scene object that holds the point, the one nearest the camera (lowest z).</summary>
 		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction)
 		{
 			var go = Engine.clicked;
 			var col = go == null ? null : go.GetExisting(typeof(Collider2D)) as Collider2D;
 			if (col != null)
-			{
-				Bounds b = col.bounds;
-				if (System.Math.Abs(origin.x - b.center.x) <= b.size.x / 2f + 0.01f && System.Math.Abs(origin.y - b.center.y) <= b.size.y / 2f + 0.01f)
-					return new RaycastHit2D { collider = col };
-			}
-			return new RaycastHit2D();
+				return new RaycastHit2D { collider = Holds(col, origin) ? col : null };
+			Collider2D hit = null;
+			if (go == null)
+				foreach (var o in Engine.SceneObjects())
+					if (o.GetExisting(typeof(Collider2D)) is Collider2D c && c.enabled && Holds(c, origin) && (hit == null || c.transform.position.z < hit.transform.position.z))
+						hit = c;
+			return new RaycastHit2D { collider = hit };
+		}
+
+		static bool Holds(Collider2D col, Vector2 p)
+		{
+			Bounds b = col.bounds;
+			return System.Math.Abs(p.x - b.center.x) <= b.size.x / 2f + 0.01f && System.Math.Abs(p.y - b.center.y) <= b.size.y / 2f + 0.01f;
 		}
 	}
 }

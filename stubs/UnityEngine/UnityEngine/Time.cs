@@ -15,7 +15,7 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		public static bool isEditor => false;
+		public static bool isEditor => Engine.Editor;
 		public static string loadedLevelName => Engine.sceneName;
 
 		/// <summary>Asks for the scene to be loaded at the end of the frame.</summary>

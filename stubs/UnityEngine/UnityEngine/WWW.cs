@@ -1,5 +1,7 @@
 // Stand-in for UnityEngine.WWW (the Unity engine's legacy web request): a real HTTP GET or POST
-// through HttpClient. A coroutine that yields it waits until isDone.
+// through HttpClient. A coroutine that yields it waits until isDone. The setting WWW_REDIRECT
+// (prefix=replacement pairs separated by ';') sends a request whose address starts with a prefix to
+// the replacement instead; unset, requests go where the game says.
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
@@ -19,13 +21,23 @@ namespace UnityEngine
 		public WWW(string url, byte[] postData, Dictionary<string, string> headers)
 		{
 			this.url = url;
-			var req = new HttpRequestMessage(postData == null ? HttpMethod.Get : HttpMethod.Post, url);
+			var req = new HttpRequestMessage(postData == null ? HttpMethod.Get : HttpMethod.Post, Redirect(url));
 			if (postData != null) req.Content = new ByteArrayContent(postData);
 			if (headers != null)
 				foreach (var h in headers)
 					if (!string.Equals(h.Key, "host", StringComparison.OrdinalIgnoreCase))
 						req.Headers.TryAddWithoutValidation(h.Key, h.Value);
 			task = Run(req);
+		}
+
+		static string Redirect(string url)
+		{
+			foreach (var pair in (Environment.GetEnvironmentVariable("WWW_REDIRECT") ?? "").Split(';'))
+			{
+				int eq = pair.IndexOf('=');
+				if (eq > 0 && url.StartsWith(pair.Substring(0, eq), StringComparison.Ordinal)) return pair.Substring(eq + 1) + url.Substring(eq);
+			}
+			return url;
 		}
 
 		async Task Run(HttpRequestMessage req)

@@ -1,0 +1,402 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using PlayerIOClient;
+using Server;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The hub's tabs, challenges and tournaments from the host's start, against the stand-in backend; a second
+/// player, where one is needed, is the library's own client.</summary>
+public class HubTests : HostTestBase
+{
+	const string H = "Sidebar/Hub(Clone)";
+
+	public HubTests(HostFixture fixture) : base(fixture) { }
+
+	/// <summary>A tester account made on the server with its state, before the game logs in with it.</summary>
+	User Tester(string name, int level = 1)
+	{
+		var user = new User { Id = "simple" + name, Name = name, Password = "password" };
+		lock (fixture.Server)
+		{
+			if (Content.XPLevels == null)
+				Content.Init();
+			user.Xp = Content.XPLevels[level - 1];
+			fixture.Server.Users[user.Id] = user;
+		}
+		return user;
+	}
+
+	static string NewName(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
+
+	void Run(params string[] lines)
+	{
+		foreach (var line in lines) Host.Runner.Run(line);
+	}
+
+	/// <summary>Opens the hub (closed) on the tab.</summary>
+	void Open(int tab)
+	{
+		Run("click Sidebar/HubBtn", "wait 2");
+		Tab(tab);
+	}
+
+	/// <summary>Clicks the tab and waits while the hub slides to its screen.</summary>
+	void Tab(int tab)
+	{
+		Run("click " + H + "/HubTab(Clone)#" + tab, "wait 20");
+		Assert.Equal(tab, Hub.selected);
+	}
+
+	static GameObject At(string path) => StandIn.Engine.Find(path);
+
+	/// <summary>The visible text of the object at the path, as tree shows it.</summary>
+	static string Text(string path)
+	{
+		string line = StandIn.Engine.Tree(path).Split('\n')[0];
+		int quote = line.IndexOf('"');
+		return quote < 0 ? "" : line.Substring(quote + 1, line.Length - quote - 2);
+	}
+
+	/// <summary>A call made through the library, answered while the game runs frames.</summary>
+	static T Pump<T>(Action<Callback<T>, Callback<PlayerIOError>> call)
+	{
+		var done = new TaskCompletionSource<T>();
+		call(v => done.TrySetResult(v), e => done.TrySetException(e));
+		WaitFor(() => done.Task.IsCompleted, 250);
+		return done.Task.Result;
+	}
+
+	/// <summary>Another player, logged in through the library, with what its connections receive.</summary>
+	sealed class Other
+	{
+		public readonly Client Client;
+		public readonly List<Message> Got = new List<Message>();
+		public string Id => Client.ConnectUserId;
+
+		public Other(string name)
+		{
+			Client = Pump<Client>((ok, fail) => PlayerIO.QuickConnect.SimpleRegister("game", name, "password", null, null, null, null, null, null, ok, e => fail(e)));
+			Client.Multiplayer.DevelopmentServer = new ServerEndpoint("127.0.0.1", 8184);
+		}
+
+		public Connection Join(string roomId, string type, Dictionary<string, string> roomData = null, bool create = true)
+		{
+			var data = new Dictionary<string, string> { { "username", Client.ConnectUserId }, { "partCode", "clclcl" } };
+			return Pump<Connection>((ok, fail) => {
+				Callback<Connection> hook = c => { c.OnMessage += (s, m) => Got.Add(m); ok(c); };
+				if (create) Client.Multiplayer.CreateJoinRoom(roomId, type, true, roomData, data, hook, fail);
+				else Client.Multiplayer.JoinRoom(roomId, data, hook, fail);
+			});
+		}
+
+		public Message Last(string type) => Got.LastOrDefault(m => m.Type == type);
+	}
+
+	[Fact]
+	public void SettingsChangeAndAreKept()
+	{
+		ReachLobby(NewName("set"));
+		Run("click Sidebar/SettingsBtn", "wait 20");
+		Assert.Equal(0, Hub.selected);
+		bool was = Settings.profanityFilter;
+		Run("click " + H + "/Hub_Settings(Clone)/HubSettingSlot(Clone)#2/" + (was ? "leftArrow" : "rightArrow"));
+		Assert.Equal(was ? "Off" : "On", Text(H + "/Hub_Settings(Clone)/HubSettingSlot(Clone)#2/Val"));
+		Settings.LoadFromDisk();
+		Assert.Equal(!was, Settings.profanityFilter);
+		Assert.Equal(was ? 0 : 1, PlayerPrefs.GetInt("pro_fil", -1));
+		Run("click " + H + "/Hub_Settings(Clone)/HubSettingSlot(Clone)#0/leftArrow");
+		Assert.Equal(0.4f, Settings.musicVol, 3);
+	}
+
+	[Fact]
+	public void ProgressAndTheBrowsersShowThePlayersState()
+	{
+		var user = Tester(NewName("prog"), 3);
+		user.Stats["mp_play"] = 2;
+		user.ItemCounts["shield"] = 4;
+		ReachLobby(user.Name);
+		Open(1);
+		Assert.Equal(1f, At(H + "/Hub_Progress(Clone)/HubProgressLevelSlot(Clone)#0/Bar").transform.localScale.x);
+		Assert.Equal("200 xp required  (100 to go)", Text(H + "/Hub_Progress(Clone)/HubProgressLevelSlot(Clone)#3/XPToGo"));
+		Assert.Equal("0 / 100 Upgrades", Text(H + "/Hub_Progress(Clone)/HubProgressSlot(Clone)#1/Subtext"));
+		Tab(4);
+		Run("click " + H + "/Hub_Weapons(Clone)/HubWeaponSlot(Clone)#1", "wait 2");
+		Assert.Equal(Content.C_WEP.families[1].curWep(), At(H + "/Hub_Weapons(Clone)/Showcase").GetComponent<WeaponsShowcase>().sel);
+		Tab(5);
+		Run("tree " + H + "/Hub_Items(Clone)");
+		Tab(6);
+		Run("tree " + H + "/Hub_Challenges(Clone)");
+		string tree = output.ToString();
+		Assert.Contains("Count \"x4\"", tree);
+		Assert.Contains("ProgressText \"2 / 5\"", tree);
+		Assert.Contains("Title \"Player\"", tree);
+	}
+
+	[Fact]
+	public void TankUpgradesAreBoughtWithTheLevelsPointsAndReset()
+	{
+		var user = Tester(NewName("tank"), 3);
+		ReachLobby(user.Name);
+		Open(2);
+		string points = H + "/Hub_Tank(Clone)/Web/Points";
+		Assert.Equal("2", Text(points));
+		Run("click " + H + "/Hub_Tank(Clone)/Web/HubTankNode(Clone)#1");
+		Run("wait 10");
+		Assert.False(Me.tankUpgrades.has("c2"));
+		Run("click " + H + "/Hub_Tank(Clone)/Web/HubTankNode(Clone)#0");
+		WaitFor(() => Me.tankUpgrades.has("c1"), 150);
+		Assert.Equal("1", Text(points));
+		Run("click " + H + "/Hub_Tank(Clone)/Web/HubTankNode(Clone)#1");
+		WaitFor(() => Me.tankUpgrades.has("c2"), 150);
+		PIO.initConn.Send("BuyTankUpg", "t1");
+		Run("wait 10");
+		Assert.Equal(new[] { "c1", "c2" }, user.TankUpgrades.Keys.OrderBy(k => k));
+		Run("click " + H + "/Hub_Tank(Clone)/UpgResetBtn", "click PopupDialog/Btn2");
+		WaitFor(() => Me.tankUpgrades.numPoints() == 2, 150);
+		Assert.Equal("You can reset upgrades again in 7 days", Text(H + "/Hub_Tank(Clone)/UpgResetText"));
+		Run("click " + H + "/Hub_Tank(Clone)/Web/HubTankNode(Clone)#0");
+		WaitFor(() => Me.tankUpgrades.has("c1"), 150);
+		PIO.initConn.Send("ResetTankUpgs");
+		Run("wait 10");
+		Assert.True(Me.tankUpgrades.has("c1") && user.TankUpgrades.ContainsKey("c1"));
+	}
+
+	[Fact]
+	public void ClanIsMadeJoinedRunAndLeft()
+	{
+		var user = Tester(NewName("clan"), 5);
+		ReachLobby(user.Name);
+		var other = new Other(NewName("mate"));
+		Connection otherInit = other.Join(other.Id, PIO.initConnName);
+		Open(7);
+		string clan = H + "/Hub_Clan(Clone)";
+		At(clan + "/Popup/CreateTagInput").GetComponent<InputText>().inputText = "TC" + user.Name.Substring(4, 3);
+		At(clan + "/Popup/CreateNameInput").GetComponent<InputText>().inputText = "Testers";
+		Run("click " + clan + "/Popup/CreateBtn");
+		WaitFor(() => Me.inClan, 150);
+		string tag = Me.clanCentral.clan.tag;
+		Assert.True(Me.clanLeader);
+		Assert.Equal(tag, user.ClanTag);
+		otherInit.Send("RequestJoinClan", tag.ToLower());
+		WaitFor(() => Me.clanCentral.clan.users.Count == 2, 150);
+		Run("wait 2", "click " + clan + "/ClanMemberSlot(Clone)#1/Check");
+		WaitFor(() => !Me.clanCentral.clan.users[1].pledge && other.Last("ClanUpdate").GetString(0) == tag, 150);
+		Assert.Equal(tag, fixture.Server.Users[other.Id].ClanTag);
+		Assert.Equal(tag, other.Last("ClanUpdate").GetString(0));
+		Assert.DoesNotContain(InitRoom.Clans(fixture.Server)[tag].Members, m => m.Pledge);
+		At(clan + "/InputText").GetComponent<InputText>().inputText = "hello clan";
+		Cooldowns.postClanMsg = Cooldowns.postClanMsgCap + 1;
+		Run("click " + clan + "/PostBtn");
+		WaitFor(() => Me.clanCentral.clan.messages.Count == 1, 150);
+		Run("click " + clan + "/Title/Wrench", "wait 1");
+		At(clan + "/Title/Input").GetComponent<InputText>().inputText = "Renamed";
+		Run("key KeypadEnter");
+		WaitFor(() => Me.clanCentral.clan.name == "Renamed", 150);
+		Run("wait 2", "click " + clan + "/ClanMemberSlot(Clone)#1/KickX", "click PopupDialog/Btn2");
+		WaitFor(() => Me.clanCentral.clan.users.Count == 1 && other.Last("ClanUpdate").GetString(0) == "", 150);
+		Assert.Equal("", fixture.Server.Users[other.Id].ClanTag);
+		Assert.Equal("", other.Last("ClanUpdate").GetString(0));
+		Run("wait 2", "click " + clan + "/LeaveClanBtn", "click PopupDialog/Btn2");
+		WaitFor(() => Me.clanCentral.clan == null, 150);
+		Run("wait 2", "tree " + clan);
+		Assert.False(Me.inClan || Me.clanLeader);
+		Assert.DoesNotContain("PostBtn", output.ToString().Split("Hub_Clan(Clone)").Last());
+		Assert.Empty(InitRoom.Clans(fixture.Server));
+		otherInit.Disconnect();
+	}
+
+	[Fact]
+	public void ShopSellsForEarnedGearsOnlyAndTheBoughtSongIsChosen()
+	{
+		var user = Tester(NewName("shop"));
+		fixture.Server.Credit(user.Id, 105);
+		ReachLobby(user.Name);
+		Run("click Sidebar/Account/GearsBtn", "wait 20", "click " + H + "/Hub_Shop(Clone)/ShopTab(Clone)#3", "wait 2");
+		string tiles = H + "/Hub_Shop(Clone)/ShopTile_Song(Clone)#";
+		Assert.Equal("8-Bit", Text(tiles + "0/Name"));
+		Run("click " + tiles + "0/BuyBtn", "click PopupDialog/Btn2");
+		WaitFor(() => At(tiles + "0/BuyBtn/Owned").GetComponent<SpriteRenderer>().enabled, 150);
+		Assert.True(Me.gearStash.Has("song_8bit"));
+		Assert.Equal(5, Me.gearStash.gears);
+		Run("click " + tiles + "1/BuyBtn", "wait 2");
+		Assert.False(PopupDialog.showing());
+		Assert.Equal(5, fixture.Server.Users[user.Id].Coins);
+		Tab(9);
+		Run("click " + H + "/Hub_Songs(Clone)/HubSongSlot(Clone)#7", "click " + H + "/Hub_Songs(Clone)/HubSongSlot(Clone)#2");
+		Assert.Equal("8bit", Settings.victorySong);
+		Assert.Equal("8bit", PlayerPrefs.GetString("victory_song", ""));
+		Assert.Equal("8bit", Scene_Lobby.getJoinData()["victorySong"]);
+		Assert.Equal("Unlocked in the shop", Text(H + "/Hub_Songs(Clone)/HubSongSlot(Clone)#2/Lock"));
+	}
+
+	[Fact]
+	public void ChallengeReachedGivesItsXPTheScreenAndTheAchievement()
+	{
+		var user = Tester(NewName("chal"));
+		user.Stats["mp_play"] = 5;
+		ReachLobby(user.Name);
+		WaitFor(() => user.SteamAchievements.Contains("play5"), 150);
+		Assert.Contains("GetAchievement play5", StandIn.Steam.Calls);
+		fixture.Server.Credit(user.Id, 3);
+		lock (fixture.Server) InitRoom.RoundOver(fixture.Server, user);
+		WaitFor(() => ChallengeCompleteScreen.Showing(), 150);
+		Assert.Equal(50, Me.xp);
+		Assert.Equal("Player", Text("ChallengeComplete(Clone)/Box/Title"));
+		Assert.Equal("+50 XP", Text("ChallengeComplete(Clone)/XP"));
+		Assert.Equal(3, Me.gearStash.gears);
+		lock (fixture.Server) InitRoom.RoundOver(fixture.Server, user);
+		PIO.initConn.Send("PushSteamAchievement", "win5");
+		Run("wait 10");
+		Assert.Equal(50, user.Xp);
+		Assert.DoesNotContain("win5", user.SteamAchievements);
+	}
+
+	[Fact]
+	public void TournamentIsPlayedToAChampionThenResets()
+	{
+		int reset = TournamentRoom.RESET_SECONDS;
+		TournamentRoom.RESET_SECONDS = 1;
+		try
+		{
+			var user = Tester(NewName("cup"));
+			user.Stats["mp_play"] = 4;
+			ReachLobby(user.Name);
+			if (GameMessage.showing())
+				Run("click GameMessage/OkBtn");
+			var rivals = Enumerable.Range(0, 3).Select(i => new Other(NewName("rival"))).ToList();
+			Run("click Root/MenuTree/MenuOption(Clone)#0", "wait 20", "click Root/MenuTree/MenuOption(Clone)#4");
+			WaitFor(() => Application.loadedLevelName == "Tournament" && Tournament.me != null && !Utils.showingOverlay(), 150);
+			Run("wait 2", "click Root/TourneyOptions/TourneyOption(Clone)#0", "wait 5", "click Root/TourneyOptions/TourneyOption(Clone)#0/TourneyOptionButton(Clone)#0");
+			WaitFor(() => Tournament.options.cap == 4, 150);
+			string id = Tournament.options.roomID;
+			var entries = new List<Connection> { rivals[0].Join(id, null, create: false) };
+			At("Root/Chat/InputText").GetComponent<InputText>().inputText = "good luck";
+			Run("key Return");
+			entries[0].Send("ChatMessage", "you too");
+			WaitFor(() => Tournament.chat.messages.Count == 2 && rivals[0].Last("ChatMessage") != null, 150);
+			Assert.Equal(new object[] { user.Id, "good luck" }, new[] { rivals[0].Last("ChatMessage")[0], rivals[0].Last("ChatMessage")[1] });
+			Run("wait 2", "tree Root/Chat");
+			Assert.Contains("\"you too\"", output.ToString());
+			entries.AddRange(rivals.Skip(1).Select(r => r.Join(id, null, create: false)));
+			WaitFor(() => Tournament.bracket != null && rivals.All(r => r.Last("EnterTourneyMatch") != null), 150);
+			var games = rivals.Select(r => r.Join(id + "_" + r.Last("EnterTourneyMatch").GetInt(1), PIO.gameConnName,
+				new Dictionary<string, string> { { "tourneyID", id }, { "matchID", r.Last("EnterTourneyMatch").GetInt(1) + "" } })).ToList();
+			WaitFor(() => Application.loadedLevelName == "Game", 300);
+			games[0].Disconnect();
+			games[1].Disconnect();
+			WaitFor(() => Tournament.bracket.finals.state == TourneyMatch.TourneyMatchState.STARTED, 150);
+			Assert.Equal(Tournament.me, Tournament.bracket.finals.t1.plr);
+			Assert.Equal(rivals[2].Id, Tournament.bracket.finals.t2.plr.cuid);
+			Assert.Contains("play5", user.ChallengesRewarded);
+			rivals[2].Got.Clear();
+			WaitFor(() => rivals[2].Last("EnterTourneyMatch") != null, 150);
+			var final = rivals[2].Join(id + "_" + rivals[2].Last("EnterTourneyMatch").GetInt(1), PIO.gameConnName,
+				new Dictionary<string, string> { { "tourneyID", id }, { "matchID", rivals[2].Last("EnterTourneyMatch").GetInt(1) + "" } });
+			WaitFor(() => rivals[2].Last("Launch") != null && Application.loadedLevelName == "Game", 300);
+			User champion = fixture.Server.Users[rivals[2].Id];
+			int xp = champion.Xp;
+			PIO.gameConn.Disconnect();
+			WaitFor(() => Application.loadedLevelName == "Tournament" && Tournament.bracket?.finals.winner != null && !Utils.showingOverlay(), 200);
+			Assert.Equal(rivals[2].Id, Tournament.bracket.finals.winner.plr.cuid);
+			Assert.True(champion.Xp >= xp + 200);
+			WaitFor(() => rivals[2].Got.Any(m => m.Type == "XPUpdate" && m.GetInt(0) == champion.Xp), 150);
+			Assert.Contains(rivals[2].Got, m => m.Type == "XPUpdate" && m.GetInt(0) == champion.Xp);
+			Run("wait 2", "tree Root/Bracket");
+			Assert.Contains("XP \"+200 XP\"", output.ToString());
+			entries[0].Disconnect();
+			TournamentRoom.RESET_SECONDS = 0;
+			WaitFor(() => Tournament.bracket == null, 150);
+			Assert.Equal(3, Tournament.teams.Count);
+			Assert.Equal("(3/4)", Text("Root/Loading/Players"));
+			Run("click Root/LeaveBtn");
+			WaitFor(() => Application.loadedLevelName == "Lobby", 150);
+			entries.ForEach(e => e.Disconnect());
+		}
+		finally
+		{
+			TournamentRoom.RESET_SECONDS = reset;
+		}
+	}
+
+	[Fact]
+	public void ClanRulesKeepToLevelsTagsLeadersAndMembers()
+	{
+		Run("wait 1");
+		var low = new Other(NewName("low"));
+		var lead = new Other(NewName("lead"));
+		var mate = new Other(NewName("mate"));
+		lock (fixture.Server) fixture.Server.Users[lead.Id].Xp = fixture.Server.Users[mate.Id].Xp = Content.XPLevels[4];
+		var conns = new[] { low, lead, mate }.Select(o => o.Join(o.Id, PIO.initConnName)).ToArray();
+		string tag = "R" + lead.Id.Substring(lead.Id.Length - 4);
+		conns[0].Send("CreateClan", tag, "Low");
+		conns[1].Send("CreateClan", tag, "Leaders");
+		WaitFor(() => lead.Last("ClanUpdate") != null && low.Last("GameMessage") != null, 150);
+		conns[2].Send("CreateClan", tag.ToLower(), "Again");
+		conns[0].Send("RequestJoinClan", tag + "X");
+		WaitFor(() => mate.Last("GameMessage") != null && low.Got.Count(m => m.Type == "GameMessage") == 2, 150);
+		Assert.Equal(new[] { "You must be level 5 to create a clan", "No clan has the tag " + tag + "X" }, low.Got.Where(m => m.Type == "GameMessage").Select(m => m.GetString(0)));
+		Assert.Equal("That clan tag is taken", mate.Last("GameMessage").GetString(0));
+		conns[0].Send("RequestJoinClan", tag);
+		conns[2].Send("RequestJoinClan", tag);
+		WaitFor(() => lead.Last("ClanUpdate").GetInt(2) == 3, 150);
+		conns[1].Send("ApproveDenyClanMember", low.Id, false);
+		conns[1].Send("ApproveDenyClanMember", mate.Id, true);
+		WaitFor(() => low.Last("ClanUpdate")?.GetString(0) == "" && mate.Last("ClanUpdate")?.GetInt(2) == 2, 150);
+		var clan = InitRoom.Clans(fixture.Server)[tag];
+		Assert.Equal(new[] { (lead.Id, true, false), (mate.Id, false, false) }, clan.Members);
+		conns[2].Send("KickClanMember", lead.Id);
+		conns[2].Send("ChangeClanName", "Mates");
+		mate.Got.Clear();
+		conns[2].Send("RefreshClan");
+		WaitFor(() => mate.Last("ClanUpdate") != null, 150);
+		conns[1].Send("LeaveClan");
+		WaitFor(() => lead.Last("ClanUpdate").GetString(0) == "" && mate.Last("ClanUpdate").GetInt(2) == 1, 150);
+		Assert.Equal("Leaders", clan.Name);
+		Assert.Equal(new[] { (mate.Id, true, false) }, clan.Members);
+		conns[2].Send("LeaveClan");
+		WaitFor(() => mate.Last("ClanUpdate").GetString(0) == "", 150);
+		Assert.False(InitRoom.Clans(fixture.Server).ContainsKey(tag));
+		Assert.Equal("", fixture.Server.Users[mate.Id].ClanTag);
+		foreach (var c in conns) c.Disconnect();
+	}
+
+	[Fact]
+	public void TournamentKeepsTheHostsOptionsAndRefusesLateEntrants()
+	{
+		Run("wait 1");
+		var players = Enumerable.Range(0, 5).Select(i => new Other(NewName("entrant"))).ToList();
+		var host = players[0].Join(null, PIO.tournamentConnName, new Dictionary<string, string> { { "title", "Rules Cup" } });
+		WaitFor(() => players[0].Last("TourneyInfo") != null, 150);
+		string id = players[0].Last("TourneyInfo").GetString(0);
+		var second = players[1].Join(id, null, create: false);
+		second.Send("EditOptions", 1, "cp", 4);
+		host.Send("EditOptions", 1, "cp", 5);
+		host.Send("EditOptions", 2, "hp", 600, "it", false);
+		object option(string key) { var m = players[1].Last("TourneyInfo"); for (uint i = 0; m != null && i < m.GetInt(5); i++) if (m.GetString(6 + 2 * i) == key) return m[7 + 2 * i]; return null; }
+		WaitFor(() => 600.Equals(option("hp")), 150);
+		Assert.Equal(new object[] { "Rules Cup", players[0].Id, 8, 600, false }, new[] { players[1].Last("TourneyInfo")[1], players[1].Last("TourneyInfo")[2], option("cp"), option("hp"), option("it") });
+		host.Send("EditOptions", 1, "cp", 4);
+		players[2].Join(id, null, create: false);
+		players[3].Join(id, null, create: false);
+		WaitFor(() => players[0].Last("EnterTourneyMatch") != null, 150);
+		players[4].Join(id, null, create: false);
+		WaitFor(() => players[4].Last("DisconnectReason") != null, 150);
+		Assert.Equal("inprogress", players[4].Last("DisconnectReason").GetString(0));
+		string match = id + "_" + players[0].Last("EnterTourneyMatch").GetInt(1);
+		var game = players[0].Join(match, PIO.gameConnName, new Dictionary<string, string> { { "tourneyID", id }, { "matchID", match.Split('_')[1] } });
+		Assert.Equal("600", fixture.Server.Rooms[match].RoomData["hp"]);
+		game.Disconnect();
+		host.Disconnect();
+		WaitFor(() => players[1].Last("TourneyInfo").GetString(2) == players[1].Id, 150);
+		var info = players[1].Last("TourneyInfo");
+		uint at = 6 + 2 * (uint)info.GetInt(5);
+		at += 1 + 9 * (uint)info.GetInt(at);
+		at += 1 + 3 * (uint)info.GetInt(at);
+		Assert.True(info.GetBoolean(at));
+		Assert.Equal(new object[] { 2, -1, -1, 0, 2, 1, 2, 2 }, new[] { info[at + 1], info[at + 2], info[at + 3], info[at + 6], info[at + 7], info[at + 8], info[at + 9], info[at + 10] });
+		second.Disconnect();
+	}
+}

@@ -1,0 +1,464 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using PlayerIOClient;
+using Server;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The lobby and social jobs from the host's start: the menu, the server list, chat, mute and report,
+/// leaderboards, the daily win, Steam friends, the update check and news, gamepad navigation.</summary>
+public class LobbyJobTests : HostTestBase
+{
+	const ulong FriendId = 76561198000000777;
+	const string FriendLobby = "109775249999999001";
+
+	/// <summary>The Steam stand-in reads its friends once, so they are set before any test runs: one plays this game in
+	/// FriendLobby, one does not.</summary>
+	[ModuleInitializer]
+	internal static void SteamFriends() => Environment.SetEnvironmentVariable("STEAM_FRIENDS", FriendId + ":Buddy:" + FriendLobby + ";76561198000000888:Pal");
+
+	public LobbyJobTests(HostFixture fixture) : base(fixture) { }
+
+	static string NewName(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
+
+	static void Run(params string[] lines)
+	{
+		foreach (var line in lines)
+			Host.Runner.Run(line);
+	}
+
+	string Tree(string path)
+	{
+		int at = output.ToString().Length;
+		Run("tree " + path);
+		return output.ToString().Substring(at);
+	}
+
+	/// <summary>Runs the test with the game's two outside addresses pointed at the stand-in's pages; after it, the game
+	/// knows no newer build again (as a new process), so other tests' new players get no release notes.</summary>
+	void WithPages(Action test)
+	{
+		string www = fixture.ApiUrl.Replace("/api", "/www/");
+		Environment.SetEnvironmentVariable("WWW_REDIRECT", "http://r.playerio.com/r/YOUR_PLAYERIO_GAME_ID/=" + www + ";http://leaderboards-server.example/=" + www);
+		try { test(); }
+		finally
+		{
+			Environment.SetEnvironmentVariable("WWW_REDIRECT", null);
+			CheckForUpdates.newestBuildID = 0;
+		}
+	}
+
+	/// <summary>In the Lobby with the menu's selection back at its first item (the selection outlives the scene).</summary>
+	void LobbyAtTop(string name)
+	{
+		ReachLobby(name);
+		Run("key Escape", "key UpArrow", "key UpArrow", "key UpArrow", "key UpArrow", "key UpArrow", "key UpArrow");
+	}
+
+	User MyUser() => fixture.Server.Users[PIO.client.ConnectUserId];
+
+	/// <summary>Another player: a newly registered client joined to the room (made with roomData if new); what it gets is kept.</summary>
+	sealed class Other
+	{
+		public string Name;
+		public Client Client;
+		public Connection Conn;
+		public readonly List<Message> Got = new List<Message>();
+		public string Id => Client.ConnectUserId;
+	}
+
+	Other Join(string roomId, string roomType, Dictionary<string, string> roomData = null)
+	{
+		var other = new Other { Name = NewName("o") };
+		var name = other.Name;
+		PlayerIOError error = null;
+		PlayerIO.QuickConnect.SimpleRegister("game", name, "password", null, null, null, null, null, null, client => {
+			other.Client = client;
+			client.Multiplayer.CreateJoinRoom(roomId, roomType, true, roomData, new Dictionary<string, string> { { "username", name } }, conn => {
+				conn.OnMessage += (s, m) => other.Got.Add(m);
+				other.Conn = conn;
+			}, e => error = e);
+		}, e => error = e);
+		WaitFor(() => other.Conn != null || error != null, 250);
+		Assert.Null(error);
+		return other;
+	}
+
+	/// <summary>In the Lobby with the lobby chat joined, and another player in the same chat room.</summary>
+	Other ChatWithOther()
+	{
+		ReachLobby(NewName("chat"));
+		WaitFor(LobbyChat.chatActive, 500);
+		Assert.True(LobbyChat.chatActive(), "lobChat " + Settings.lobChat + " cover " + LoadingCover.showing() + " retry " + Global.lobbyLoadRetryMission + " loading " + LobbyChat.loading + " chat " + (LobbyChat.chat != null) + " scene " + Application.loadedLevelName);
+		var room = fixture.Server.Rooms.Values.OfType<ChatRoom>().First(r => r.Players.Any(p => p.ConnectUserId == PIO.client.ConnectUserId));
+		var other = Join(room.Id, PIO.chatConnName);
+		WaitFor(() => LobbyChat.users.Count == 2, 100);
+		return other;
+	}
+
+	[Fact]
+	public void MenuTreeOptionsLeadWhereTheirCodeSays()
+	{
+		LobbyAtTop(NewName("menu"));
+		Run("key Return", "wait 2");
+		Assert.Equal(LobbySliders.SliderState.MP, LobbySliders.state);
+		Assert.Equal("MULTIPLAYER", MenuTree.par.GetComponent<MenuOption>().text);
+		Run("key Escape", "key DownArrow", "key Return", "wait 2");
+		Assert.Equal(LobbySliders.SliderState.SP, LobbySliders.state);
+		Run("key Escape", "key DownArrow", "key DownArrow", "key Return", "key Return", "key DownArrow", "key DownArrow", "key Return", "wait 2");
+		Assert.Contains("ActivateGameOverlayToWebPage http://steamcommunity.com/stats/APP_ID/leaderboards/743177/", StandIn.Steam.Calls);
+		Assert.Equal(LobbySliders.SliderState.LB, LobbySliders.state);
+		Run("key Escape", "key DownArrow", "key Return", "key Return", "wait 2");
+		Assert.Contains("ActivateGameOverlayToWebPage http://forums.game.example", StandIn.Steam.Calls);
+		Run("key Escape", "key DownArrow", "key Return", "wait 2");
+		Assert.Contains("Text \"SETTINGS\"", Tree("Sidebar/Hub(Clone)"));
+		Run("key Return", "key DownArrow", "key Return");
+		Assert.Null(Hub.hub);
+		Assert.True(StandIn.Engine.QuitRequested);
+		StandIn.Engine.QuitRequested = false;
+		Run("key UpArrow", "key UpArrow", "key UpArrow", "key UpArrow", "key Return");
+		WaitFor(() => Application.loadedLevelName == "Game", 300);
+		Assert.Equal(GameType.RANGE, Game.options.type);
+	}
+
+	[Fact]
+	public void ServerListShowsRoomsWithTheirBadgesKeepsFriendsOnlyToFriendsAndCoolsDownRefresh()
+	{
+		ReachLobby(NewName("list"));
+		var open = Join(null, PIO.gameConnName, new Dictionary<string, string> { { "title", "Open Game" } });
+		var far = Join(null, PIO.gameConnName, new Dictionary<string, string> { { "title", "Veterans" } });
+		var stranger = Join(null, PIO.gameConnName, new Dictionary<string, string> { { "title", "Strangers Only" } });
+		var buddy = Join(FriendLobby, PIO.gameConnName, new Dictionary<string, string> { { "title", "Buddies Only" } });
+		Join(null, PIO.tournamentConnName, new Dictionary<string, string> { { "title", "Cup" } });
+		var rooms = fixture.Server.Rooms.Values;
+		var veterans = rooms.First(r => r.Players.Any(p => p.ConnectUserId == far.Id)).RoomData;
+		veterans["host_lvl"] = veterans["avglvl"] = "60";
+		rooms.First(r => r.Players.Any(p => p.ConnectUserId == stranger.Id)).RoomData["friends"] = "True";
+		var buddies = rooms.First(r => r.Id == FriendLobby).RoomData;
+		buddies["friends"] = "True";
+		buddies["host_cuid"] = "steam" + FriendId;
+		WaitFor(() => !Scene_Lobby.REFRESHING, 200);
+		Run("click Root/Sliders/Slider_Multiplayer/Slots/ListTitle(Clone)/RefreshBtn", "click Root/Sliders/Slider_Multiplayer/Slots/ListTitle(Clone)/RefreshBtn");
+		Assert.Single(UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)).Cast<AudioSource>(), a => a.clip.name == "menu");
+		WaitFor(() => !Scene_Lobby.REFRESHING, 200);
+		string list = Tree("Root/Sliders/Slider_Multiplayer");
+		Assert.Contains("Name \"Open Game\"", list);
+		Assert.Contains("Details \"<#99FF99>lv. 1 ", list);
+		Assert.Contains("Name \"Veterans\"", list);
+		Assert.Contains("Details \"<#FF9999>lv. 60 ", list);
+		Assert.Contains("Text \"LVL DIFF\"", list);
+		Assert.Contains("Name \"Buddies Only\"", list);
+		Assert.Contains("Name \"Buddy\"", list);
+		Assert.DoesNotContain("Strangers Only", list);
+		Assert.Contains("Players \"1\"", list);
+		Assert.Contains(Slider_Multiplayer.open_slots, g => g.GetComponent<GameSlot>().r.RoomData["title"] == "Open Game");
+		Assert.Contains(Slider_Multiplayer.slots, g => g.GetComponent<GameSlot>().r.RoomData["title"] == "Veterans");
+		foreach (var o in new[] { open, far, stranger, buddy })
+			o.Conn.Disconnect();
+	}
+
+	[Fact]
+	public void LobbyChatListsItsUsersRelaysMessagesAndFiltersProfanityAsSet()
+	{
+		var other = ChatWithOther();
+		Assert.Contains("Level \"1\"", Tree("Root/LobbyChat"));
+		Settings.profanityFilter = true;
+		other.Conn.Send("ChatMessage", "what a bastard shot");
+		WaitFor(() => LobbyChat.GetMessages().Count == 1, 100);
+		Settings.profanityFilter = false;
+		other.Conn.Send("ChatMessage", "no bastard here");
+		WaitFor(() => LobbyChat.GetMessages().Count == 2, 100);
+		Run("type gg all", "wait 1", "key Return", "wait 10");
+		string chat = Tree("Root/LobbyChat");
+		Assert.Contains("ChatLine(Clone) \"what a ******* shot\"", chat);
+		Assert.Contains("ChatLine(Clone) \"no bastard here\"", chat);
+		Assert.Contains("ChatLine(Clone) \"gg all\"", chat);
+		Assert.Contains("User \"" + other.Name + "\"", chat);
+		Assert.Contains("User \"" + StandIn.Steam.UserName + "\"", chat);
+		Assert.Single(other.Got, m => m.Type == "ChatMessage" && m.GetString(0) == PIO.client.ConnectUserId && m.GetString(1) == "gg all");
+		Assert.Equal(3, LobbyChat.GetMessages().Count);
+		other.Conn.Disconnect();
+		WaitFor(() => LobbyChat.users.Count == 1, 100);
+	}
+
+	[Fact]
+	public void MutedUsersChatIsHiddenAndTheMuteListKept()
+	{
+		var other = ChatWithOther();
+		string mute = "click Root/LobbyChat/ChatUser(Clone)#" + LobbyChat.users.FindIndex(u => u.cuid == other.Id) + "/Mute";
+		Run(mute);
+		Assert.True(MuteList.isMuted(other.Id));
+		Assert.Contains(other.Id, PlayerPrefs.GetString("mutelist", ""));
+		other.Conn.Send("ChatMessage", "can you hear me");
+		Run("wait 20");
+		Assert.Empty(LobbyChat.GetMessages());
+		Run(mute);
+		Assert.False(MuteList.isMuted(other.Id));
+		other.Conn.Disconnect();
+	}
+
+	[Fact]
+	public void ReportInTheRoomReachesTheServerOnce()
+	{
+		var host = Join("109775240000005555", PIO.gameConnName, new Dictionary<string, string> { { "title", "Report Me" } });
+		ReachLobby(NewName("report"));
+		Scene_Lobby.instance.JoinGame("109775240000005555");
+		WaitFor(() => Application.loadedLevelName == "Room" && Game.players.Count == 2, 300);
+		Run("wait 5", "click PlayerSlots/PlayerSlot(Clone)/BoxesEnd/ReportBtn", "click PopupDialog/Btn2", "wait 20");
+		Assert.Contains(PIO.client.ConnectUserId, fixture.Server.Users[host.Id].ReportedBy);
+		Assert.True(ReportList.isReported(host.Id));
+		Run("click PlayerSlots/PlayerSlot(Clone)/BoxesEnd/ReportBtn");
+		Assert.Contains("[GameMessage] You have already reported this user.", output.ToString());
+		Assert.Single(fixture.Server.Users[host.Id].ReportedBy);
+		host.Conn.Disconnect();
+	}
+
+	[Fact]
+	public void ClanLeaderboardComesFromTheStandInAndARankUpIsNoticed() => WithPages(() =>
+	{
+		var clans = InitRoom.Clans(fixture.Server);
+		foreach (var (tag, name, xp) in new[] { ("LOW", "Lowlanders", 700), ("TOP", "Top Guns", 900) })
+		{
+			var member = fixture.Server.Users[tag] = new User { Id = tag, Name = tag, Xp = xp };
+			clans[tag] = new InitRoom.ClanData { Tag = tag, Name = name };
+			clans[tag].Members.Add((member.Id, true, false));
+		}
+		LobbyAtTop(NewName("ranks"));
+		CheckForUpdates.Check();
+		WaitFor(() => Leaderboards.leaderboardInfo?.clanlb.Length == 2, 200);
+		Run("key DownArrow", "key DownArrow", "key DownArrow", "key Return", "key DownArrow", "key DownArrow", "key Return", "wait 5");
+		string board = Tree("Root/Sliders/Slider_Leaderboards");
+		Assert.Contains("Rank \"1.\"", board);
+		Assert.Contains("Name \"Top Guns\"", board);
+		Assert.Contains("Score \"900\"", board);
+		Assert.True(board.IndexOf("[TOP]") < board.IndexOf("[LOW]"));
+		// Notices queued in earlier tests' rounds (shown only in a lobby or room) are not this player's.
+		LeaderboardPos.queue.Clear();
+		var me = MyUser();
+		me.Xp = 1000;
+		InitRoom.RoundEnded(fixture.Server, fixture.Server.Rooms[me.Id].Players[0], me, 999, false);
+		WaitFor(() => LeaderboardPos.notif != null, 150);
+		Run("wait 120");
+		string notice = Tree("LeaderboardPosNotif(Clone)");
+		Assert.Contains("Rank \"1\"", notice);
+		Assert.Contains("Cheer \"Top 1!\"", notice);
+	});
+
+	[Fact]
+	public void DailyWinClaimSpinsToTheServersSliceAndAddsItsGears()
+	{
+		string name = NewName("daily");
+		Boot(true, name);
+		WaitFor(() => Scene_Connect.CANADVANCE, 250);
+		MyUser().WonDay = DateTime.UtcNow.Date;
+		Quit();
+		ReachLobby(name);
+		Assert.Contains("Text", Tree("Root/Sliders/Slider_News/WinOfTheDay/Btn"));
+		Run("click Root/Sliders/Slider_News/WinOfTheDay/Btn");
+		WaitFor(() => Scene_Lobby.root.Find("DailyWinSpinner").gameObject.activeSelf, 100);
+		Run("wait 325");
+		var nums = Enumerable.Range(0, 8).Select(i => StandIn.Engine.Find("Root/DailyWinSpinner/Spinner/Nums/Num" + i)).ToList();
+		var landed = nums.Single(n => n.transform.localScale.x > 2.4f);
+		int gears = MyUser().Coins;
+		Assert.Equal(gears == 0 ? "X" : gears.ToString(), landed.transform.Find("Text").GetComponent<TMPro.TextMeshPro>().text);
+		WaitFor(() => MyUser().Coins == 0 || GearStash.LOADED && Me.gearStash.gears == gears, 100);
+		Assert.Equal(gears, Me.gearStash.gears);
+		Assert.Contains("Claimed", Tree("Root/Sliders/Slider_News/WinOfTheDay"));
+		Assert.Equal(DateTime.UtcNow.Date, MyUser().ClaimedDay);
+	}
+
+	[Fact]
+	public void SpinnerOnAZeroSliceSoundsTheLossNotTheWin()
+	{
+		ReachLobby(NewName("zero"));
+		fixture.Server.Rooms[PIO.client.ConnectUserId].Players[0].Send("DailyWinSpin", 4);
+		WaitFor(() => Scene_Lobby.root.Find("DailyWinSpinner").gameObject.activeSelf, 100);
+		Run("wait 302");
+		var clips = UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)).Cast<AudioSource>().Select(a => a.clip.name).ToList();
+		Assert.Contains("fart", clips);
+		Assert.DoesNotContain("goodpiano", clips);
+	}
+
+	[Fact]
+	public void SteamFriendsShowWhoPlaysWithAvatarsAndJoinTheirGame()
+	{
+		var game = Join(FriendLobby, PIO.gameConnName, new Dictionary<string, string> { { "title", "Buddy's Game" } });
+		Boot(false);
+		WaitFor(() => Scene_Connect.CANADVANCE, 250);
+		Run("key Return");
+		WaitFor(() => Application.loadedLevelName == "Lobby", 100);
+		Run("wait 2");
+		string friends = Tree("Root/SteamFriends");
+		Assert.Contains("Name \"Buddy\"", friends);
+		Assert.Contains("Name \"Pal\"", friends);
+		Assert.Contains("Playing \"Playing ", friends);
+		WaitFor(() => StandIn.Engine.Find("Root/SteamFriends/FriendSlot(Clone)/Avatar").GetComponent<SpriteRenderer>().sprite != null, 100);
+		Assert.NotNull(StandIn.Engine.Find("Root/SteamFriends/FriendSlot(Clone)/Avatar").GetComponent<SpriteRenderer>().sprite);
+		Run("click Root/SteamFriends/FriendSlot(Clone)/JoinBtn");
+		WaitFor(() => Application.loadedLevelName == "Room", 300);
+		Assert.Contains(fixture.Server.Rooms[FriendLobby].Players, p => p.ConnectUserId == PIO.client.ConnectUserId);
+		Assert.Equal(ulong.Parse(FriendLobby), StandIn.Steam.CurrentLobby);
+		game.Conn.Disconnect();
+	}
+
+	[Fact]
+	public void SteamInviteJoinsItsGameUnlessAlreadyInOne()
+	{
+		const string lobby = "109775240000007777";
+		var game = Join(lobby, PIO.gameConnName, new Dictionary<string, string> { { "title", "Invited" } });
+		ReachLobby(NewName("invited"));
+		StandIn.Steam.Invite(ulong.Parse(lobby));
+		WaitFor(() => Application.loadedLevelName == "Room" && fixture.Server.Rooms[lobby].Players.Count == 2, 300);
+		Assert.Contains(fixture.Server.Rooms[lobby].Players, p => p.ConnectUserId == PIO.client.ConnectUserId);
+		StandIn.Steam.Invite(ulong.Parse(lobby));
+		Run("wait 2");
+		Assert.Contains("[GameMessage] You must leave game to accept invite", output.ToString());
+		game.Conn.Disconnect();
+	}
+
+	[Fact]
+	public void UpdateCheckReadsTheNewestBuildAndItsNotesShowOnceWithTheHackNotice() => WithPages(() =>
+	{
+		string name = NewName("news");
+		Boot(true, name);
+		fixture.Server.BuildId = 7;
+		fixture.Server.BuildNotes = "Faster tanks.\\nNew maps";
+		CheckForUpdates.Check();
+		WaitFor(() => CheckForUpdates.newestBuildID == 7 && Scene_Connect.CANADVANCE, 250);
+		Assert.True(CheckForUpdates.IsUpdateAvailable());
+		Run("key Return");
+		WaitFor(() => Application.loadedLevelName == "Lobby", 100);
+		Run("wait 5");
+		Assert.Contains("[GameMessage] What's new:\nFaster tanks.\nNew maps\n(PC)", output.ToString().Replace("\r", ""));
+		Assert.Equal(7, MyUser().LastNewsSeen);
+		Assert.DoesNotContain("HackNotif", Tree("Root/Sliders/Slider_News"));
+		MyUser().PossibleHacker = true;
+		Quit();
+		ReachLobby(name);
+		Assert.Single(output.ToString().Split("What's new:").Skip(1));
+		Assert.Contains("HackNotif", Tree("Root/Sliders/Slider_News"));
+	});
+
+	[Fact]
+	public void GamepadStickAndButtonsWorkTheMenuAndTheDpadTheTargets()
+	{
+		LobbyAtTop(NewName("pad"));
+		Run("axis Vertical -1", "wait 2", "axis Vertical 0", "wait 1");
+		Assert.Equal(1, MenuTree.selIndex);
+		Run("axis Vertical 1", "wait 2", "axis Vertical 0", "key JoystickButton0", "wait 2");
+		Assert.Equal(LobbySliders.SliderState.MP, LobbySliders.state);
+		WaitFor(() => !Scene_Lobby.REFRESHING, 200);
+		Run("wait 20", "axis DpadY -1", "wait 2", "axis DpadY 0", "wait 1");
+		Assert.NotNull(GamePadPOI.selected.go.GetComponent<LobbyRefreshBtn>());
+		Assert.NotEmpty(Tree("GamePadPOIIndicator(Clone)"));
+		Run("key JoystickButton3");
+		Assert.True(Scene_Lobby.REFRESHING);
+		WaitFor(() => !Scene_Lobby.REFRESHING, 200);
+		// The mouse takes over again, as for the tests after this one.
+		Run("click Root/MenuTree");
+		Assert.False(GamePad.ACTIVE);
+	}
+}
+
+/// <summary>The init room's lobby rules, through the library's Connection: the daily win and the XP board's notice.</summary>
+[Collection("StandIn")]
+public class LobbyServerTests : Tests.Library.StandInTests
+{
+	public LobbyServerTests(Tests.Library.StandInFixture standIn) : base(standIn) { }
+
+	/// <summary>A new user logged in to its init room: what the room has sent it (in order), and its side of the room.</summary>
+	sealed class Login
+	{
+		public User User;
+		public Server.Player Player;
+		public Connection Conn;
+		public readonly List<Message> Got = new List<Message>();
+		int synced;
+
+		/// <summary>Once the room has handled all sent before (it has read a ReadNews sent after) and its answers have had
+		/// time to arrive: what came, by type.</summary>
+		public List<string> Sync(StandInServer server)
+		{
+			Conn.Send("ReadNews", ++synced);
+			var until = DateTime.UtcNow.AddSeconds(10);
+			while (true)
+			{
+				lock (server)
+					if (User.LastNewsSeen == synced)
+						break;
+				if (DateTime.UtcNow > until)
+					throw new TimeoutException();
+			}
+			System.Threading.Thread.Sleep(300);
+			lock (Got)
+				return Got.Select(m => m.Type).ToList();
+		}
+	}
+
+	Login LogIn()
+	{
+		var client = Tests.Library.StandInFixture.NewClient();
+		var login = new Login();
+		login.Conn = Tests.Library.StandInFixture.Wait<Connection>((ok, fail) => client.Multiplayer.CreateJoinRoom(client.ConnectUserId, "SSLU Init v94", false, null, null, c => {
+			c.OnMessage += (s, m) => { lock (login.Got) login.Got.Add(m); };
+			ok(c);
+		}, fail));
+		lock (standIn.Server)
+		{
+			login.User = standIn.Server.Users[client.ConnectUserId];
+			login.Player = standIn.Server.Rooms[client.ConnectUserId].Players[0];
+		}
+		return login;
+	}
+
+	void RoundEnded(Login l, int xpGained, bool victory)
+	{
+		lock (standIn.Server)
+		{
+			l.User.Xp += xpGained;
+			InitRoom.RoundEnded(standIn.Server, l.Player, l.User, xpGained, victory);
+		}
+	}
+
+	[Fact]
+	public void DailyWinComesWithTheDaysFirstWinAndIsClaimedOnce()
+	{
+		var l = LogIn();
+		l.Conn.Send("ClaimDailyWin");
+		Assert.Equal(new[] { "InitSuccess", "DailyWinUpdate" }, l.Sync(standIn.Server));
+		Assert.False(l.Got[1].GetBoolean(0));
+		RoundEnded(l, 0, false);
+		RoundEnded(l, 0, true);
+		RoundEnded(l, 0, true);
+		l.Conn.Send("ClaimDailyWin");
+		l.Conn.Send("ClaimDailyWin");
+		Assert.Equal(new[] { "InitSuccess", "DailyWinUpdate", "DailyWinUpdate", "DailyWinSpin", "DailyWinUpdate" }, l.Sync(standIn.Server));
+		Assert.True(l.Got[2].GetBoolean(0) && !l.Got[2].GetBoolean(1) && l.Got[4].GetBoolean(1));
+		Assert.Equal(new[] { 10, 3, 10, 1, 0, 100, 0, 1 }[l.Got[3].GetInt(0)], l.User.Coins);
+	}
+
+	[Fact]
+	public void XpBoardNoticeComesOnlyWhenTheRankRises()
+	{
+		var l = LogIn();
+		lock (standIn.Server)
+			standIn.Server.Users["ahead" + l.User.Id] = new User { Id = "ahead" + l.User.Id, Xp = 50 };
+		RoundEnded(l, 0, false);
+		RoundEnded(l, 1, false);
+		RoundEnded(l, 0, false);
+		int count, above;
+		lock (standIn.Server)
+		{
+			count = standIn.Server.Users.Values.Count(u => u.Xp > 0);
+			above = standIn.Server.Users.Values.Count(u => u.Xp > 1);
+		}
+		RoundEnded(l, 100000000, false);
+		Assert.Equal(new[] { "InitSuccess", "DailyWinUpdate", "UpdateLeaderboardPos", "UpdateLeaderboardPos" }, l.Sync(standIn.Server));
+		var first = l.Got[2];
+		Assert.Equal(new object[] { "xp", 1, 0 }, new object[] { first.GetString(0), first.GetInt(1), first.GetInt(2) });
+		var rise = l.Got[3];
+		Assert.Equal(new object[] { "xp", 100000001, above + 1, 1, count }, new object[] { rise.GetString(0), rise.GetInt(1), rise.GetInt(2), rise.GetInt(3), rise.GetInt(4) });
+	}
+}
