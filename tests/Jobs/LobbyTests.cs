@@ -41,7 +41,7 @@ public class LobbyJobTests : HostTestBase
 	void WithPages(Action test)
 	{
 		string www = fixture.ApiUrl.Replace("/api", "/www/");
-		Environment.SetEnvironmentVariable("WWW_REDIRECT", "http://r.playerio.com/r/YOUR_PLAYERIO_GAME_ID/=" + www + ";http://leaderboards-server.example/=" + www);
+		Environment.SetEnvironmentVariable("WWW_REDIRECT", www);
 		try { test(); }
 		finally
 		{

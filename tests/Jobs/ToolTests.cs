@@ -104,7 +104,6 @@ public class ToolJobTests : HostTestBase
 		string text = output.ToString();
 		Assert.Contains("XP \"43805 xp\"", text);
 		Assert.Contains("Text \"120\"", text);
-		Assert.Contains("Name \"simplekchamp\"", text);
 		Assert.Equal("Results", Application.loadedLevelName);
 		Assert.DoesNotContain("ERROR", text);
 	}

@@ -1,7 +1,7 @@
 // Stand-in for UnityEngine.WWW (the Unity engine's legacy web request): a real HTTP GET or POST
 // through HttpClient. A coroutine that yields it waits until isDone. The setting WWW_REDIRECT
-// (prefix=replacement pairs separated by ';') sends a request whose address starts with a prefix to
-// the replacement instead; unset, requests go where the game says.
+// (a base address) sends a request for an address off this machine to that base plus the address's
+// last path segment instead; unset, requests go where the game says.
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
@@ -32,12 +32,9 @@ namespace UnityEngine
 
 		static string Redirect(string url)
 		{
-			foreach (var pair in (Environment.GetEnvironmentVariable("WWW_REDIRECT") ?? "").Split(';'))
-			{
-				int eq = pair.IndexOf('=');
-				if (eq > 0 && url.StartsWith(pair.Substring(0, eq), StringComparison.Ordinal)) return pair.Substring(eq + 1) + url.Substring(eq);
-			}
-			return url;
+			string to = Environment.GetEnvironmentVariable("WWW_REDIRECT");
+			var address = new Uri(url);
+			return string.IsNullOrEmpty(to) || address.IsLoopback ? url : to.TrimEnd('/') + "/" + address.Segments[address.Segments.Length - 1];
 		}
 
 		async Task Run(HttpRequestMessage req)
