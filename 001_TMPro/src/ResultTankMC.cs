@@ -63,7 +63,7 @@ private int startHealthPct;  //% to start from with the health bar
 		if (t == me) {
 			//This is the user's tank:  green
 			SetColor(Color.green);
-		} else if (t.team == me.team && t.team != 0) {
+		} else if (me != null && t.team == me.team && t.team != 0) {
 			//This is a fellow teammate:  blue
 			SetColor(new Color(0.3f, 0.6f, 1));
 		} else {

@@ -265,7 +265,7 @@ public class Scene_Results : kMonoBehaviour
                 // Team mode puts the player's team below (-3) and the other team above (+3), each
                 // spaced 1.5 apart and centred on that line. With 3 on a team the offsets are
                 // -1.5, 0 and 1.5.
-                yPos += (Results.tanks[i].team == me.team) ? -3 : 3;
+                yPos += (me != null && Results.tanks[i].team == me.team) ? -3 : 3;
                 yPos -= ((Results.numOnTeam(Results.tanks[i].team) - 1) * step) / 2;
                 yPos += Results.indexOnTeam(Results.tanks[i]) * step;
             }
@@ -343,6 +343,7 @@ public class Scene_Results : kMonoBehaviour
     /// </summary>
     void SortTanks()
     {
+        if (me == null) return;
         ResultTank[] preTanks = Results.tanks.ToArray();
         Results.tanks = new List<ResultTank>();
 

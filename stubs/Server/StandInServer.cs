@@ -37,6 +37,8 @@ namespace Server
 		public readonly List<string> ErrorLog = new List<string>();
 		public readonly Dictionary<string, RoomHandler> Rooms = new Dictionary<string, RoomHandler>();
 		public readonly Dictionary<string, Reservation> JoinKeys = new Dictionary<string, Reservation>();
+		/// <summary>The ids of the users who are moderators (STANDIN_MODERATORS, separated by commas).</summary>
+		public readonly HashSet<string> Moderators = new HashSet<string>((Environment.GetEnvironmentVariable("STANDIN_MODERATORS") ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries));
 		public readonly List<identifier115.identifier265> Catalogue = LoadCatalogue(Path.Combine(AppContext.BaseDirectory, "PayVaultItems.json"));
 
 		private WebApi web;

@@ -44,6 +44,7 @@ namespace Server
 			Port = port != 0 ? port : freePort();
 			listener.Prefixes.Add("http://127.0.0.1:" + Port + "/api/");
 			listener.Prefixes.Add("http://127.0.0.1:" + Port + "/www/");
+			listener.Prefixes.Add("http://127.0.0.1:" + Port + "/steam/");
 			listener.Start();
 			register();
 			new Thread(listen) { IsBackground = true }.Start();
@@ -83,7 +84,7 @@ namespace Server
 
 		private void serve(HttpListenerContext context)
 		{
-			if (context.Request.Url.AbsolutePath.StartsWith("/www/"))
+			if (!context.Request.Url.AbsolutePath.StartsWith("/api/"))
 			{
 				server.Page(context);
 				return;
@@ -215,9 +216,10 @@ namespace Server
 			});
 		}
 
-		/// <summary>Logs the user in: a new token, handed out in the reply's header.</summary>
+		/// <summary>Logs the user in: a new token, handed out in the reply's header; a user the setting names is a moderator.</summary>
 		private string login(Request request, User user)
 		{
+			user.Mod |= server.Moderators.Contains(user.Id);
 			request.NewToken = Guid.NewGuid().ToString("N");
 			server.Tokens[request.NewToken] = user;
 			return request.NewToken;

@@ -214,6 +214,8 @@ public class HubTests : HostTestBase
 		var user = Tester(NewName("shop"));
 		fixture.Server.Credit(user.Id, 105);
 		ReachLobby(user.Name);
+		// The shop lists the catalogue it has when a tab is chosen; the catalogue comes from BigDB after login.
+		WaitFor(() => GearStash.LOADED_PVITEMS, 150);
 		Run("click Sidebar/Account/GearsBtn", "wait 20", "click " + H + "/Hub_Shop(Clone)/ShopTab(Clone)#3", "wait 2");
 		string tiles = H + "/Hub_Shop(Clone)/ShopTile_Song(Clone)#";
 		Assert.Equal("8-Bit", Text(tiles + "0/Name"));
@@ -239,7 +241,7 @@ public class HubTests : HostTestBase
 		user.Stats["mp_play"] = 5;
 		ReachLobby(user.Name);
 		WaitFor(() => user.SteamAchievements.Contains("play5"), 150);
-		Assert.Contains("GetAchievement play5", StandIn.Steam.Calls);
+		Assert.Contains("GetAchievement play5 -> False", StandIn.Steam.Calls);
 		fixture.Server.Credit(user.Id, 3);
 		lock (fixture.Server) InitRoom.RoundOver(fixture.Server, user);
 		WaitFor(() => ChallengeCompleteScreen.Showing(), 150);
@@ -252,6 +254,32 @@ public class HubTests : HostTestBase
 		Run("wait 10");
 		Assert.Equal(50, user.Xp);
 		Assert.DoesNotContain("win5", user.SteamAchievements);
+	}
+
+	/// <summary>The server sets a pushed achievement on Steam's backend, where the Steam client reads it at the next login.</summary>
+	[Fact]
+	public void APushedAchievementIsSetAtTheNextLoginAndNotPushedAgain()
+	{
+		var user = new User { Id = "steam" + StandIn.Steam.UserId, Name = "steam" + StandIn.Steam.UserId };
+		user.Stats["mp_play"] = 5;
+		lock (fixture.Server) fixture.Server.Users[user.Id] = user;
+		Environment.SetEnvironmentVariable("STEAM_API_URL", fixture.ApiUrl.Replace("/api", "/steam"));
+		try
+		{
+			Boot(false);
+			WaitFor(() => user.SteamAchievements.Contains("play5"), 150);
+			Quit();
+			int calls = StandIn.Steam.Calls.Count, from = output.ToString().Length;
+			Boot(false);
+			WaitFor(() => StandIn.Steam.Calls.Skip(calls).Contains("GetAchievement play5 -> True"), 150);
+			Run("wait 10");
+			Assert.Contains("GetAchievement play5 -> True", StandIn.Steam.Calls.Skip(calls));
+			Assert.DoesNotContain("PushSteamAchievement", output.ToString().Substring(from));
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("STEAM_API_URL", null);
+		}
 	}
 
 	[Fact]

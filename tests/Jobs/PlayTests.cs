@@ -25,18 +25,25 @@ public class PlayJobTests : HostTestBase
 		return fixture.Server.Users["simple" + name];
 	}
 
-	/// <summary>From the Lobby: singleplayer, skirmish, (what the test does in the Room,) one AI added, ready; until it
+	/// <summary>From the Lobby: singleplayer, skirmish, (what the test does in the Room,) one more AI added, ready; until it
 	/// is my turn in the Game scene.</summary>
 	void Skirmish(Action inRoom = null)
 	{
+		var left = Game.options.roomID;
 		foreach (var key in new[] { "DownArrow", "Return", "DownArrow", "Return" })
 			Host.Runner.Run("key " + key);
 		// Game's lists are static: the new room's own rows are waited for.
-		WaitFor(() => Application.loadedLevelName == "Room" && Game.options.type == GameType.SP && GameObject.Find("PlayerSlots/WaitingSlot(Clone)/AddAIBtn") != null, 150);
+		WaitFor(() => Application.loadedLevelName == "Room" && Game.options.type == GameType.SP && Game.options.roomID != left && GameObject.Find("PlayerSlots/WaitingSlot(Clone)/AddAIBtn") != null, 150);
 		inRoom?.Invoke();
+		int ais = Game.ais.Count;
 		Host.Runner.Run("click PlayerSlots/WaitingSlot(Clone)/AddAIBtn");
-		WaitFor(() => Game.ais.Count == 1 && GameObject.Find("PlayerSlots/WaitingSlot(Clone)") == null, 50);
-		Host.Runner.Run("click PlayerSlots/PlayerSlot(Clone)/ReadyBtn");
+		WaitFor(() => Game.ais.Count > ais && GameObject.Find("PlayerSlots/WaitingSlot(Clone)") == null, 50);
+		// A click while the slots are rebuilt from a GameInfo may miss: until the room has me ready, it is clicked again.
+		for (int i = 0; i < 3 && Application.loadedLevelName == "Room" && !Game.me.ready; i++)
+		{
+			Host.Runner.Run("click PlayerSlots/PlayerSlot(Clone)/ReadyBtn");
+			WaitFor(() => Game.me.ready || Application.loadedLevelName != "Room", 25);
+		}
 		WaitFor(() => Application.loadedLevelName == "Game" && Firing.canFire() && Scene_Game.sceneTimer > 100, 300);
 		Assert.Equal("Game", Application.loadedLevelName);
 	}
@@ -190,23 +197,147 @@ public class PlayJobTests : HostTestBase
 		Assert.NotNull(GameObject.Find("EmpBlast(Clone)"));
 	}
 
+	static string Text(string path) => StandIn.Engine.Find(path).GetComponent<TMPro.TextMeshPro>().text;
+
+	/// <summary>The player's game connection closes, as when the room sends a player away: back to the Lobby, its menu at the top.</summary>
+	void Leave()
+	{
+		PIO.gameConn.Disconnect();
+		WaitFor(() => Application.loadedLevelName == "Lobby", 150);
+		Host.Runner.Run("wait 2");
+		MenuTree.instance.GoToRoot();
+		MenuTree.selIndex = 0;
+		MenuTree.SelSlider = false;
+	}
+
+	/// <summary>My shot straight down, with the tank beside mine (on the server) in its blast.</summary>
+	void ShootBeside(GameRoom.Tank tank)
+	{
+		tank.X = Game.round.me.x + (Game.round.me.x < 500 ? 25 : -25);
+		Aimer.instance.POWER = 0;
+		Aimer.instance.ANGLE = 0;
+		Host.Runner.Run("key Space");
+	}
+
+	/// <summary>G19: each mode the Room's first option offers (Deathmatch is the skirmish's above) and each modifier (the last
+	/// option), picked by its button, readied against computer players and played for a turn, each checked by its own rule.</summary>
 	[Fact]
-	public void AModeAndAModifierPickedInTheRoomArePlayed()
+	public void EachModeAndModifierIsPlayedByItsRules()
 	{
 		Lobby();
-		// The first option is the mode (Charge is its seventh button), the last the modifier (One Weapon its second).
-		Skirmish(() => {
-			Host.Runner.Run("click RoomOptions/RoomOption(Clone)#0/RoomOptionButton(Clone)#6");
-			WaitFor(() => Game.options.mode is GM_Charge, 50);
-			var options = GameObject.Find("RoomOptions").transform;
-			int mods = Enumerable.Range(0, options.childCount).Count(i => options.GetChild(i).name == "RoomOption(Clone)") - 1;
-			Host.Runner.Run("click RoomOptions/RoomOption(Clone)#" + mods + "/RoomOptionButton(Clone)#1");
-			WaitFor(() => Game.options.mod.key == MOD_OneWep._key, 50);
+		// A mode (its button), a modifier (its button; 0 None) and what else the Room needs (more AIs, a second tank of mine).
+		Action<int, int, string[]> pick = (mode, mod, more) => Skirmish(() => {
+			Host.Runner.Run("click RoomOptions/RoomOption(Clone)#0/RoomOptionButton(Clone)#" + mode);
+			WaitFor(() => Game.options.mode.key == GameMode.GetKeyArr()[mode + 2], 50);
+			Host.Runner.Run("wait 1");
+			int last = Enumerable.Range(0, 20).First(i => Text("RoomOptions/RoomOption(Clone)#" + i + "/Name") == "Mod");
+			Host.Runner.Run("click RoomOptions/RoomOption(Clone)#" + last + "/RoomOptionButton(Clone)#" + mod);
+			WaitFor(() => Game.options.mod.key == GameMod.GetKeyArr()[mod], 50);
+			foreach (var btn in more)
+			{
+				int n = Game.ais.Count + Game.additionalTanks.Count;
+				Host.Runner.Run("click PlayerSlots/WaitingSlot(Clone)/" + btn);
+				WaitFor(() => Game.ais.Count + Game.additionalTanks.Count > n, 50);
+			}
 		});
-		Assert.IsType<GM_Charge>(Game.options.mode);
+		Func<GameRoom.Tank> ai = () => Round().Tanks.First(t => t.IsAi);
+
+		// Points, under Level Field: my hit scores my team's points, shown on my side of the top; ten turns; no items.
+		pick(1, 2, new string[0]);
+		Assert.Equal("Turn 1 / 10", Text("TopHUD/Turn"));
+		Host.Runner.Run("click ItemSelector");
+		Assert.Null(GameObject.Find("ItemSelector/ItemList/ItemListBox(Clone)"));
+		ShootBeside(ai());
+		string mine = Text("TopHUD/TopLeft/Pts/Team") == "YOU" ? "TopHUD/TopLeft/Pts" : "TopHUD/TopRight/Pts";
+		WaitFor(() => Text(mine) != "0", 250);
+		Assert.True(Game.round.me.pts > 0);
+		Assert.Equal(Game.round.me.pts + "", Text(mine));
+		Leave();
+
+		// Assassin, under Level Field, with a second tank of mine: my target is marked; my two tanks were dealt the same
+		// weapons, each of the first level of a family everyone has.
+		pick(2, 2, new[] { "AddHumanBtn" });
+		Assert.Equal(3, Game.round.tanks.Count);
+		var target = Game.round.getTank(Game.round.me.ASSASSIN_target);
+		Assert.NotEqual(Game.round.me, target);
+		Assert.NotNull(target.mc.transform.Find("AssassinTarget(Clone)"));
+		var arsenals = Round().Tanks.Where(t => !t.IsAi).Select(t => string.Join(",", t.Arsenal.Select(w => w.Key + ":" + string.Join("", w.Value)))).ToList();
+		Assert.Equal(arsenals[0], arsenals[1]);
+		Assert.All(Round().Tanks[0].Arsenal, w => Assert.True(Content.C_WEP.getFamily(w.Key).criteria.type == "default" && w.Value.Skip(1).Sum() == 0));
+		Leave();
+
+		// Juggernaut: one tank is it, alone on its team, with three times the HP and the arrow over it.
+		pick(3, 0, new[] { "AddAIBtn" });
+		var jug = Game.round.tanks.Single(t => t.hasMod("jug"));
+		Assert.Equal(3 * Game.options.hp, jug.hpCap);
+		Assert.All(Game.round.tanks.Where(t => t != jug), t => Assert.NotEqual(jug.team, t.team));
+		Assert.NotNull(jug.mc.transform.Find("JuggernautArrow(Clone)"));
+		Leave();
+
+		// Rebound: only the families that may rebound are dealt, and a shot at the near side comes back off it.
+		pick(4, 0, new string[0]);
+		Assert.All(Game.round.me.arsenal.weapons.Where(w => w.Value.Sum() > 0), w => Assert.True(Content.C_WEP.getFamily(w.Key).ReboundCanUse));
+		Aimer.instance.POWER = 100;
+		Aimer.instance.ANGLE = Game.round.me.x < 500 ? 315 : 45;
+		Host.Runner.Run("key Space");
+		Func<bool> bounced = () => UnityEngine.Object.FindObjectsOfType(typeof(Proj)).Cast<Proj>().Any(p => p.p.parentid >= 0 && (p.p.X < 10 || p.p.X > 990));
+		WaitFor(bounced, 150);
+		Assert.True(bounced());
+		Leave();
+
+		// Marksman: single shots, five turns counted in rounds of the order; the round ends after the fifth, to the most points.
+		pick(5, 0, new string[0]);
+		Assert.Equal(1, Game.options.shot);
+		Assert.Equal("Turn 1 / 5", Text("TopHUD/Turn"));
+		Round().Cycles = 4;
+		ShootBeside(ai());
+		WaitFor(() => Text("TopHUD/Turn") == "Turn 5 / 5", 250);
+		Assert.Equal("Turn 5 / 5", Text("TopHUD/Turn"));
+		WaitFor(() => Application.loadedLevelName == "Results", 300);
+		Assert.Equal("Results", Application.loadedLevelName);
+		Assert.Equal(Results.tanks.Single(t => t.cuid == Game.me.cuid).pts > Results.tanks.Single(t => t.cuid != Game.me.cuid).pts, Results.victory);
+		Leave();
+
+		// Charge, under One Weapon: each battery starts half full, and each tank holds one weapon.
+		pick(6, 1, new string[0]);
 		Assert.All(Game.round.tanks, t => Assert.Equal(Game.options.hp / 2, t.CHARGE_charge));
 		Assert.Single(Game.round.me.arsenal.weapons, w => w.Value.Sum() > 0);
-		Game.options = new GameOptions();
+		Leave();
+
+		// Shoccer: the ball stands where the server has it; a blast beside it kicks it, and the next turn has it where it came down.
+		pick(7, 0, new string[0]);
+		var ball = GameObject.Find("SHOCCER_ball").transform;
+		var b = Round();
+		Assert.Equal(Map.toWorldX((float)b.BallX), ball.position.x, 3);
+		b.BallX = Game.round.me.x + (Game.round.me.x < 500 ? 25 : -25);
+		var kicked = b.BallX;
+		b.BallY = Map.mapY(b.BallX) + 10;
+		ShootBeside(ai());
+		WaitFor(() => Math.Abs(ball.position.x - Map.toWorldX((float)kicked)) > 0.01f && Game.round.tanks.Any(t => t.myTurn() && t.AI), 300);
+		Assert.NotEqual(kicked, b.BallX);
+		Assert.Equal(Map.toWorldX((float)b.BallX), ball.position.x, 3);
+		Leave();
+	}
+
+	/// <summary>Slip 7: an EndRound with no row of mine (my tank gone from the round on the server, as a tank that left) is
+	/// shown, as a defeat, without the results failing on my missing row.</summary>
+	[Fact]
+	public void ResultsWithNoRowOfMineAreShown()
+	{
+		Lobby();
+		Skirmish();
+		Host.Runner.Run("key Space");
+		WaitFor(() => Simulator.ranThisTurn, 100);
+		int from = output.ToString().Length;
+		lock (fixture.Server)
+			Round().Tanks.RemoveAll(t => !t.IsAi);
+		WaitFor(() => Application.loadedLevelName == "Results", 300);
+		Host.Runner.Run("wait 100");
+		Assert.Equal("Results", Application.loadedLevelName);
+		Assert.Single(Results.tanks, t => t.cuid != Game.me.cuid);
+		Assert.NotNull(GameObject.Find("ResultTank(Clone)"));
+		Assert.DoesNotContain("ERROR", output.ToString().Substring(from));
+		Leave();
 	}
 }
 

@@ -43,7 +43,8 @@ public class RoomJobTests : HostTestBase, IDisposable
 		var user = fixture.Server.Users[client.ConnectUserId];
 		if (Content.XPLevels == null) Content.GenerateLevels();
 		user.Xp = Content.XPLevels[level - 1];
-		user.Mod = mod;
+		if (mod)
+			fixture.Server.Moderators.Add(user.Id);
 		fixture.Server.Credit(user.Id, gears);
 		client.Multiplayer.DevelopmentServer = new ServerEndpoint("127.0.0.1", 8184);
 		return client;

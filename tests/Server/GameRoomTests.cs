@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using PlayerIOClient;
 using Tests.Library;
@@ -164,6 +165,39 @@ namespace Tests.Server
 			var after = new Turn(me.Next("Turn"));
 			var column = (int)Math.Round(x / 5);
 			Assert.True(after.Heights[column] < turn.Heights[column]);
+		}
+
+		/// <summary>What a shot's option and weapon bring: with Atmospheric Nudge on, a second full-power shot in a row straight up
+		/// is turned aside; an earthquake shakes the ground (the next Turn is marked quaked, with new heights) and hurts every
+		/// other tank.</summary>
+		[Fact]
+		public void NudgeTurnsRepeatedShotsStraightUpAndAQuakeShakesTheGround()
+		{
+			var me = new Seat(null, new Dictionary<string, string> { { "SP", "true" } });
+			me.Conn.Send("AddAI");
+			me.Conn.Send("EditOptions", 0, 0, 1, "ng", true);
+			me.Conn.Send("Ready", true);
+			me.Next("Launch");
+			var turn = new Turn(me.Next("Turn"));
+			var room = standIn.Server.Rooms.Values.OfType<global::Server.GameRoom>().Single(r => r.Players.Any(p => p.ConnectUserId == me.Client.ConnectUserId));
+			var round = (global::Server.GameRoom.Battle)typeof(global::Server.GameRoom).GetField("round", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(room);
+			var mine = round.Tanks.First(t => !t.IsAi);
+			lock (standIn.Server)
+			{
+				mine.Arsenal["quake"] = new[] { 1, 0, 0, 0 };
+				mine.Straight = 1;
+				mine.X = 500;
+			}
+
+			me.Conn.Send("Fire", mine.Id, "quake", 0, 100, 0);
+			var sim = me.Next("Simulation");
+			Assert.NotEqual(0, sim.GetDouble(find(sim, "Proj") + 6), 6);
+			var after = me.Next("Turn");
+			Assert.True(after.GetBoolean(7));
+			var next = new Turn(after);
+			Assert.True(turn.Heights.Zip(next.Heights).Count(h => h.First != h.Second) > 100);
+			var ai = next.Tanks.Single(t => (bool)t[1]);
+			Assert.True((int)ai[12] < (int)ai[13]);
 		}
 
 		[Fact]

@@ -16,7 +16,7 @@ namespace Server
 			public Seat Seat;
 			public Bot Bot;
 			public string Cuid, Name = "", TotWep = "";
-			public int Id, Lvl, Team, Turn, Fuel, FuelCap = 150, Hp, HpCap, Armor, ArmorCap = 50, Pts, Dmg, Kills, Missed, Charge, Target, TotNum, TotDmg;
+			public int Id, Lvl, Team, Turn, Fuel, FuelCap = 150, Hp, HpCap, Armor, ArmorCap = 50, Pts, Dmg, Kills, Missed, Charge, Target, TotNum, TotDmg, Straight, Assassinations;
 			public double X;
 			public float Speed = 1f, Traction = 0.5f;
 			public bool Alive = true, AnyWeapon;
@@ -56,9 +56,9 @@ namespace Server
 			/// <summary>Each crate's id and x.</summary>
 			public readonly List<int[]> Crates = new List<int[]>();
 			public short[] Hpa;
-			public int Overall, Turn = int.MinValue, Cycles, T1Pts, T2Pts, Ids, Seed = rand.Next();
+			public int Overall, Turn = int.MinValue, Cycles, T1Pts, T2Pts, Ids, Seed = rand.Next(), BallTick;
 			public double Wind, BallX = 500, BallY;
-			public bool Team1Left, Aiming, Forfeit;
+			public bool Team1Left, Aiming, Forfeit, Quaked;
 			public DateTime Due;
 			public Action Next;
 		}
@@ -225,6 +225,7 @@ namespace Server
 			b.Due = turnTime() > 0 ? DateTime.UtcNow.AddSeconds(turnTime() + 1) : DateTime.MaxValue;
 			foreach (var s in seats)
 				s.Conn.Send(turnFor(s));
+			b.Quaked = false;
 		}
 
 		private int turnTime() { return type == GameType.RANGE || type == GameType.MISSION ? -1 : options.turntime; }
@@ -341,10 +342,10 @@ namespace Server
 		}
 
 		/// <summary>The chassis upgrades' regeneration as a tank's turn starts: a 5% chance of 5 hp for each of
-		/// skill_chassis2 and skill_chassis3, of 5 armor for each of skill_chassis1 and skill_chassis3.</summary>
+		/// skill_chassis2 and skill_chassis3, of 5 armor for each of skill_chassis1 and skill_chassis3 (none under Level Field).</summary>
 		private void regen(Tank t)
 		{
-			Func<string, int> has = key => t.Owner != null && t.Owner.TankUpgrades.GetValueOrDefault(key) ? 5 : 0;
+			Func<string, int> has = key => t.Owner != null && options.mod.key != MOD_LevelField._key && t.Owner.TankUpgrades.GetValueOrDefault(key) ? 5 : 0;
 			if (options.mode.useHP && t.Hp < t.HpCap && rand.Next(100) < has("skill_chassis2") + has("skill_chassis3"))
 			{
 				t.Hp = Math.Min(t.HpCap, t.Hp + 5);
@@ -357,10 +358,16 @@ namespace Server
 			}
 		}
 
+		/// <summary>A shot locked in. With Atmospheric Nudge on, a tank's second and later shots in a row at full power straight
+		/// up (within 5 degrees) are turned 3 to 10 degrees aside.</summary>
 		private void fire(Tank t, string fam, int index, int power, int angle)
 		{
 			if (t == null || !take(t, fam, index))
 				return;
+			var up = (angle % 360 + 360) % 360;
+			t.Straight = power >= 100 && (up <= 5 || up >= 355) ? t.Straight + 1 : 0;
+			if (options.nudge && t.Straight > 1)
+				angle += rand.Next(3, 11) * (rand.Next(2) * 2 - 1);
 			t.Shot = new Shot { Fam = fam, Index = index, Power = Math.Max(0, Math.Min(100, power)), Angle = angle };
 			t.Missed = 0;
 			t.AiAt = DateTime.MaxValue;
@@ -496,12 +503,13 @@ namespace Server
 				m.Add(w.Key, w.Value[0], w.Value[1], w.Value[2], w.Value[3]);
 		}
 
-		/// <summary>Turn for one seat: its XP, and the arsenal and cooldowns of its tank whose turn it is (else its first).</summary>
+		/// <summary>Turn for one seat: the turn number in cycles of the order (what a mode's turn limit counts), its XP, and the
+		/// arsenal and cooldowns of its tank whose turn it is (else its first).</summary>
 		private Message turnFor(Seat seat)
 		{
 			var b = round;
 			var me = b.Tanks.Where(t => t.Seat == seat && !t.IsAi).OrderBy(t => !(t.Alive && t.Turn == b.Turn)).First();
-			var m = Message.Create("Turn", b.Overall - 1, b.Turn, turnTime(), true, true, 0, seat.User.Xp, false, b.Wind, b.T1Pts, b.T2Pts, false);
+			var m = Message.Create("Turn", b.Cycles, b.Turn, turnTime(), true, true, 0, seat.User.Xp, b.Quaked, b.Wind, b.T1Pts, b.T2Pts, false);
 			var mode = options.mode.key;
 			if (mode == GM_Shoccer._key)
 				m.Add((float)b.BallX, (float)b.BallY);
@@ -601,6 +609,7 @@ namespace Server
 				user.AddStat(mission != null ? "mis_win" : "mp_win", victory ? 1 : 0);
 				user.AddStat("mp_win_" + options.mode.key, victory && mission == null ? 1 : 0);
 				user.AddStat("kill", mine.Sum(t => t.Kills));
+				user.AddStat("assassination", mine.Sum(t => t.Assassinations));
 				user.AddStat("gears", Math.Max(0, gears));
 				var m = Message.Create("EndRound", user.Xp, victory, victory && b.Forfeit, music?.Seat.Song ?? "", mission != null, wepUnlock, mapUnlock, wonMission, mvp?.Id ?? -1, rows.Count);
 				rows.ForEach(r => m.Add(r));

@@ -1,7 +1,7 @@
 // Stands in for the game's "SSLU Game v94" room: a turn's shots played out into the Simulation
 // message, in the layout Simulator's doc comment gives (each record its kind, then the Sim_ class's
 // fields in order): the flight under gravity and wind, where it lands, the blast, the crater kept
-// for the next Turn, the damage, kills, crates, props and the Shoccer ball.
+// for the next Turn (an earthquake's shaken ground too), the damage, kills, crates, props and the Shoccer ball.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -27,12 +27,12 @@ namespace Server
 		}
 
 		/// <summary>Plays the turn's shots into one Simulation to everyone; the next turn (or the end) comes when its
-		/// replay is over.</summary>
+		/// replay (the Shoccer ball's flight too) is over.</summary>
 		private void resolve()
 		{
 			var b = round;
 			var sim = Message.Create("Simulation");
-			var end = 0;
+			var end = b.BallTick = 0;
 			foreach (var t in b.Tanks.Where(t => t.Shot != null))
 			{
 				var w = Content.C_WEP.getWeapon(t.Shot.Fam, t.Shot.Index);
@@ -45,6 +45,7 @@ namespace Server
 				end = Math.Max(end, f.Tick + 30);
 				t.Shot = null;
 			}
+			end = Math.Max(end, b.BallTick + 30);
 			Broadcast(sim);
 			b.Aiming = false;
 			b.Next = startTurn;
@@ -183,6 +184,8 @@ namespace Server
 			}
 			if (options.mode.key == GM_Shoccer._key)
 				kick(sim, tick, f.X, f.Y, rad);
+			if (fam == "quake")
+				quake(sim, tick, by, w, fam, f.Attrs);
 			sim.Add("Deform", tick, f.X, f.Y, rad);
 			for (int i = 0; i < b.Hpa.Length; i++)
 			{
@@ -195,7 +198,8 @@ namespace Server
 		/// <summary>Damage to a tank: a shield halves it and goes; armor takes it before hp (in modes with hp); in
 		/// Charge it drains the battery into the shooter's. The shooter scores it (points, XP in the weapon's family).
 		/// A tank at no hp blows up, leaving a weapon it held (or, a computer player's, one it could use) lying where
-		/// it was, and the shooter's gear for the kill; an assassin whose target it was hunts its target next.</summary>
+		/// it was, and the shooter's gear for the kill (the skill "ass" for an assassin's kill of its target, "jug" for the
+		/// juggernaut's); an assassin whose target it was hunts its target next.</summary>
 		private void hurt(Message sim, int tick, Tank by, Tank o, int dmg, string fam, List<string> skills)
 		{
 			var b = round;
@@ -232,6 +236,13 @@ namespace Server
 				b.T2Pts = b.Tanks.Where(t => t.Team == 2).Sum(t => t.Pts);
 			}
 			var attributes = kill && o != by ? skills.Append("kill").ToList() : skills;
+			if (kill && o != by && options.mode.key == GM_Assassin._key && by.Target == o.Id)
+			{
+				attributes = attributes.Append("ass").ToList();
+				by.Assassinations++;
+			}
+			if (kill && o != by && o.Mods.Contains("jug"))
+				attributes = attributes.Append("jug").ToList();
 			sim.Add("Dmg", tick, dmg, o.Id, o.Hp, o.Armor, kill && o != by ? 10 : 0, by.Id, by.Pts, 1.0, attributes.Count);
 			sim.Add(attributes.ToArray());
 			if (!kill)
@@ -252,6 +263,19 @@ namespace Server
 				sim.Add("Gear", tick + 5, ++b.Ids, (int)o.X, (int)ground(o.X), by.Id, 0);
 			foreach (var h in b.Tanks.Where(h => h.Target == o.Id))
 				h.Target = o.Target == h.Id ? 0 : o.Target;
+		}
+
+		/// <summary>An earthquake: the ground shakes into new heights (the next Turn's, marked quaked) and every other tank on
+		/// it takes the weapon's average damage.</summary>
+		private void quake(Message sim, int tick, Tank by, WeaponDef w, string fam, List<string> skills)
+		{
+			var b = round;
+			double amp = 2 * w.avgDmg, phase = rand.NextDouble() * 6;
+			for (int i = 0; i < b.Hpa.Length; i++)
+				b.Hpa[i] = (short)Math.Max(0, b.Hpa[i] + amp * Math.Sin(i * 0.2 + phase));
+			b.Quaked = true;
+			foreach (var o in b.Tanks.Where(o => o.Alive && o != by).ToList())
+				hurt(sim, tick, by, o, w.avgDmg, fam, skills);
 		}
 
 		/// <summary>Shoccer: a blast near the ball kicks it away; it flies as ShoccerBall replays it until it lands, or
@@ -288,6 +312,7 @@ namespace Server
 				}
 			}
 			sim.Add("ShoccerBall", tick, false, b.BallX, b.BallY, 0.0, 0.0, false);
+			b.BallTick = Math.Max(b.BallTick, tick);
 		}
 	}
 }

@@ -217,19 +217,19 @@ namespace Server
 			send(server, u.Id, Message.Create("RefreshPayVault"));
 		}
 
-		/// <summary>PushSteamAchievement: a completed challenge's achievement is set for the user.</summary>
+		/// <summary>PushSteamAchievement: a completed challenge's achievement is set for the user (each push is logged).</summary>
 		private static void achievement(User u, string key)
 		{
 			var c = Content.C_CHAL.getChallenge(key);
-			if (c != null && u.Stats.GetValueOrDefault(c.stat) >= c.goal && u.SteamAchievements.Add(key))
-				Console.WriteLine("[steam] achievement " + key + " set for " + u.Id);
+			bool set = c != null && u.Stats.GetValueOrDefault(c.stat) >= c.goal && u.SteamAchievements.Add(key);
+			Console.WriteLine("[steam] PushSteamAchievement " + key + " for " + u.Id + (set ? ": set" : ": not set"));
 		}
 	}
 
 	public partial class User
 	{
 		/// <summary>The challenges whose XP the user has had; the Steam achievements set for the user through
-		/// PushSteamAchievement (the server stands in for Steam's web API here).</summary>
+		/// PushSteamAchievement (the server stands in for Steam's backend here: WebPages.cs serves them).</summary>
 		public readonly HashSet<string> ChallengesRewarded = new HashSet<string>(), SteamAchievements = new HashSet<string>();
 	}
 }

@@ -4,11 +4,15 @@
 //   STEAM_FRIENDS    friends as id:name[:lobbyId] separated by ';' (default none); a friend with a lobby id is in this
 //                    game (AppID 326460) in that lobby
 //   STEAM_BUILD_ID   SteamApps.GetAppBuildId (default 1)
+//   STEAM_API_URL    Steam's backend (e.g. http://127.0.0.1:8183/steam, the stand-in server), read at each
+//                    RequestCurrentStats: the local user's achievements are GET {url}/achievements/{id}, one key a line
+//                    (default none: no achievement is set)
 // Callbacks are queued and delivered by SteamAPI.RunCallbacks. Overlay, stats, achievement and lobby calls are recorded
 // (Calls) and logged as "[steam] ...".
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Net.Http;
 using Steamworks;
 using UnityEngine;
 
@@ -32,6 +36,8 @@ namespace StandIn
 		internal static readonly Dictionary<Type, List<Delegate>> dispatchers = new Dictionary<Type, List<Delegate>>();
 		static readonly List<ulong> avatarIds = new List<ulong>();
 		static ulong nextLobby = 109775240000000001;
+		static readonly HashSet<string> achievements = new HashSet<string>();
+		static readonly HttpClient http = new HttpClient();
 
 		public static ulong UserId { get; }
 		public static string UserName { get; }
@@ -73,6 +79,25 @@ namespace StandIn
 		{
 			lock (gate) queued.Add(callback);
 		}
+
+		/// <summary>The local user's achievements, as Steam's backend (STEAM_API_URL) has them now.</summary>
+		internal static void LoadAchievements()
+		{
+			var api = Environment.GetEnvironmentVariable("STEAM_API_URL");
+			string[] keys = new string[0];
+			if (!string.IsNullOrEmpty(api))
+			{
+				try { keys = http.GetStringAsync(api.TrimEnd('/') + "/achievements/" + UserId).Result.Split('\n', StringSplitOptions.RemoveEmptyEntries); }
+				catch (AggregateException e) { Debug.Log("[steam] achievements not loaded: " + e.InnerException.Message); }
+			}
+			lock (gate)
+			{
+				achievements.Clear();
+				achievements.UnionWith(keys);
+			}
+		}
+
+		internal static bool Achieved(string name) { lock (gate) return achievements.Contains(name); }
 
 		internal static ulong NewLobby() { lock (gate) return nextLobby++; }
 

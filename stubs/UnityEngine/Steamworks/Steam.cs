@@ -62,18 +62,19 @@ namespace Steamworks
 
 	public static class SteamUserStats
 	{
+		/// <summary>The user's achievements come from Steam's backend (STEAM_API_URL) before UserStatsReceived_t.</summary>
 		public static bool RequestCurrentStats()
 		{
 			Steam.Record("RequestCurrentStats");
+			Steam.LoadAchievements();
 			Steam.Queue(new UserStatsReceived_t { m_nGameID = Steam.AppId });
 			return true;
 		}
 
-		/// <summary>No achievement is set in the stand-in.</summary>
 		public static bool GetAchievement(string name, out bool achieved)
 		{
-			Steam.Record("GetAchievement " + name);
-			achieved = false;
+			achieved = Steam.Achieved(name);
+			Steam.Record("GetAchievement " + name + " -> " + achieved);
 			return true;
 		}
 	}
