@@ -19,6 +19,8 @@ public sealed class HostFixture : IDisposable
 
 	public HostFixture()
 	{
+		// The library's calls and the server's replies run on the thread pool, which other tests block on meanwhile.
+		System.Threading.ThreadPool.SetMinThreads(32, 32);
 		ApiUrl = "http://127.0.0.1:" + Server.Start(0, 8184).Item1 + "/api";
 		Environment.SetEnvironmentVariable("PLAYERIO_API_URL", ApiUrl);
 		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.GetTempFileName());

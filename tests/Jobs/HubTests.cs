@@ -220,7 +220,7 @@ public class HubTests : HostTestBase
 		string tiles = H + "/Hub_Shop(Clone)/ShopTile_Song(Clone)#";
 		Assert.Equal("8-Bit", Text(tiles + "0/Name"));
 		Run("click " + tiles + "0/BuyBtn", "click PopupDialog/Btn2");
-		WaitFor(() => At(tiles + "0/BuyBtn/Owned").GetComponent<SpriteRenderer>().enabled, 150);
+		WaitFor(() => At(tiles + "0/BuyBtn/Owned").GetComponent<SpriteRenderer>().enabled, 500);
 		Assert.True(Me.gearStash.Has("song_8bit"));
 		Assert.Equal(5, Me.gearStash.gears);
 		Run("click " + tiles + "1/BuyBtn", "wait 2");
