@@ -111,7 +111,7 @@ namespace PlayerIOClient
 					if (connected)
 						MessageCodec.Write(stream, message);
 			}
-			catch (IOException)
+			catch (Exception e) when (e is IOException || e is ObjectDisposedException)
 			{
 				Disconnect();
 			}

@@ -1,5 +1,5 @@
 // The concrete web API channel: one HTTP transport that every channel piece forwards its Call to,
-// the adapter each piece's abstract class needs, and the one way callbacks reach the caller's thread.
+// the adapters the library creates over it, and the one way callbacks reach the caller's thread.
 using System;
 using System.IO;
 using System.Net.Http;
@@ -27,14 +27,25 @@ namespace PlayerIOClient.Internal.Http
 		/// when the server can't be reached.</summary>
 		public O Call<A, O, E>(int method, A args) where A : IProtoMessage where O : IProtoMessage, new() where E : Exception
 		{
+			return CallAsync<A, O, E>(method, args).GetAwaiter().GetResult();
+		}
+
+		public void Call<A, O, E>(int method, A args, Callback<O> success, Callback<E> error) where A : IProtoMessage where O : IProtoMessage, new() where E : Exception
+		{
+			Dispatch.Run(() => CallAsync<A, O, E>(method, args), success, error);
+		}
+
+		/// <summary>The call, holding no thread while the reply is on its way.</summary>
+		private async Task<O> CallAsync<A, O, E>(int method, A args) where A : IProtoMessage where O : IProtoMessage, new() where E : Exception
+		{
 			var reply = new MemoryStream();
 			try
 			{
 				var request = new HttpRequestMessage(HttpMethod.Post, baseUrl + "/" + method) { Content = new ByteArrayContent(WebFraming.RequestBody(args)) };
 				if (Token != null)
 					request.Headers.Add("playertoken", Token);
-				using (var response = http.Send(request))
-					response.EnsureSuccessStatusCode().Content.ReadAsStream().CopyTo(reply);
+				using (var response = await http.SendAsync(request).ConfigureAwait(false))
+					await response.EnsureSuccessStatusCode().Content.CopyToAsync(reply).ConfigureAwait(false);
 			}
 			catch (Exception e) when (e is HttpRequestException || e is IOException || e is TaskCanceledException)
 			{
@@ -49,26 +60,26 @@ namespace PlayerIOClient.Internal.Http
 				throw identifier115.GetError<E>(reply);
 			return ProtoSerializer.Deserialize<O>(reply);
 		}
-
-		public void Call<A, O, E>(int method, A args, Callback<O> success, Callback<E> error) where A : IProtoMessage where O : IProtoMessage, new() where E : Exception
-		{
-			Dispatch.Run(() => Call<A, O, E>(method, args), success, error);
-		}
 	}
 
-	/// <summary>Runs blocking work off the caller's thread and raises its callback through the
+	/// <summary>Runs work off the caller's thread and raises its callback through the
 	/// SynchronizationContext current at the call (the game's thread under the engine), or on the
 	/// worker itself when there is none.</summary>
 	public static class Dispatch
 	{
 		public static void Run<T, E>(Func<T> work, Callback<T> success, Callback<E> error) where E : Exception
 		{
+			Run(() => Task.FromResult(work()), success, error);
+		}
+
+		public static void Run<T, E>(Func<Task<T>> work, Callback<T> success, Callback<E> error) where E : Exception
+		{
 			var context = SynchronizationContext.Current;
-			Task.Run(() => {
+			Task.Run(async () => {
 				Action raise;
 				try
 				{
-					var result = work();
+					var result = await work();
 					raise = () => success?.Invoke(result);
 				}
 				catch (Exception e)
@@ -99,16 +110,8 @@ namespace PlayerIOClient.Internal.Http
 
 namespace PlayerIOClient.Internal
 {
-	// One adapter per channel name whose class is abstract; each forwards to the transport.
+	// The adapters the library creates over the transport.
 	internal sealed class WebIdentifier115 : identifier115 { }
-	internal sealed class WebAdminCalls : AdminCalls { }
-	internal sealed class WebApiClientBase : ApiClientBase { }
-	internal sealed class WebClientDataEnum : ClientDataEnum { }
-	internal sealed class WebEventCalls : EventCalls { }
-	internal sealed class WebMultiplayer : Multiplayer { }
-	internal sealed class WebPlayerIOChannel : PlayerIOChannel { }
-	internal sealed class WebPlayerIOClientChannel : PlayerIOClientChannel { }
-	internal sealed class WebServiceChannel : ServiceChannel { }
 	internal sealed class WebChannel : Channel { }
 
 	internal sealed class WebServerEndpoint : ServerEndpoint
@@ -118,16 +121,6 @@ namespace PlayerIOClient.Internal
 		public WebServerEndpoint(Http.WebTransport transport) { this.transport = transport; }
 
 		public override string RegionHost { get; set; }
-		public override O Call<A, O, E>(int methodId, A args) { return transport.Call<A, O, E>(methodId, args); }
-		public override void Call<A, O, E>(int methodId, A args, Callback<O> success, Callback<E> error) { transport.Call(methodId, args, success, error); }
-	}
-
-	internal sealed class WebServiceEndpoint : ServiceEndpoint
-	{
-		private readonly Http.WebTransport transport;
-
-		public WebServiceEndpoint(Http.WebTransport transport) { this.transport = transport; }
-
 		public override O Call<A, O, E>(int methodId, A args) { return transport.Call<A, O, E>(methodId, args); }
 		public override void Call<A, O, E>(int methodId, A args, Callback<O> success, Callback<E> error) { transport.Call(methodId, args, success, error); }
 	}
