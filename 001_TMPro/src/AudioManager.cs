@@ -3,6 +3,6 @@
 /// </summary>
 public static class AudioManager {
 	public static class MusicState {
-		public const int NORMAL = 1;
+		public const int NORMAL = (int)Settings.MUSIC_STATES.REGULAR_GAME;
 	}
 }

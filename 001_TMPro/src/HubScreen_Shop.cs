@@ -19,6 +19,8 @@ public class HubScreen_Shop : HubScreen {
 	const float LEFT = -5f, RIGHT = 5f, TOP = 1.8f, GAP = 0.15f, VIEW_HEI = 5f;
 	List<GameObject> tabs = new List<GameObject>();
 	List<GameObject> tiles = new List<GameObject>();
+	List<Vector2> spots = new List<Vector2>();
+	float overflow;
 
 	void Awake() {
 		instance = this;
@@ -60,13 +62,14 @@ public class HubScreen_Shop : HubScreen {
 			tile.Comp<ShopTile>().Init(item);
 			tiles.Add(tile);
 		}
+		Flow();
 		Layout();
 	}
 
-	/// <summary>Rows fill from the left; a tile that would pass RIGHT starts a new row. The scroller shifts the rows up by its share of the overflow.</summary>
-	void Layout() {
+	/// <summary>Rows fill from the left; a tile that would pass RIGHT starts a new row.</summary>
+	void Flow() {
 		float x = LEFT, y = 0, rowHei = 0;
-		List<Vector2> spots = new List<Vector2>();
+		spots.Clear();
 		foreach (GameObject tile in tiles) {
 			ShopTile t = tile.Comp<ShopTile>();
 			if (x > LEFT && x + t.wid > RIGHT) {
@@ -78,7 +81,11 @@ public class HubScreen_Shop : HubScreen {
 			x += t.wid + GAP;
 			rowHei = Mathf.Max(rowHei, t.hei);
 		}
-		float overflow = Mathf.Max(0, rowHei - y - VIEW_HEI);
+		overflow = Mathf.Max(0, rowHei - y - VIEW_HEI);
+	}
+
+	/// <summary>The scroller shifts the rows up by its share of the overflow.</summary>
+	void Layout() {
 		float shift = -transform.Find("Scroller").Comp<Scroller>().pct * overflow;
 		for (int i = 0; i < tiles.Count; i++) {
 			tiles[i].transform.SetXY(spots[i].x, TOP + spots[i].y + shift);

@@ -17,7 +17,6 @@ public class HubScreen_Songs : HubScreen {
 			slot.Comp<MouseDetector>().mouseDown = () => Choose(s);
 			slots.Add(slot);
 		}
-		Redraw();
 	}
 
 	public override void Selected() {

@@ -44,6 +44,7 @@ public static class Simulator {
 	public static bool ranThisTurn;
 
 	static List<object> records = new List<object>();
+	static List<int> starts = new List<int>();
 	static List<Proj> projs = new List<Proj>();
 	static int next, tick, lastTick = -1;
 
@@ -66,6 +67,7 @@ public static class Simulator {
 			read.Add(Read(m, ref i, kind));
 		}
 		records = read.OrderBy(r => Tick(r, "tick", "startTick")).ToList();
+		starts = records.ConvertAll(r => Tick(r, "tick", "startTick"));
 		lastTick = records.Count == 0 ? -1 : records.Max(r => Tick(r, "endTick", "tick"));
 		next = 0;
 		tick = 0;
@@ -94,7 +96,7 @@ public static class Simulator {
 	}
 
 	public static void FixedUpdate() {
-		while (next < records.Count && Tick(records[next], "tick", "startTick") <= tick)
+		while (next < records.Count && starts[next] <= tick)
 			Play(records[next++]);
 		tick++;
 	}

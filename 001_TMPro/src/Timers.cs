@@ -20,6 +20,7 @@ public static class Timers
 	{
 		tick++;
 		if (tick % 50 == 0 && OneSec != null) OneSec();
+		if (scheduled.Count == 0) return;
 		List<KeyValuePair<int, Action>> due = scheduled.FindAll(s => s.Key <= tick);
 		scheduled.RemoveAll(s => s.Key <= tick);
 		foreach (KeyValuePair<int, Action> s in due) s.Value();
