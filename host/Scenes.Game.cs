@@ -6,13 +6,7 @@ namespace Host
 	static partial class Scenes
 	{
 		/// <summary>Placeholder sprites in the script's sprite and sprite-array fields.</summary>
-		static T Arts<T>(T script) where T : Component
-		{
-			foreach (var f in typeof(T).GetFields())
-				if (f.FieldType == typeof(Sprite)) f.SetValue(script, Art(f.Name));
-				else if (f.FieldType == typeof(Sprite[])) f.SetValue(script, new[] { Art(f.Name + "0") });
-			return script;
-		}
+		static T Arts<T>(T script) where T : Component => Placeholders<T, Sprite>(script, 1);
 
 		static void GameScene()
 		{

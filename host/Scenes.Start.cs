@@ -16,7 +16,8 @@ namespace Host
 			persistentMade = true;
 			// Steam's manager and the lobby sync are not made persistent by their own code: they sit on Global.
 			Obj("Global", null, typeof(Global), typeof(SteamManager), typeof(SteamworksObject), typeof(SteamLobbies));
-			Clips(Obj<Audio>("Audio"));
+			// Two game songs, since a song never repeats.
+			Placeholders<Audio, AudioClip>(Obj<Audio>("Audio"), 2);
 			Sidebar();
 		}
 
@@ -55,16 +56,6 @@ namespace Host
 			});
 		}
 
-		/// <summary>A placeholder clip in every clip field the game plays (two game songs, since a song never repeats).</summary>
-		static void Clips(Audio a)
-		{
-			foreach (var f in typeof(Audio).GetFields())
-			{
-				if (f.FieldType == typeof(AudioClip)) f.SetValue(a, new AudioClip { name = f.Name });
-				else if (f.FieldType == typeof(AudioClip[])) f.SetValue(a, new[] { new AudioClip { name = f.Name + "0" }, new AudioClip { name = f.Name + "1" } });
-			}
-		}
-
 		/// <summary>The sidebar: the account box (its bar, tank and texts) and the hub and settings buttons.</summary>
 		static void Sidebar()
 		{
@@ -88,7 +79,7 @@ namespace Host
 
 		static void Connect()
 		{
-			var cam = MainCamera();
+			MainCamera();
 			Obj<Scene_Connect>("Scene_Connect", null, s => {
 				s.backgroundGO = Obj("Background");
 				s.gearExplPrefab = Prefab("GearExpl");

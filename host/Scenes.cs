@@ -72,6 +72,15 @@ namespace Host
 		/// <summary>A placeholder sprite for an inspector field.</summary>
 		static Sprite Art(string name) => new Sprite { name = name };
 
+		/// <summary>A named placeholder asset in each of the script's fields of that type, and count of them in each array of it.</summary>
+		static T Placeholders<T, A>(T script, int count) where T : Component where A : UnityEngine.Object, new()
+		{
+			foreach (var f in typeof(T).GetFields())
+				if (f.FieldType == typeof(A)) f.SetValue(script, new A { name = f.Name });
+				else if (f.FieldType == typeof(A[])) f.SetValue(script, Enumerable.Range(0, count).Select(i => new A { name = f.Name + i }).ToArray());
+			return script;
+		}
+
 		/// <summary>The scene's main camera, with the shaker the scripts shake it by and the editor's screenshot movie.</summary>
 		static GameObject MainCamera()
 		{

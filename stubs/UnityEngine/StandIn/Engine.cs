@@ -58,9 +58,6 @@ namespace StandIn
 			get { lock (analytics) return analytics.ToArray(); }
 		}
 
-		/// <summary>The game thread's SynchronizationContext, installed by LoadScene and Frame on the calling thread.</summary>
-		public static SynchronizationContext Context => MainThread.Instance;
-
 		/// <summary>A GameObject outside the scene, to serve as a prefab field; children and components can be added.</summary>
 		public static GameObject CreatePrefab(string name)
 		{
@@ -183,24 +180,24 @@ namespace StandIn
 		internal static GameObject FindPath(string path)
 		{
 			var parts = path.Split('/');
-			string[] top = parts[0].Split('#');
-			var tops = roots.ToArray().Where(r => r.active && !r.destroyed && r.name == top[0]);
-			if (top.Length > 1) tops = tops.Skip(int.Parse(top[1])).Take(1);
-			foreach (var go in tops.ToList())
+			foreach (var go in Pick(roots.ToArray(), parts[0]))
 				if (Walk(go, parts, 0) is GameObject found) return found;
 			return null;
 		}
 
-		/// <summary>A part "name#n" is the n-th (from 0) active object of that name among its siblings (or the scene roots),
-		/// where several share it.</summary>
+		/// <summary>The objects a path part names: a part "name#n" is the n-th (from 0) active object of that name among its
+		/// siblings (or the scene roots), where several share it.</summary>
+		static List<GameObject> Pick(IEnumerable<GameObject> gos, string part)
+		{
+			string[] p = part.Split('#');
+			var named = gos.Where(g => g.active && !g.destroyed && g.name == p[0]);
+			return (p.Length > 1 ? named.Skip(int.Parse(p[1])).Take(1) : named).ToList();
+		}
+
 		static GameObject Walk(GameObject go, string[] parts, int i)
 		{
-			if (!go.active || go.destroyed || go.name != parts[i].Split('#')[0]) return null;
 			if (i == parts.Length - 1) return go;
-			string[] next = parts[i + 1].Split('#');
-			var kids = go.transform.children.Select(t => t.gameObject).Where(c => c.active && !c.destroyed && c.name == next[0]);
-			if (next.Length > 1) kids = kids.Skip(int.Parse(next[1])).Take(1);
-			foreach (var c in kids.ToList())
+			foreach (var c in Pick(go.transform.children.Select(t => t.gameObject), parts[i + 1]))
 				if (Walk(c, parts, i + 1) is GameObject found) return found;
 			return null;
 		}
@@ -261,7 +258,7 @@ namespace StandIn
 			Input.mouseUp = Input.mouseDown;
 			clicks = new List<GameObject>(nextClicks);
 			nextClicks.Clear();
-			Input.mouseDown = Input.mouseHeld = clicks.Count > 0 || nextMouse != null;
+			Input.mouseDown = clicks.Count > 0 || nextMouse != null;
 			if (nextMouse != null) Input.mousePosition = nextMouse.Value;
 			nextMouse = null;
 			clicked = clicks.Count > 0 ? clicks[clicks.Count - 1] : null;
@@ -276,23 +273,21 @@ namespace StandIn
 
 		static void RunGUI()
 		{
-			if (Life.HasListeners("OnGUI"))
+			bool shift = Input.GetKey(KeyCode.LeftShift) || Input.GetKey(KeyCode.RightShift);
+			var events = new List<Event> { new Event { type = EventType.Layout, shift = shift } };
+			foreach (var k in Input.down) events.Add(new Event { type = EventType.KeyDown, keyCode = k, shift = shift });
+			foreach (var k in Input.up) events.Add(new Event { type = EventType.KeyUp, keyCode = k, shift = shift });
+			events.Add(new Event { type = EventType.Repaint, shift = shift });
+			GUI.toFirst = GUI.focused == null;
+			foreach (var e in events)
 			{
-				bool shift = Input.GetKey(KeyCode.LeftShift) || Input.GetKey(KeyCode.RightShift);
-				var events = new List<Event> { new Event { type = EventType.Layout, shift = shift } };
-				foreach (var k in Input.down) events.Add(new Event { type = EventType.KeyDown, keyCode = k, shift = shift });
-				foreach (var k in Input.up) events.Add(new Event { type = EventType.KeyUp, keyCode = k, shift = shift });
-				events.Add(new Event { type = EventType.Repaint, shift = shift });
-				GUI.toFirst = GUI.focused == null;
-				foreach (var e in events)
-				{
-					Event.current = e;
-					GUI.anyField = false;
-					Life.Broadcast("OnGUI");
-					if (GUI.typed != null) GUI.toFirst = true;
-				}
-				Event.current = null;
+				Event.current = e;
+				GUI.anyField = false;
+				// With no script drawing a GUI, the frame's other events go to no one either.
+				if (!Life.Broadcast("OnGUI")) break;
+				if (GUI.typed != null) GUI.toFirst = true;
 			}
+			Event.current = null;
 			GUI.typed = null;
 		}
 

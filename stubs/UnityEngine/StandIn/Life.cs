@@ -88,13 +88,14 @@ namespace StandIn
 			}
 		}
 
-		internal static void Broadcast(string message)
+		/// <summary>False when no script takes the message.</summary>
+		internal static bool Broadcast(string message)
 		{
-			foreach (var mb in Collect(message, true))
+			var list = Collect(message, true);
+			foreach (var mb in list)
 				if (mb.on) Call(mb, message);
+			return list.Count > 0;
 		}
-
-		internal static bool HasListeners(string message) => Collect(message, true).Count > 0;
 
 		/// <summary>A click: enter, over, down, up and exit on the object's scripts, in that order.</summary>
 		internal static void Click(GameObject go)

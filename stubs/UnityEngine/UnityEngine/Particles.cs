@@ -32,7 +32,8 @@ namespace UnityEngine
 
 		public void Emit(int count)
 		{
-			for (int i = 0; i < count && particleCount < maxParticles; i++)
+			int room = maxParticles - particleCount;
+			for (int i = 0; i < count && i < room; i++)
 				particles.Add(new Particle { position = transform.position, color = startColor, startColor = startColor, startLifetime = startLifetime, born = Time.time });
 		}
 
