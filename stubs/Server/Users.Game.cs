@@ -18,6 +18,9 @@ namespace Server
 		/// <summary>Who reported this user from a game room.</summary>
 		public readonly List<string> ReportedBy = new List<string>();
 
+		/// <summary>The user's level, from its XP.</summary>
+		public int Level { get { return Content.getXPLevel(Xp); } }
+
 		/// <summary>Whether the user has met an unlock criteria: level, a full mission set, a challenge's stat, a vault item.</summary>
 		public bool Unlocked(Criteria c)
 		{
@@ -26,7 +29,7 @@ namespace Server
 				case "default":
 					return true;
 				case "level":
-					return Content.getXPLevel(Xp) >= c.modInt;
+					return Level >= c.modInt;
 				case "mission":
 					var set = Content.C_MIS.getMissionSet(c.modString);
 					return set != null && Missions.TryGetValue(c.modString, out var done) && done.Count(d => d) >= set.missions.Count;

@@ -28,8 +28,7 @@ namespace Server
 				var u = Server.Users[p.ConnectUserId];
 				m.Add(p.ConnectUserId, p.JoinData.TryGetValue("username", out var name) ? name : u.Name, u.Mod, u.Xp, u.ClanTag);
 			}
-			foreach (var p in Players)
-				p.Send(m);
+			Broadcast(m);
 		}
 	}
 }

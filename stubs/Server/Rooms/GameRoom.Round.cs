@@ -111,7 +111,7 @@ namespace Server
 			var bots = mission?.aiTanks?.Select(d => new Bot { Cuid = "ai" + ++botsMade, Name = d.name, Lvl = Math.Max(1, d.level), Team = d.ally ? 1 : 2, Def = d }) ?? ais;
 			foreach (var pair in seats.Select(s => new { s, bot = (Bot)null }).Concat(extras.Select(e => new { s = head, bot = e })).Concat(bots.Select(a => new { s = (Seat)null, bot = a })))
 				b.Tanks.Add(new Tank { Id = b.Tanks.Count + 1, Seat = pair.s, Bot = pair.bot, Cuid = pair.bot?.Cuid ?? pair.s.Cuid, Name = pair.bot?.Name ?? "",
-					Lvl = pair.bot?.Lvl ?? Content.getXPLevel(pair.s.User.Xp), Team = pair.bot?.Team ?? pair.s.Team, Hp = pair.bot?.Def?.hp ?? hp, HpCap = pair.bot?.Def?.hp ?? hp,
+					Lvl = pair.bot?.Lvl ?? pair.s.User.Level, Team = pair.bot?.Team ?? pair.s.Team, Hp = pair.bot?.Def?.hp ?? hp, HpCap = pair.bot?.Def?.hp ?? hp,
 					Charge = hp / 2, AnyWeapon = pair.bot != null && !pair.bot.Extra || type == GameType.RANGE || mission != null && mission.weps == null });
 			var tanks = b.Tanks;
 			if (mission != null || type == GameType.RANGE)

@@ -52,12 +52,6 @@ namespace Server
 			b.Due = DateTime.UtcNow.AddMilliseconds(end * 20 + 500);
 		}
 
-		private void Broadcast(Message m)
-		{
-			foreach (var s in seats)
-				s.Conn.Send(m);
-		}
-
 		/// <summary>A shot's flight from the end of the tank's barrel, stepped as the client replays it (Proj:
 		/// pos += vel; vel += acc each tick). It stops where it meets the ground (the heights between samples as
 		/// Map.mapY has them), a tank or a target, or leaves the field (in Rebound it bounces off the field's sides).

@@ -32,9 +32,7 @@ namespace Server
 			public MissionAIDef Def;
 		}
 
-		static readonly Random rand = new Random();
-
-		static GameRoom() { Content.Init(); }
+		static readonly Random rand = Random.Shared;
 
 		readonly List<Seat> seats = new List<Seat>();
 		readonly List<Bot> ais = new List<Bot>(), extras = new List<Bot>();
@@ -136,11 +134,8 @@ namespace Server
 				case "EditOptions":
 					if (edit && type != GameType.MISSION && type != GameType.RANGE)
 					{
-						options.theme = m.GetInt(0);
-						options.map = m.GetInt(1);
-						options.options.Clear();
-						for (uint i = 0; i < m.GetInt(2); i++)
-							options.options[m.GetString(3 + 2 * i)] = m[4 + 2 * i];
+						uint next = 0;
+						options.LoadFromMessage(m, 0, ref next);
 						keepToRules();
 					}
 					break;
@@ -152,9 +147,9 @@ namespace Server
 					if (edit && seats.Count + ais.Count + extras.Count < options.cap)
 					{
 						if (m.Type == "AddAI")
-							ais.Add(new Bot { Cuid = "ai" + ++botsMade, Name = "Bot " + botsMade, Lvl = Content.getXPLevel(seat.User.Xp) });
+							ais.Add(new Bot { Cuid = "ai" + ++botsMade, Name = "Bot " + botsMade, Lvl = seat.User.Level });
 						else
-							extras.Add(new Bot { Cuid = host, Name = seat.Name + " " + (extras.Count + 2), Lvl = Content.getXPLevel(seat.User.Xp), PartCode = seat.PartCode, Extra = true });
+							extras.Add(new Bot { Cuid = host, Name = seat.Name + " " + (extras.Count + 2), Lvl = seat.User.Level, PartCode = seat.PartCode, Extra = true });
 					}
 					break;
 				case "KickAI":
@@ -239,12 +234,6 @@ namespace Server
 				launch();
 		}
 
-		private static void kick(Player player, string reason)
-		{
-			player.Send("DisconnectReason", reason);
-			player.Disconnect(reason);
-		}
-
 		/// <summary>GameInfo, the layout Game.gotGameInfo reads, to everyone seated; then the RoomData the lobby lists.</summary>
 		private void sendInfo()
 		{
@@ -261,12 +250,11 @@ namespace Server
 			m.Add(extras.Count);
 			foreach (var e in extras)
 				m.Add(e.Team, e.Name);
-			foreach (var s in seats)
-				s.Conn.Send(m);
+			Broadcast(m);
 			var head = seats.First(s => s.Cuid == host);
 			foreach (var pair in new Dictionary<string, object> {
 				{ "cap", options.cap - ais.Count - extras.Count }, { "friends", options.friends }, { "host_cuid", host }, { "host", head.Name }, { "title", title },
-				{ "host_lvl", Content.getXPLevel(head.User.Xp) }, { "avglvl", (int)Math.Round(seats.Average(s => Content.getXPLevel(s.User.Xp))) },
+				{ "host_lvl", head.User.Level }, { "avglvl", (int)Math.Round(seats.Average(s => s.User.Level)) },
 				{ "team", options.team }, { "mode", options.mode.key }, { "hp", options.hp }, { "turns", turnLimit() }, { "map", options.map },
 				{ "theme", options.theme }, { "wager", options.wager }, { "playing", round != null }, { "lvldiff", options.lvldiff } })
 				RoomData[pair.Key] = pair.Value.ToString();

@@ -35,7 +35,7 @@ namespace Server
 			{
 				var key = m.GetString(0);
 				if (!parents().TryGetValue(key, out var parent) || u.TankUpgrades.ContainsKey(key) || parent != null && !u.TankUpgrades.GetValueOrDefault(parent)
-					|| level(u) - 1 - u.TankUpgrades.Count < 1)
+					|| u.Level - 1 - u.TankUpgrades.Count < 1)
 					return;
 				u.TankUpgrades[key] = true;
 			}
@@ -67,13 +67,6 @@ namespace Server
 			return map;
 		}
 
-		private static int level(User u)
-		{
-			if (Content.XPLevels == null)
-				Content.Init();
-			return Content.getXPLevel(u.Xp);
-		}
-
 		private void clan(User u, Message m)
 		{
 			var clans = Clans(Server);
@@ -85,7 +78,7 @@ namespace Server
 			{
 				case "CreateClan":
 					var tag = m.GetString(0).Trim();
-					refusal = mine != null ? "You are already in a clan" : level(u) < ClanLevel ? "You must be level " + ClanLevel + " to create a clan"
+					refusal = mine != null ? "You are already in a clan" : u.Level < ClanLevel ? "You must be level " + ClanLevel + " to create a clan"
 						: tag.Length < 2 || m.GetString(1).Trim().Length == 0 ? "Enter a clan tag and name" : clans.ContainsKey(tag) ? "That clan tag is taken" : null;
 					if (refusal != null)
 						break;
@@ -117,7 +110,7 @@ namespace Server
 						mine.Members.RemoveAt(at);
 						if (m.Type == "KickClanMember")
 							setTag(Server.Users[cuid], "");
-						send(cuid, Message.Create("ClanUpdate", ""));
+						send(cuid, clanUpdate(null));
 					}
 					break;
 				case "LeaveClan":
@@ -130,7 +123,7 @@ namespace Server
 					{
 						clans.Remove(mine.Tag);
 						foreach (var pledge in mine.Members)
-							send(pledge.Cuid, Message.Create("ClanUpdate", ""));
+							send(pledge.Cuid, clanUpdate(null));
 						mine.Members.Clear();
 					}
 					else if (leader && !mine.Members.Any(x => x.Leader))
@@ -138,7 +131,7 @@ namespace Server
 						var heir = mine.Members.FindIndex(x => !x.Pledge);
 						mine.Members[heir] = (mine.Members[heir].Cuid, true, false);
 					}
-					send(u.Id, Message.Create("ClanUpdate", ""));
+					send(u.Id, clanUpdate(null));
 					break;
 				case "PostClanMessage":
 					if (me == null || me.Value.Pledge || m.GetString(0).Trim().Length == 0)
@@ -200,8 +193,7 @@ namespace Server
 		private static void send(StandInServer server, string cuid, Message m)
 		{
 			if (server.Rooms.TryGetValue(cuid, out var room) && room is InitRoom)
-				foreach (var p in room.Players)
-					p.Send(m);
+				room.Broadcast(m);
 		}
 
 		/// <summary>After a round has added to the user's stats and coins: each challenge whose stat has reached its goal

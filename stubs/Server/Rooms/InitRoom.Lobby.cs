@@ -18,7 +18,7 @@ namespace Server
 	{
 		/// <summary>The gears of the wheel's slices, in DailyWinSpinner's order.</summary>
 		private static readonly int[] wheel = { 10, 3, 10, 1, 0, 100, 0, 1 };
-		private static readonly Random wheelPick = new Random();
+		private static readonly Random wheelPick = Random.Shared;
 
 		private static Message dailyWin(User u)
 		{

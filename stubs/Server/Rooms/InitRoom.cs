@@ -12,10 +12,7 @@ namespace Server
 			foreach (var other in Players.ToArray())
 			{
 				if (other != player)
-				{
-					other.Send("DisconnectReason", "logged_on_elsewhere");
-					other.Disconnect("logged_on_elsewhere");
-				}
+					kick(other, "logged_on_elsewhere");
 			}
 			player.Send(InitSuccess(Server.Users[player.ConnectUserId]));
 			player.Send(dailyWin(Server.Users[player.ConnectUserId]));

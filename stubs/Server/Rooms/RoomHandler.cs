@@ -25,6 +25,9 @@ namespace Server
 		public Dictionary<string, string> RoomData { get; private set; }
 		public List<Player> Players { get; } = new List<Player>();
 
+		/// <summary>The game's content (the XP levels) is ready before any room is made.</summary>
+		static RoomHandler() { Content.Init(); }
+
 		internal static RoomHandler Create(StandInServer server, Reservation reserved)
 		{
 			var room = Types[reserved.RoomType]();
@@ -58,8 +61,20 @@ namespace Server
 
 		public void Broadcast(string type, params object[] values)
 		{
+			Broadcast(Message.Create(type, values));
+		}
+
+		public void Broadcast(Message message)
+		{
 			foreach (var player in Players)
-				player.Send(type, values);
+				player.Send(message);
+		}
+
+		/// <summary>Tells the player why, then closes its connection.</summary>
+		protected static void kick(Player player, string reason)
+		{
+			player.Send("DisconnectReason", reason);
+			player.Disconnect(reason);
 		}
 	}
 }

@@ -34,11 +34,13 @@ namespace Server
 		const int STARTED = 1, FINISHED = 2, TickMs = 200;
 		/// <summary>Seconds from the final's end to the reset (the client counts the same RESET_TIMER_CAP).</summary>
 		public static int RESET_SECONDS = 60;
+		/// <summary>The game's tournament options: their keys and defaults (in this order), and the values each allows.</summary>
+		static readonly TourneyOptions rules = new TourneyOptions();
 
 		readonly List<Entrant> entrants = new List<Entrant>();
 		/// <summary>Entrant id to name, kept after the entrant leaves (the bracket shows it).</summary>
 		readonly Dictionary<int, string> teams = new Dictionary<int, string>();
-		readonly Dictionary<string, object> options = new Dictionary<string, object> { { "cp", 8 }, { "hp", 300 }, { "sh", 1 }, { "wd", 0 }, { "it", true } };
+		readonly Dictionary<string, object> options = rules.constraints.ToDictionary(c => c.Key, c => c.Value.def);
 		readonly List<Match> matches = new List<Match>();
 		Match final;
 		string title, host;
@@ -59,8 +61,7 @@ namespace Server
 			var refusal = entrants.Any(e => e.Conn.ConnectUserId == player.ConnectUserId) ? "sameidjoined" : final != null ? "inprogress" : entrants.Count >= cap ? "full" : null;
 			if (refusal != null)
 			{
-				player.Send("DisconnectReason", refusal);
-				player.Disconnect(refusal);
+				kick(player, refusal);
 				return;
 			}
 			var user = Server.Users[player.ConnectUserId];
@@ -104,7 +105,7 @@ namespace Server
 					for (uint i = 0; i < m.GetInt(0); i++)
 						if (options.TryGetValue(m.GetString(1 + 2 * i), out var old) && old.GetType() == m[2 + 2 * i].GetType())
 							options[m.GetString(1 + 2 * i)] = m[2 + 2 * i];
-					if (!new[] { 4, 8, 16 }.Contains(cap) || cap < entrants.Count)
+					if (!rules.constraints[rules.CAP_KEY].vals.Contains(cap) || cap < entrants.Count)
 						options["cp"] = size;
 					changed();
 					break;
