@@ -19,7 +19,8 @@ public sealed class HostFixture : IDisposable
 
 	public HostFixture()
 	{
-		// The library's calls and the server's replies run on the thread pool, which other tests block on meanwhile.
+		// The library's answers, its room joins (a blocking connect) and the server's replies run on the thread pool,
+		// which other tests block on meanwhile.
 		System.Threading.ThreadPool.SetMinThreads(32, 32);
 		ApiUrl = "http://127.0.0.1:" + Server.Start(0, 8184).Item1 + "/api";
 		Environment.SetEnvironmentVariable("PLAYERIO_API_URL", ApiUrl);
@@ -29,6 +30,18 @@ public sealed class HostFixture : IDisposable
 	public void Dispose() { Server.Stop(); }
 }
 
+/// <summary>The captured output: the game's thread and others (the library's, the Steam stand-in's) write it while
+/// the test reads it.</summary>
+public sealed class SharedOutput : StringWriter
+{
+	public override void Write(char value) { lock (this) base.Write(value); }
+	public override void Write(string value) { lock (this) base.Write(value); }
+	public override void Write(char[] buffer, int index, int count) { lock (this) base.Write(buffer, index, count); }
+	public override void Write(ReadOnlySpan<char> buffer) { lock (this) base.Write(buffer); }
+	public override void WriteLine(ReadOnlySpan<char> buffer) { lock (this) base.WriteLine(buffer); }
+	public override string ToString() { lock (this) return base.ToString(); }
+}
+
 /// <summary>What the tests that drive the game through the host's command runner share: the stand-in backend, the
 /// captured output, booting into Connect and quitting.</summary>
 [Collection("Engine")]
@@ -36,7 +49,7 @@ public abstract class HostTestBase : IClassFixture<HostFixture>, IDisposable
 {
 	protected readonly HostFixture fixture;
 	readonly TextWriter console = Console.Out;
-	protected readonly StringWriter output = new StringWriter();
+	protected readonly StringWriter output = new SharedOutput();
 
 	protected HostTestBase(HostFixture fixture)
 	{
@@ -81,6 +94,36 @@ public abstract class HostTestBase : IClassFixture<HostFixture>, IDisposable
 		for (int i = 0; i < frames && !done(); i++) Host.Runner.Run("wait 1");
 	}
 
+	/// <summary>Makes a call through the library and runs frames until its answer is in (an error is thrown); no answer
+	/// within the frames fails the test.</summary>
+	protected static T Await<T>(Action<Callback<T>, Callback<PlayerIOError>> call, int frames = 250)
+	{
+		var answer = new TaskCompletionSource<T>();
+		call(v => answer.TrySetResult(v), e => answer.TrySetException(e));
+		WaitFor(() => answer.Task.IsCompleted, frames);
+		Assert.True(answer.Task.IsCompleted, "no answer from the library");
+		return answer.Task.Result;
+	}
+
+	/// <summary>Runs the host's command lines in turn.</summary>
+	protected static void Run(params string[] lines)
+	{
+		foreach (var line in lines)
+			Host.Runner.Run(line);
+	}
+
+	/// <summary>The prefix and eight characters of a new GUID: a name no earlier test has used.</summary>
+	protected static string NewName(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
+
+	/// <summary>My shot straight down, with the tank beside mine (on the server) in its blast.</summary>
+	protected static void ShootBeside(GameRoom.Tank tank)
+	{
+		tank.X = Game.round.me.x + (Game.round.me.x < 500 ? 25 : -25);
+		Aimer.instance.POWER = 0;
+		Aimer.instance.ANGLE = 0;
+		Host.Runner.Run("key Space");
+	}
+
 	protected void Boot(bool tester, string name = null)
 	{
 		PIO.TESTER_ACCT = tester;
@@ -95,8 +138,10 @@ public abstract class HostTestBase : IClassFixture<HostFixture>, IDisposable
 	{
 		Boot(true, name);
 		WaitFor(() => Scene_Connect.CANADVANCE, 250);
+		Assert.True(Scene_Connect.CANADVANCE, "login");
 		Host.Runner.Run("key Return");
 		WaitFor(() => Application.loadedLevelName == "Lobby", 100);
+		Assert.Equal("Lobby", Application.loadedLevelName);
 		Host.Runner.Run("wait 2");
 	}
 }

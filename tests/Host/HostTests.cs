@@ -23,7 +23,7 @@ public class HostTests : HostTestBase
 	[Fact]
 	public void TesterRegistersThenLogsInAndReachesTheMenu()
 	{
-		string name = "tester" + Guid.NewGuid().ToString("N").Substring(0, 8);
+		string name = NewName("tester");
 		Boot(true, name);
 		WaitFor(() => Scene_Connect.CANADVANCE, 250);
 		User user = fixture.Server.Users["simple" + name];
@@ -92,18 +92,18 @@ public class HostTests : HostTestBase
 	[Fact]
 	public void SecondLoginDisconnectsTheFirst()
 	{
-		string name = "twice" + Guid.NewGuid().ToString("N").Substring(0, 8);
+		string name = NewName("twice");
 		Boot(true, name);
 		WaitFor(() => Scene_Connect.CANADVANCE, 250);
-		var joined = new TaskCompletionSource<Connection>();
-		PlayerIO.QuickConnect.SimpleConnect("game", name, "password", null, client => {
+		Connection second = Await<Connection>((ok, fail) => PlayerIO.QuickConnect.SimpleConnect("game", name, "password", null, client => {
 			client.Multiplayer.DevelopmentServer = new ServerEndpoint("127.0.0.1", 8184);
-			client.Multiplayer.CreateJoinRoom(client.ConnectUserId, PIO.initConnName, false, null, null, joined.SetResult, e => joined.SetException(e));
-		}, e => joined.SetException(e));
-		WaitFor(() => joined.Task.IsCompleted, 100);
-		Connection second = joined.Task.Result;
-		Host.Runner.Run("wait 10");
+			client.Multiplayer.CreateJoinRoom(client.ConnectUserId, PIO.initConnName, false, null, null, ok, fail);
+		}, fail), 100);
+		// The first connection is closed with its reason and the game goes back to Connect, whose Start (a frame after)
+		// logs in anew.
+		WaitFor(() => output.ToString().Replace("\r", "").Contains(" servers.\nlogged_on_elsewhere") && !Scene_Connect.CANADVANCE, 250);
 		WaitFor(() => Scene_Connect.CANADVANCE, 250);
+		Assert.True(Scene_Connect.CANADVANCE, "login again");
 		second.Disconnect();
 		string text = output.ToString();
 		Assert.Contains("This user has been logged on elsewhere.", text);

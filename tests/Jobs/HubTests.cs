@@ -29,13 +29,6 @@ public class HubTests : HostTestBase
 		return user;
 	}
 
-	static string NewName(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
-
-	void Run(params string[] lines)
-	{
-		foreach (var line in lines) Host.Runner.Run(line);
-	}
-
 	/// <summary>Opens the hub (closed) on the tab.</summary>
 	void Open(int tab)
 	{
@@ -60,15 +53,6 @@ public class HubTests : HostTestBase
 		return quote < 0 ? "" : line.Substring(quote + 1, line.Length - quote - 2);
 	}
 
-	/// <summary>A call made through the library, answered while the game runs frames.</summary>
-	static T Pump<T>(Action<Callback<T>, Callback<PlayerIOError>> call)
-	{
-		var done = new TaskCompletionSource<T>();
-		call(v => done.TrySetResult(v), e => done.TrySetException(e));
-		WaitFor(() => done.Task.IsCompleted, 250);
-		return done.Task.Result;
-	}
-
 	/// <summary>Another player, logged in through the library, with what its connections receive.</summary>
 	sealed class Other
 	{
@@ -78,14 +62,14 @@ public class HubTests : HostTestBase
 
 		public Other(string name)
 		{
-			Client = Pump<Client>((ok, fail) => PlayerIO.QuickConnect.SimpleRegister("game", name, "password", null, null, null, null, null, null, ok, e => fail(e)));
+			Client = Await<Client>((ok, fail) => PlayerIO.QuickConnect.SimpleRegister("game", name, "password", null, null, null, null, null, null, ok, e => fail(e)));
 			Client.Multiplayer.DevelopmentServer = new ServerEndpoint("127.0.0.1", 8184);
 		}
 
 		public Connection Join(string roomId, string type, Dictionary<string, string> roomData = null, bool create = true)
 		{
 			var data = new Dictionary<string, string> { { "username", Client.ConnectUserId }, { "partCode", "clclcl" } };
-			return Pump<Connection>((ok, fail) => {
+			return Await<Connection>((ok, fail) => {
 				Callback<Connection> hook = c => { c.OnMessage += (s, m) => Got.Add(m); ok(c); };
 				if (create) Client.Multiplayer.CreateJoinRoom(roomId, type, true, roomData, data, hook, fail);
 				else Client.Multiplayer.JoinRoom(roomId, data, hook, fail);
@@ -269,6 +253,8 @@ public class HubTests : HostTestBase
 			Boot(false);
 			WaitFor(() => user.SteamAchievements.Contains("play5"), 150);
 			Quit();
+			// Until the server has taken the leaving, and so every push the first login sent.
+			WaitFor(() => { lock (fixture.Server) return !fixture.Server.Rooms.Values.Any(r => r.Players.Any(p => p.ConnectUserId == user.Id)); }, 150);
 			int calls = StandIn.Steam.Calls.Count, from = output.ToString().Length;
 			Boot(false);
 			WaitFor(() => StandIn.Steam.Calls.Skip(calls).Contains("GetAchievement play5 -> True"), 150);

@@ -21,21 +21,6 @@ public class LobbyJobTests : HostTestBase
 
 	public LobbyJobTests(HostFixture fixture) : base(fixture) { }
 
-	static string NewName(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
-
-	static void Run(params string[] lines)
-	{
-		foreach (var line in lines)
-			Host.Runner.Run(line);
-	}
-
-	string Tree(string path)
-	{
-		int at = output.ToString().Length;
-		Run("tree " + path);
-		return output.ToString().Substring(at);
-	}
-
 	/// <summary>Runs the test with the game's two outside addresses pointed at the stand-in's pages; after it, the game
 	/// knows no newer build again (as a new process), so other tests' new players get no release notes.</summary>
 	void WithPages(Action test)
@@ -73,16 +58,14 @@ public class LobbyJobTests : HostTestBase
 	{
 		var other = new Other { Name = NewName("o") };
 		var name = other.Name;
-		PlayerIOError error = null;
-		PlayerIO.QuickConnect.SimpleRegister("game", name, "password", null, null, null, null, null, null, client => {
+		other.Conn = Await<Connection>((ok, fail) => PlayerIO.QuickConnect.SimpleRegister("game", name, "password", null, null, null, null, null, null, client => {
 			other.Client = client;
 			client.Multiplayer.CreateJoinRoom(roomId, roomType, true, roomData, new Dictionary<string, string> { { "username", name } }, conn => {
 				conn.OnMessage += (s, m) => other.Got.Add(m);
-				other.Conn = conn;
-			}, e => error = e);
-		}, e => error = e);
-		WaitFor(() => other.Conn != null || error != null, 250);
-		Assert.Null(error);
+				ok(conn);
+			}, fail);
+		}, e => fail(e)));
+		Assert.NotNull(other.Conn);
 		return other;
 	}
 
@@ -113,7 +96,7 @@ public class LobbyJobTests : HostTestBase
 		Run("key Escape", "key DownArrow", "key Return", "key Return", "wait 2");
 		Assert.Contains("ActivateGameOverlayToWebPage http://forums.game.example", StandIn.Steam.Calls);
 		Run("key Escape", "key DownArrow", "key Return", "wait 2");
-		Assert.Contains("Text \"SETTINGS\"", Tree("Sidebar/Hub(Clone)"));
+		Assert.Contains("Text \"SETTINGS\"", StandIn.Engine.Tree("Sidebar/Hub(Clone)"));
 		Run("key Return", "key DownArrow", "key Return");
 		Assert.Null(Hub.hub);
 		Assert.True(StandIn.Engine.QuitRequested);
@@ -143,7 +126,7 @@ public class LobbyJobTests : HostTestBase
 		Run("click Root/Sliders/Slider_Multiplayer/Slots/ListTitle(Clone)/RefreshBtn", "click Root/Sliders/Slider_Multiplayer/Slots/ListTitle(Clone)/RefreshBtn");
 		Assert.Single(UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)).Cast<AudioSource>(), a => a.clip.name == "menu");
 		WaitFor(() => !Scene_Lobby.REFRESHING, 200);
-		string list = Tree("Root/Sliders/Slider_Multiplayer");
+		string list = StandIn.Engine.Tree("Root/Sliders/Slider_Multiplayer");
 		Assert.Contains("Name \"Open Game\"", list);
 		Assert.Contains("Details \"<#99FF99>lv. 1 ", list);
 		Assert.Contains("Name \"Veterans\"", list);
@@ -163,15 +146,17 @@ public class LobbyJobTests : HostTestBase
 	public void LobbyChatListsItsUsersRelaysMessagesAndFiltersProfanityAsSet()
 	{
 		var other = ChatWithOther();
-		Assert.Contains("Level \"1\"", Tree("Root/LobbyChat"));
+		Assert.Contains("Level \"1\"", StandIn.Engine.Tree("Root/LobbyChat"));
 		Settings.profanityFilter = true;
 		other.Conn.Send("ChatMessage", "what a bastard shot");
 		WaitFor(() => LobbyChat.GetMessages().Count == 1, 100);
 		Settings.profanityFilter = false;
 		other.Conn.Send("ChatMessage", "no bastard here");
 		WaitFor(() => LobbyChat.GetMessages().Count == 2, 100);
-		Run("type gg all", "wait 1", "key Return", "wait 10");
-		string chat = Tree("Root/LobbyChat");
+		Run("type gg all", "wait 1", "key Return");
+		WaitFor(() => StandIn.Engine.Tree("Root/LobbyChat").Contains("ChatLine(Clone) \"gg all\"") && LobbyChat.GetMessages().Count == 3
+			&& other.Got.Any(m => m.Type == "ChatMessage" && m.GetString(1) == "gg all"), 100);
+		string chat = StandIn.Engine.Tree("Root/LobbyChat");
 		Assert.Contains("ChatLine(Clone) \"what a ******* shot\"", chat);
 		Assert.Contains("ChatLine(Clone) \"no bastard here\"", chat);
 		Assert.Contains("ChatLine(Clone) \"gg all\"", chat);
@@ -206,7 +191,8 @@ public class LobbyJobTests : HostTestBase
 		ReachLobby(NewName("report"));
 		Scene_Lobby.instance.JoinGame("109775240000005555");
 		WaitFor(() => Application.loadedLevelName == "Room" && Game.players.Count == 2, 300);
-		Run("wait 5", "click PlayerSlots/PlayerSlot(Clone)/BoxesEnd/ReportBtn", "click PopupDialog/Btn2", "wait 20");
+		Run("wait 5", "click PlayerSlots/PlayerSlot(Clone)/BoxesEnd/ReportBtn", "click PopupDialog/Btn2");
+		WaitFor(() => fixture.Server.Users[host.Id].ReportedBy.Count > 0, 100);
 		Assert.Contains(PIO.client.ConnectUserId, fixture.Server.Users[host.Id].ReportedBy);
 		Assert.True(ReportList.isReported(host.Id));
 		Run("click PlayerSlots/PlayerSlot(Clone)/BoxesEnd/ReportBtn");
@@ -229,7 +215,7 @@ public class LobbyJobTests : HostTestBase
 		CheckForUpdates.Check();
 		WaitFor(() => Leaderboards.leaderboardInfo?.clanlb.Length == 2, 200);
 		Run("key DownArrow", "key DownArrow", "key DownArrow", "key Return", "key DownArrow", "key DownArrow", "key Return", "wait 5");
-		string board = Tree("Root/Sliders/Slider_Leaderboards");
+		string board = StandIn.Engine.Tree("Root/Sliders/Slider_Leaderboards");
 		Assert.Contains("Rank \"1.\"", board);
 		Assert.Contains("Name \"Top Guns\"", board);
 		Assert.Contains("Score \"900\"", board);
@@ -241,7 +227,7 @@ public class LobbyJobTests : HostTestBase
 		InitRoom.RoundEnded(fixture.Server, fixture.Server.Rooms[me.Id].Players[0], me, 999, false);
 		WaitFor(() => LeaderboardPos.notif != null, 150);
 		Run("wait 120");
-		string notice = Tree("LeaderboardPosNotif(Clone)");
+		string notice = StandIn.Engine.Tree("LeaderboardPosNotif(Clone)");
 		Assert.Contains("Rank \"1\"", notice);
 		Assert.Contains("Cheer \"Top 1!\"", notice);
 	});
@@ -255,7 +241,7 @@ public class LobbyJobTests : HostTestBase
 		MyUser().WonDay = DateTime.UtcNow.Date;
 		Quit();
 		ReachLobby(name);
-		Assert.Contains("Text", Tree("Root/Sliders/Slider_News/WinOfTheDay/Btn"));
+		Assert.Contains("Text", StandIn.Engine.Tree("Root/Sliders/Slider_News/WinOfTheDay/Btn"));
 		Run("click Root/Sliders/Slider_News/WinOfTheDay/Btn");
 		WaitFor(() => Scene_Lobby.root.Find("DailyWinSpinner").gameObject.activeSelf, 100);
 		Run("wait 325");
@@ -265,7 +251,7 @@ public class LobbyJobTests : HostTestBase
 		Assert.Equal(gears == 0 ? "X" : gears.ToString(), landed.transform.Find("Text").GetComponent<TMPro.TextMeshPro>().text);
 		WaitFor(() => MyUser().Coins == 0 || GearStash.LOADED && Me.gearStash.gears == gears, 100);
 		Assert.Equal(gears, Me.gearStash.gears);
-		Assert.Contains("Claimed", Tree("Root/Sliders/Slider_News/WinOfTheDay"));
+		Assert.Contains("Claimed", StandIn.Engine.Tree("Root/Sliders/Slider_News/WinOfTheDay"));
 		Assert.Equal(DateTime.UtcNow.Date, MyUser().ClaimedDay);
 	}
 
@@ -290,7 +276,7 @@ public class LobbyJobTests : HostTestBase
 		Run("key Return");
 		WaitFor(() => Application.loadedLevelName == "Lobby", 100);
 		Run("wait 2");
-		string friends = Tree("Root/SteamFriends");
+		string friends = StandIn.Engine.Tree("Root/SteamFriends");
 		Assert.Contains("Name \"Buddy\"", friends);
 		Assert.Contains("Name \"Pal\"", friends);
 		Assert.Contains("Playing \"Playing ", friends);
@@ -310,8 +296,12 @@ public class LobbyJobTests : HostTestBase
 		var game = Join(lobby, PIO.gameConnName, new Dictionary<string, string> { { "title", "Invited" } });
 		ReachLobby(NewName("invited"));
 		StandIn.Steam.Invite(ulong.Parse(lobby));
-		WaitFor(() => Application.loadedLevelName == "Room" && fixture.Server.Rooms[lobby].Players.Count == 2, 300);
+		// Game's options and players are static: the room's GameInfo (the one that has me) is waited for too.
+		WaitFor(() => Application.loadedLevelName == "Room" && fixture.Server.Rooms[lobby].Players.Count == 2
+			&& Game.me?.cuid == PIO.client.ConnectUserId && Game.players.Count == 2, 300);
 		Assert.Contains(fixture.Server.Rooms[lobby].Players, p => p.ConnectUserId == PIO.client.ConnectUserId);
+		Assert.Equal(lobby, Game.options.roomID);
+		Assert.Contains("JoinLobby " + lobby, StandIn.Steam.Calls);
 		StandIn.Steam.Invite(ulong.Parse(lobby));
 		Run("wait 2");
 		Assert.Contains("[GameMessage] You must leave game to accept invite", output.ToString());
@@ -330,15 +320,15 @@ public class LobbyJobTests : HostTestBase
 		Assert.True(CheckForUpdates.IsUpdateAvailable());
 		Run("key Return");
 		WaitFor(() => Application.loadedLevelName == "Lobby", 100);
-		Run("wait 5");
+		WaitFor(() => MyUser().LastNewsSeen == 7, 100);
 		Assert.Contains("[GameMessage] What's new:\nFaster tanks.\nNew maps\n(PC)", output.ToString().Replace("\r", ""));
 		Assert.Equal(7, MyUser().LastNewsSeen);
-		Assert.DoesNotContain("HackNotif", Tree("Root/Sliders/Slider_News"));
+		Assert.DoesNotContain("HackNotif", StandIn.Engine.Tree("Root/Sliders/Slider_News"));
 		MyUser().PossibleHacker = true;
 		Quit();
 		ReachLobby(name);
 		Assert.Single(output.ToString().Split("What's new:").Skip(1));
-		Assert.Contains("HackNotif", Tree("Root/Sliders/Slider_News"));
+		Assert.Contains("HackNotif", StandIn.Engine.Tree("Root/Sliders/Slider_News"));
 	});
 
 	[Fact]
@@ -352,7 +342,7 @@ public class LobbyJobTests : HostTestBase
 		WaitFor(() => !Scene_Lobby.REFRESHING, 200);
 		Run("wait 20", "axis DpadY -1", "wait 2", "axis DpadY 0", "wait 1");
 		Assert.NotNull(GamePadPOI.selected.go.GetComponent<LobbyRefreshBtn>());
-		Assert.NotEmpty(Tree("GamePadPOIIndicator(Clone)"));
+		Assert.NotEmpty(StandIn.Engine.Tree("GamePadPOIIndicator(Clone)"));
 		Run("key JoystickButton3");
 		Assert.True(Scene_Lobby.REFRESHING);
 		WaitFor(() => !Scene_Lobby.REFRESHING, 200);
@@ -382,15 +372,7 @@ public class LobbyServerTests : Tests.Library.StandInTests
 		public List<string> Sync(StandInServer server)
 		{
 			Conn.Send("ReadNews", ++synced);
-			var until = DateTime.UtcNow.AddSeconds(10);
-			while (true)
-			{
-				lock (server)
-					if (User.LastNewsSeen == synced)
-						break;
-				if (DateTime.UtcNow > until)
-					throw new TimeoutException();
-			}
+			Assert.True(System.Threading.SpinWait.SpinUntil(() => { lock (server) return User.LastNewsSeen == synced; }, TimeSpan.FromSeconds(10)), "ReadNews " + synced + " not read");
 			System.Threading.Thread.Sleep(300);
 			lock (Got)
 				return Got.Select(m => m.Type).ToList();

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using PlayerIOClient;
 using Server;
 using UnityEngine;
@@ -11,13 +10,12 @@ public class PlayJobTests : HostTestBase
 {
 	public PlayJobTests(HostFixture fixture) : base(fixture) { }
 
-
 	string name;
 
 	/// <summary>A new tester in the Lobby, its menu at the top as at the program's start (the menu keeps its place in statics).</summary>
 	User Lobby()
 	{
-		name = "play" + Guid.NewGuid().ToString("N").Substring(0, 8);
+		name = NewName("play");
 		ReachLobby(name);
 		MenuTree.instance.GoToRoot();
 		MenuTree.selIndex = 0;
@@ -49,11 +47,7 @@ public class PlayJobTests : HostTestBase
 	}
 
 	/// <summary>The server's tanks of the game room this player is in.</summary>
-	GameRoom.Battle Round()
-	{
-		var room = fixture.Server.Rooms.Values.OfType<GameRoom>().Single(r => r.Players.Any(p => p.ConnectUserId == "simple" + name));
-		return (GameRoom.Battle)typeof(GameRoom).GetField("round", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(room);
-	}
+	GameRoom.Battle Round() => Tests.Library.StandInFixture.RoundOf(fixture.Server, "simple" + name);
 
 	[Fact]
 	public void SkirmishIsPlayedToTheResultsAndBackToTheRoom()
@@ -88,10 +82,7 @@ public class PlayJobTests : HostTestBase
 		// The AI, one hit from dying, stands beside me; straight down, my blast reaches it.
 		var ai = Round().Tanks.First(t => t.IsAi);
 		ai.Hp = 1;
-		ai.X = me.x + (me.x < 500 ? 25 : -25);
-		Aimer.instance.POWER = 0;
-		Aimer.instance.ANGLE = 0;
-		Host.Runner.Run("key Space");
+		ShootBeside(ai);
 		WaitFor(() => UnityEngine.Object.FindObjectsOfType(typeof(Gear)).Length > 0, 100);
 		Assert.False(Game.round.tanks.Single(t => t.AI).alive);
 		Assert.Single(Game.round.currentProps.OfType<Prop_WeaponDrop>());
@@ -208,15 +199,6 @@ public class PlayJobTests : HostTestBase
 		MenuTree.instance.GoToRoot();
 		MenuTree.selIndex = 0;
 		MenuTree.SelSlider = false;
-	}
-
-	/// <summary>My shot straight down, with the tank beside mine (on the server) in its blast.</summary>
-	void ShootBeside(GameRoom.Tank tank)
-	{
-		tank.X = Game.round.me.x + (Game.round.me.x < 500 ? 25 : -25);
-		Aimer.instance.POWER = 0;
-		Aimer.instance.ANGLE = 0;
-		Host.Runner.Run("key Space");
 	}
 
 	/// <summary>G19: each mode the Room's first option offers (Deathmatch is the skirmish's above) and each modifier (the last

@@ -23,18 +23,7 @@ public class RoomJobTests : HostTestBase, IDisposable
 		base.Dispose();
 	}
 
-	static string NewName(string tag) => tag + Guid.NewGuid().ToString("N").Substring(0, 8);
-
 	static string NewRoomId() => (200000000000000000L + new System.Random().Next()).ToString();
-
-	/// <summary>Waits (running frames) for a library call's answer.</summary>
-	static T Await<T>(Action<Callback<T>, Callback<PlayerIOError>> call)
-	{
-		var answer = new TaskCompletionSource<T>();
-		call(v => answer.TrySetResult(v), e => answer.TrySetException(e));
-		WaitFor(() => answer.Task.IsCompleted, 250);
-		return answer.Task.Result;
-	}
 
 	/// <summary>A registered tester (the game's tester password) at that level, with that many gears; its client.</summary>
 	Client Tester(string name, int level = 1, int gears = 0, bool mod = false)
@@ -113,13 +102,6 @@ public class RoomJobTests : HostTestBase, IDisposable
 		Assert.Contains("JoinLobby " + id, StandIn.Steam.Calls);
 	}
 
-	string Tree(string path)
-	{
-		var before = output.ToString().Length;
-		Host.Runner.Run("tree " + path);
-		return output.ToString().Substring(before);
-	}
-
 	[Fact]
 	public void QuickJoinPicksTheOpenRoomNearestInLevel()
 	{
@@ -139,7 +121,7 @@ public class RoomJobTests : HostTestBase, IDisposable
 		string lobby = StandIn.Steam.Calls.Last(c => c.StartsWith("CreateLobby ")).Split(' ').Last();
 		Assert.Equal(lobby, Game.options.roomID);
 		Assert.True(Game.me.isHost());
-		Assert.Contains("Text \"" + Me.getName() + "'s Game\"", Tree("RoomTitle"));
+		Assert.Contains("Text \"" + Me.getName() + "'s Game\"", StandIn.Engine.Tree("RoomTitle"));
 		var listed = Await<RoomInfo[]>((ok, fail) => PIO.client.Multiplayer.ListRooms(PIO.gameConnName, null, 0, 0, ok, fail)).Single(r => r.Id == lobby);
 		Assert.Equal(Me.getName(), listed.RoomData["host"]);
 		Assert.Equal("2", listed.RoomData["cap"]);
@@ -165,23 +147,13 @@ public class RoomJobTests : HostTestBase, IDisposable
 		Me.gearStash.Refresh();
 		WaitFor(() => Me.gearStash.gears == 1, 100);
 		Click(slot);
-		Assert.Contains("much higher level than you", Tree("PopupDialog"));
+		Assert.Contains("much higher level than you", StandIn.Engine.Tree("PopupDialog"));
 		Click("PopupDialog/Btn2");
 		Joined(id);
 		Click("ControllerList/RoomMenuBtn(Clone)#0");
-		Assert.Contains("Text \"Wager 1 Gear?\"", Tree("PopupDialog"));
+		Assert.Contains("Text \"Wager 1 Gear?\"", StandIn.Engine.Tree("PopupDialog"));
 		Click("PopupDialog/Btn2", () => Game.me.ready);
 		Assert.True(Game.me.ready);
-	}
-
-	[Fact]
-	public void ASteamInviteJoinsTheLobbysRoom()
-	{
-		string id = NewRoomId();
-		Enter(Tester(NewName("inviter")), id, new Dictionary<string, string>());
-		Lobby(NewName("invited"));
-		StandIn.Steam.Invite(ulong.Parse(id));
-		Joined(id);
 	}
 
 	/// <summary>Title, mode (Assassin is free for all from 3 players: the server applies GameOptions' rules to what was
@@ -209,7 +181,7 @@ public class RoomJobTests : HostTestBase, IDisposable
 		Assert.Equal(3, Game.options.cap);
 		Assert.Equal(2, Game.options.map);
 		Assert.Equal(1, Game.options.theme);
-		Assert.Contains("Name \"Valley\"", Tree("RoomOptions/MiniMap"));
+		Assert.Contains("Name \"Valley\"", StandIn.Engine.Tree("RoomOptions/MiniMap"));
 		Assert.Equal(new[] { "as", "False", "3", "2", "1" }, new[] { data["mode"], data["team"], data["cap"], data["map"], data["theme"] });
 	}
 
@@ -228,7 +200,7 @@ public class RoomJobTests : HostTestBase, IDisposable
 		conn.Send("Ready", true);
 		WaitFor(() => InRoom(2) && Game.players[1].ready, 100);
 		WaitFor(() => StandIn.Engine.Find("PlayerSlots/PlayerSlot(Clone)#0").GetComponent<PlayerSlot>().kickTimer > 5, 400);
-		Assert.Matches("Kicking \"\\(Kicking in 3[0-4]\\)\"", Tree("PlayerSlots/PlayerSlot(Clone)#0"));
+		Assert.Matches("Kicking \"\\(Kicking in 3[0-4]\\)\"", StandIn.Engine.Tree("PlayerSlots/PlayerSlot(Clone)#0"));
 		Click("ControllerList/RoomMenuBtn(Clone)#4");
 		WaitFor(() => Application.loadedLevelName == "Lobby", 100);
 		Assert.Equal(other.ConnectUserId, fixture.Server.Rooms[id].RoomData["host_cuid"]);
@@ -275,7 +247,7 @@ public class RoomJobTests : HostTestBase, IDisposable
 		Click("PlayerSlots/AdditionalTankSlot(Clone)/TeamBox/RightArrow", () => Game.additionalTanks[0].team == 1);
 		Assert.Equal(4, Game.options.cap);
 		Assert.Equal(1, Game.additionalTanks.Single().team);
-		Assert.Contains("Name \"" + Game.additionalTanks[0].username + "\"", Tree("PlayerSlots/AdditionalTankSlot(Clone)"));
+		Assert.Contains("Name \"" + Game.additionalTanks[0].username + "\"", StandIn.Engine.Tree("PlayerSlots/AdditionalTankSlot(Clone)"));
 		Click("PlayerSlots/AISlot(Clone)/BoxesEnd/KickBtn", () => Game.ais.Count == 0);
 		Click("PlayerSlots/AdditionalTankSlot(Clone)/BoxesEnd/KickBtn", () => Game.additionalTanks.Count == 0);
 		Assert.Empty(Game.ais);

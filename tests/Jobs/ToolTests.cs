@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using PlayerIOClient;
 using Server;
@@ -16,12 +15,6 @@ using Xunit;
 public class ToolJobTests : HostTestBase
 {
 	public ToolJobTests(HostFixture fixture) : base(fixture) { }
-
-	static void Run(params string[] lines)
-	{
-		foreach (var line in lines)
-			Host.Runner.Run(line);
-	}
 
 	/// <summary>Records what the game sends on a game connection joined to it.</summary>
 	class FilmingProbe : RoomHandler
@@ -64,7 +57,7 @@ public class ToolJobTests : HostTestBase
 		Engine.Editor = true;
 		try
 		{
-			Boot(true, "film" + Guid.NewGuid().ToString("N").Substring(0, 8));
+			Boot(true, NewName("film"));
 			WaitFor(() => Scene_Connect.CANADVANCE, 250);
 			PIO.client.Multiplayer.CreateJoinRoom(null, "ToolTests Probe", false, null, null, c => PIO.gameConn = c, e => throw e);
 			WaitFor(() => PIO.gameConn != null, 200);
@@ -148,21 +141,15 @@ public class ToolJobTests : HostTestBase
 	[Fact]
 	public void AWonMissionReportsItsResultToAnalytics()
 	{
-		ReachLobby("mission" + Guid.NewGuid().ToString("N").Substring(0, 8));
+		ReachLobby(NewName("mission"));
 		Run("key DownArrow", "key Return", "key Return", "wait 30", "click Root/Sliders/Slider_Singleplayer/SetHolder/MissionBox(Clone)#1");
 		WaitFor(() => Application.loadedLevelName == "Game" && Firing.canFire() && Scene_Game.sceneTimer > 100, 300);
 		Assert.Equal("First Blood", Game.options.mission.title);
 		int before = Engine.AnalyticsEvents.Count;
 		// The enemy, one hit from dying, stands beside me; straight down, my blast reaches it.
-		var room = fixture.Server.Rooms.Values.OfType<GameRoom>().Single(r => r.Players.Any(p => p.ConnectUserId == PIO.client.ConnectUserId));
-		var round = (GameRoom.Battle)typeof(GameRoom).GetField("round", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(room);
-		var me = round.Tanks.First(t => !t.IsAi);
-		var enemy = round.Tanks.First(t => t.IsAi);
+		var enemy = Tests.Library.StandInFixture.RoundOf(fixture.Server, PIO.client.ConnectUserId).Tanks.First(t => t.IsAi);
 		enemy.Hp = 1;
-		enemy.X = me.X + (me.X < 500 ? 25 : -25);
-		Aimer.instance.POWER = 0;
-		Aimer.instance.ANGLE = 0;
-		Run("key Space");
+		ShootBeside(enemy);
 		WaitFor(() => Application.loadedLevelName == "Results", 400);
 		var sent = Engine.AnalyticsEvents.Skip(before).Single();
 		Assert.Equal("mission_result", sent.Name);

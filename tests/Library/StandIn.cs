@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using PlayerIOClient;
 using Server;
@@ -45,6 +47,16 @@ namespace Tests.Library
 		public static E Fails<E>(Action action) where E : Exception
 		{
 			return Assert.IsType<E>(Assert.Throws<AggregateException>(action).InnerException);
+		}
+
+		/// <summary>The server's round (its tanks) of the game room the user is in.</summary>
+		public static GameRoom.Battle RoundOf(StandInServer server, string cuid)
+		{
+			lock (server)
+			{
+				var room = server.Rooms.Values.OfType<GameRoom>().Single(r => r.Players.Any(p => p.ConnectUserId == cuid));
+				return (GameRoom.Battle)typeof(GameRoom).GetField("round", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(room);
+			}
 		}
 	}
 

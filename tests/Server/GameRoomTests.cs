@@ -2,7 +2,6 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Threading.Tasks;
 using PlayerIOClient;
 using Tests.Library;
@@ -179,8 +178,7 @@ namespace Tests.Server
 			me.Conn.Send("Ready", true);
 			me.Next("Launch");
 			var turn = new Turn(me.Next("Turn"));
-			var room = standIn.Server.Rooms.Values.OfType<global::Server.GameRoom>().Single(r => r.Players.Any(p => p.ConnectUserId == me.Client.ConnectUserId));
-			var round = (global::Server.GameRoom.Battle)typeof(global::Server.GameRoom).GetField("round", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(room);
+			var round = RoundOf(standIn.Server, me.Client.ConnectUserId);
 			var mine = round.Tanks.First(t => !t.IsAi);
 			lock (standIn.Server)
 			{
