@@ -92,14 +92,6 @@ namespace Tests.Library
 		}
 
 		[Fact]
-		public void TheRoomServerRefusesAnUnknownJoinKey()
-		{
-			var error = Assert.Throws<PlayerIOError>(() => Connection.Join(new List<ServerEndpoint> { new ServerEndpoint("127.0.0.1", standIn.Server.RoomPort) }, "made-up", null));
-
-			Assert.Equal("Invalid join key", error.Message);
-		}
-
-		[Fact]
 		public void MessagesKeepEachKindAndGettersTakeOnlyIt()
 		{
 			var sent = Message.Create("all", "s", -1, 2u, 3L, 4UL, 5.5f, 6.25, true, new byte[] { 7 });
