@@ -13,6 +13,15 @@ namespace Host
 			// The catalogue's fallback trail (the engine's placeholder) carries the game's Trail script, as Proj reads it.
 			var trail = Resources.Load<GameObject>("Trails/regTrail");
 			if (trail.GetComponent<Trail>() == null) trail.AddComponent<Trail>();
+			// Its projectile prefabs and effects carry the game's script of their name (bfgProjPrefab: bfgProj, blackholeEffect:
+			// Effect_Blackhole); the children a script looks up are made as it looks.
+			foreach (var folder in new[] { "ProjPrefabs", "Effects" })
+				foreach (var p in Resources.LoadAll<GameObject>(folder))
+				{
+					var script = typeof(Proj).Assembly.GetType(folder == "Effects" ? "Effect_" + p.name.Replace("Effect", "") : p.name.Replace("Prefab", ""), true, true);
+					if (p.GetComponent(script) == null) p.AddComponent(script);
+				}
+			Resources.Load<GameObject>("ProjPrefabs/pixelProjPrefab").GetComponent<pixelProj>().pixelSquarePrefab = Prefab("PixelSquare");
 			MainCamera();
 			Obj<Scene_Game>("Scene_Game", null, s => {
 				s.tankPrefab = Prefab("Tank", p => Obj("DynamicTank", p.transform, typeof(DynamicTank)), typeof(TankMC));

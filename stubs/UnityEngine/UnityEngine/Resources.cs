@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine.Resources: every asset is a blank placeholder of the requested type, named after its path.
-// A folder holds only the placeholders its callers index without a fallback (C_Weapons.cs: regProj, regTrail, regExpl).
+// A folder holds only the placeholders its callers index without a fallback (C_Weapons.cs: regProj, regTrail, regExpl),
+// and the projectile prefabs and effects named for weapon families (the host puts the game's script of each name on it).
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -14,6 +15,10 @@ namespace UnityEngine
 			{ "ProjSprites", new[] { "regProj" } },
 			{ "Trails", new[] { "regTrail" } },
 			{ "Expls", new[] { "regExpl" } },
+			{ "ProjPrefabs", new[] { "bfgProjPrefab", "goldfishProjPrefab", "jackProjPrefab", "jackpotProjPrefab", "kamikazeProjPrefab", "pixelProjPrefab",
+				"sawbladeProjPrefab", "shadowProjPrefab", "stickybombProjPrefab", "syncletProjPrefab", "threedbombProjPrefab", "witchProjPrefab", "DiscoPartProjPrefab" } },
+			{ "Effects", new[] { "blackholeEffect", "bounceEffect", "bulletEffect", "discoballEffect", "glintEffect", "godrayEffect", "laserbeamEffect",
+				"mmcheckEffect", "partitionEffect", "pinpointEffect", "raincloudEffect", "ringerEffect", "shankEffect", "shockwaveEffect" } },
 		};
 
 		static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
