@@ -1,7 +1,8 @@
 // Stands in for the game's "SSLU Game v94" room: a turn's shots played out into the Simulation
 // message, in the layout Simulator's doc comment gives (each record its kind, then the Sim_ class's
 // fields in order): the flight under gravity and wind, where it lands, the blast, the crater kept
-// for the next Turn (an earthquake's shaken ground too), the damage, kills, crates, props and the Shoccer ball.
+// for the next Turn (an earthquake's shaken ground too), the damage, kills, crates, props and the Shoccer ball; the
+// projectile prefab and effect named for the shot's family.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,11 +16,11 @@ namespace Server
 		/// and the x acceleration of wind 1; gravity is the game's own (ShoccerBall.GRAV).</summary>
 		const double Speed = 0.09, WindPull = 0.01;
 
-		/// <summary>Where a flight stopped and when; Hit false: it left the field. Attrs: the skills it picked up
-		/// on the way (ptl, buf, bmp).</summary>
+		/// <summary>Where a flight stopped and when, and where it left the barrel (SX, SY); Hit false: it left the field.
+		/// Attrs: the skills it picked up on the way (ptl, buf, bmp).</summary>
 		class Flight
 		{
-			public double X, Y;
+			public double X, Y, SX, SY;
 			public int Tick;
 			public bool Hit;
 			public Prop Target;
@@ -41,7 +42,7 @@ namespace Server
 				sim.Add("FireDust", 0, t.Id, true);
 				var f = fly(t, t.Shot.Power, t.Shot.Angle, sim, null);
 				if (f.Hit)
-					blast(sim, t, w, t.Shot.Fam, f);
+					end = Math.Max(end, blast(sim, t, w, t.Shot.Fam, f));
 				end = Math.Max(end, f.Tick + 30);
 				t.Shot = null;
 			}
@@ -62,7 +63,9 @@ namespace Server
 			var b = round;
 			double a = angle * Math.PI / 180, x = t.X + 15 * Math.Sin(a), y = ground(t.X) + 20 + 15 * Math.Cos(a);
 			double vx = power * Speed * Math.Sin(a), vy = power * Speed * Math.Cos(a), ax = b.Wind * WindPull, ay = -ShoccerBall.GRAV;
-			var f = new Flight();
+			var f = new Flight { SX = x, SY = y };
+			string fam = t.Shot?.Fam ?? "", look = projs.GetValueOrDefault(fam, "reg");
+			var clr = fam == "jackpot" ? (uint)(10 + 2 * Content.C_WEP.getWeapon(fam, t.Shot.Index).avgDmg) : look == "reg" ? 0xFFFFFFFFu : color(fam);
 			var leg = new[] { x, y, vx, vy };
 			int from = 0, parent = -1, portalWait = 0;
 			for (int tick = 1; ; tick++)
@@ -88,7 +91,7 @@ namespace Server
 				if (sim != null && (over || turned))
 				{
 					var id = ++b.Ids;
-					sim.Add("Proj", from, over ? tick + 1 : tick, from, leg[0], leg[1], leg[2], leg[3], ax, ay, 0, "reg", "reg", 0xFFFFFFFFu, 1.0, 0xFFFFFFFFu, 0x00FFFFFFu,
+					sim.Add("Proj", from, over ? tick + 1 : tick, from, leg[0], leg[1], leg[2], leg[3], ax, ay, 0, "reg", look, clr, 1.0, 0xFFFFFFFFu, 0x00FFFFFFu,
 						1, 0, 25, 0, t.Id, id, parent, 0xFFFFFFFFu, 1f, true);
 					parent = id;
 					from = tick;
@@ -153,8 +156,8 @@ namespace Server
 		/// <summary>The blast where a flight stopped: radius 20 + the weapon's average damage (C_Weapons' avgDmg, up
 		/// to 60), damage 10 + twice it at the centre, falling off to nothing at the radius (plus a tank's half
 		/// width); targets, crates and the ball in reach; then the crater (Sim_Deform), cut into the heights the next
-		/// Turn sends.</summary>
-		private void blast(Message sim, Tank by, WeaponDef w, string fam, Flight f)
+		/// Turn sends, and the family's effect. Returns the tick its effect ends.</summary>
+		private int blast(Message sim, Tank by, WeaponDef w, string fam, Flight f)
 		{
 			var b = round;
 			int rad = 20 + Math.Min(w.avgDmg, 60), top = (10 + 2 * w.avgDmg) * (f.Attrs.Contains("buf") ? 2 : 1), tick = f.Tick;
@@ -187,6 +190,50 @@ namespace Server
 				if (half >= 0 && b.Hpa[i] > f.Y - half)
 					b.Hpa[i] = (short)Math.Max(0, Math.Round(f.Y - half + Math.Max(0, b.Hpa[i] - f.Y - half)));
 			}
+			return effect(sim, by, fam, f, rad);
+		}
+
+		/// <summary>The families whose shots fly as a projectile prefab of their own (Proj's pSprite, C_Weapons.getProjPrefab's
+		/// key); the others fly as the plain sprite "reg". The jackpot's counter (projClr) stops at its centre damage, a pixel's
+		/// squares take the family's colour.</summary>
+		static readonly Dictionary<string, string> projs = new Dictionary<string, string> {
+			{ "bfg", "bfg" }, { "fish", "goldfish" }, { "jack", "jack" }, { "jackpot", "jackpot" }, { "kamikaze", "kamikaze" }, { "pixel", "pixel" },
+			{ "sawblade", "sawblade" }, { "shadow", "shadow" }, { "stickybomb", "stickybomb" }, { "sync", "synclet" }, { "3d", "threedbomb" },
+			{ "witch", "witch" }, { "disco", "DiscoPart" }
+		};
+
+		/// <summary>A family's accent colour as a record's uint (ARGB, as Utils.intToColorA reads it).</summary>
+		private static uint color(string fam)
+		{
+			UnityEngine.Color32 c = Content.C_WEP.getFamily(fam).accent;
+			return (uint)c.a << 24 | (uint)c.r << 16 | (uint)c.g << 8 | c.b;
+		}
+
+		/// <summary>The effect (Sim_SpecialEffect, C_Weapons.getEffect's key) a family's blast shows, in the family's colour,
+		/// with what its Init reads: where the shot landed (a bullet's trace and a laser beam from where it left the barrel), the
+		/// shot's angle, sizes from the blast's radius, and its life in ticks; God Rays shine three beams. Returns the tick the
+		/// last one ends (the landing for a family with none).</summary>
+		private int effect(Message sim, Tank by, string fam, Flight f, int rad)
+		{
+			int x = (int)f.X, y = (int)f.Y, sx = (int)f.SX, sy = (int)f.SY, a = by.Shot.Angle;
+			var fx = fam switch {
+				"blackhole" => new[] { ("blackhole", 120, x, y, 120, 0) },
+				"bounce" => new[] { ("bounce", 0, x, y, 0, 0) },
+				"pistol" or "smg" or "rifle" => new[] { ("bullet", 5, sx, sy, x, y) },
+				"disco" => new[] { ("discoball", 150, x, y, 0, 0) },
+				"godrays" => new[] { ("godray", 240, x, y, -30, 0), ("godray", 240, x, y, 0, 0), ("godray", 240, x, y, 30, 0) },
+				"laserbeam" => new[] { ("laserbeam", 50, sx, sy, a, rad) },
+				"partition" => new[] { ("partition", 10, x, rad, 0, 0) },
+				"pinpoint" => new[] { ("pinpoint", 50, x, y, 0, 0) },
+				"rain" => new[] { ("raincloud", 250, x, y, 0, 0) },
+				"ringer" => new[] { ("ringer", 30, x, y, 2 * rad, rad / 5) },
+				"shank" => new[] { ("shank", 100, x, y, a, 2 * rad) },
+				"shockwave" => new[] { ("shockwave", 40, x, y, 2 * rad, 40) },
+				_ => new (string, int, int, int, int, int)[0]
+			};
+			foreach (var e in fx)
+				sim.Add("SpecialEffect", f.Tick, f.Tick + e.Item2, e.Item1, e.Item3, e.Item4, e.Item5, e.Item6, color(fam));
+			return f.Tick + fx.Select(e => e.Item2).DefaultIfEmpty(0).Max();
 		}
 
 		/// <summary>Damage to a tank: a shield halves it and goes; armor takes it before hp (in modes with hp); in
