@@ -12,10 +12,18 @@ public class PlayJobTests : HostTestBase
 
 	string name;
 
-	/// <summary>A new tester in the Lobby, its menu at the top as at the program's start (the menu keeps its place in statics).</summary>
-	User Lobby()
+	/// <summary>A new tester (of that level, given on the server) in the Lobby, its menu at the top as at the program's start (the
+	/// menu keeps its place in statics).</summary>
+	User Lobby(int level = 1)
 	{
 		name = NewName("play");
+		if (level > 1)
+			lock (fixture.Server)
+			{
+				if (Content.XPLevels == null)
+					Content.Init();
+				fixture.Server.Users["simple" + name] = new User { Id = "simple" + name, Name = name, Password = "password", Xp = Content.XPLevels[level - 1] };
+			}
 		ReachLobby(name);
 		MenuTree.instance.GoToRoot();
 		MenuTree.selIndex = 0;
@@ -101,9 +109,9 @@ public class PlayJobTests : HostTestBase
 	}
 
 	/// <summary>From the host's start to my turn in the firing range (the Lobby menu's FIRING RANGE).</summary>
-	void Range()
+	void Range(int level = 1)
 	{
-		Lobby();
+		Lobby(level);
 		foreach (var key in new[] { "DownArrow", "DownArrow", "Return" })
 			Host.Runner.Run("key " + key);
 		WaitFor(() => Application.loadedLevelName == "Game" && Firing.canFire() && Scene_Game.sceneTimer > 100, 300);
@@ -127,6 +135,25 @@ public class PlayJobTests : HostTestBase
 		Host.Runner.Run("mouse 769 540");
 		WaitFor(() => dummy.x == 400, 50);
 		Assert.Equal(400, dummy.x);
+	}
+
+	/// <summary>G18: Disco Ball (level 25), picked in the weapon grid, flies as its own projectile prefab and lands with its
+	/// effect.</summary>
+	[Fact]
+	public void ARangeShotOfAFamilyFliesItsPrefabAndShowsItsEffect()
+	{
+		Range(25);
+		Host.Runner.Run("click WeaponSelector");
+		var grid = GameObject.Find("HUD/WeaponGrid").transform;
+		var boxes = Enumerable.Range(0, grid.childCount).Select(grid.GetChild).Where(c => c.name == "GridBox(Clone)").ToList();
+		Host.Runner.Run("click HUD/WeaponGrid/GridBox(Clone)#" + boxes.FindIndex(c => c.GetComponent<GridBox>().wepFam.key == "disco"));
+		Assert.Equal("disco", WeaponSelector.instance.selFam.key);
+		Aimer.instance.POWER = 60;
+		Host.Runner.Run("key Space");
+		WaitFor(() => GameObject.Find("Proj(Clone)/Sprite/DiscoPartProjPrefab(Clone)/Square/Square/Square") != null, 150);
+		Assert.NotNull(GameObject.Find("Proj(Clone)/Sprite/DiscoPartProjPrefab(Clone)/Square/Square/Square"));
+		WaitFor(() => GameObject.Find("discoballEffect(Clone)/Ball/Glow") != null, 250);
+		Assert.NotNull(GameObject.Find("discoballEffect(Clone)/Ball/Glow"));
 	}
 
 	[Fact]

@@ -198,6 +198,34 @@ namespace Tests.Server
 			Assert.True((int)ai[12] < (int)ai[13]);
 		}
 
+		/// <summary>A family with a projectile prefab of its own names it (the jackpot's counter stopping at its centre damage); one
+		/// with an effect adds it (a laser beam from the barrel at the shot's angle, as wide as the blast, in the family's colour);
+		/// others fly the plain sprite with no effect.</summary>
+		[Fact]
+		public void AShotNamesItsFamilysProjectileAndEffect()
+		{
+			var me = new Seat(null, new Dictionary<string, string> { { "range", "true" } });
+			var tank = new Turn(me.Next("Turn")).Mine(me.Client.ConnectUserId);
+			lock (standIn.Server)
+				standIn.Server.Users[me.Client.ConnectUserId].Xp = Content.XPLevels[94];
+			Func<string, int, Message> fire = (fam, angle) => {
+				me.Conn.Send("Fire", tank[0], fam, 0, 10, angle);
+				var sim = me.Next("Simulation");
+				me.Next("Turn");
+				return sim;
+			};
+
+			var jackpot = fire("jackpot", 0);
+			uint p = find(jackpot, "Proj");
+			Assert.Equal(new object[] { "jackpot", 130u }, new[] { jackpot[p + 12], jackpot[p + 13] });
+			var laser = fire("laserbeam", 30);
+			uint e = find(laser, "SpecialEffect");
+			Assert.Equal(new object[] { "laserbeam", (int)tank[8] + 7, 30, 80, 0xFFFF0000u }, new[] { laser[e + 3], laser[e + 4], laser[e + 6], laser[e + 7], laser[e + 8] });
+			var shot = fire("shot", 0);
+			Assert.Equal(new object[] { "reg", 0xFFFFFFFFu }, new[] { shot[find(shot, "Proj") + 12], shot[find(shot, "Proj") + 13] });
+			Assert.DoesNotContain("SpecialEffect", Enumerable.Range(0, (int)shot.Count).Select(i => shot[(uint)i]));
+		}
+
 		[Fact]
 		public void MoveBeyondTheFuelIsCorrected()
 		{
