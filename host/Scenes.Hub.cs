@@ -37,7 +37,15 @@ namespace Host
 				Kids(s.gameObject, "Popup/JoinTagInput", typeof(InputText), "Popup/CreateTagInput", typeof(InputText), "Popup/CreateNameInput", typeof(InputText),
 					"Popup/JoinBtn", typeof(MouseDetector), "Popup/CreateBtn", typeof(MouseDetector), "InputText", typeof(InputText), "PostBtn", typeof(MouseDetector),
 					"LeaveClanBtn", typeof(MouseDetector), "Title", typeof(HubClanTitle), "Title/Input", typeof(InputText), "Title/Wrench", typeof(MouseDetector));
-				foreach (var input in s.GetComponentsInChildren<InputText>()) input.inputText = "";
+				// Each field empty, in a 2 x 0.4 box of its own a row below the one before, where a click gives it the keyboard.
+				float y = 0f;
+				foreach (var input in s.GetComponentsInChildren<InputText>())
+				{
+					input.inputText = "";
+					input.width = 2f;
+					input.height = 0.4f;
+					input.transform.localPosition = new Vector3(0f, y -= 0.5f, 0f);
+				}
 			});
 			h.shopScreenPrefab = Screen<HubScreen_Shop>("Hub_Shop", s => {
 				s.tabPrefab = Prefab("ShopTab", typeof(ShopTabSlot));

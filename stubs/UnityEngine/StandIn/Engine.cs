@@ -78,7 +78,8 @@ namespace StandIn
 				if (!go.persistent) Life.DestroyNow(go);
 			destroys.RemoveAll(d => d.Key.destroyed);
 			sceneName = name;
-			GUI.focused = null;
+			GUI.keyboard = null;
+			GUI.named.Clear();
 			building = true;
 			try { SceneBuilder?.Invoke(name); }
 			finally { building = false; }
@@ -121,7 +122,7 @@ namespace StandIn
 
 		public static void Release(KeyCode key) => nextUp.Add(key);
 
-		/// <summary>Characters for the focused GUI.TextField (or the first drawn) in the next frame's OnGUI.</summary>
+		/// <summary>Characters for the GUI.TextField that has the keyboard (or the first drawn) in the next frame's OnGUI.</summary>
 		public static void Type(string text) => nextTyped += text;
 
 		/// <summary>The value Input.GetAxis returns for the axis from the next call on.</summary>
@@ -140,7 +141,7 @@ namespace StandIn
 		}
 
 		/// <summary>A click at a screen point (pixels) in the next frame: the mouse moves there and its button is down in
-		/// that frame (up in the next); no object's scripts are told.</summary>
+		/// that frame (up in the next); the object whose collider holds the point (Physics2D.Raycast) is clicked.</summary>
 		public static void ClickAt(Vector3 screen) => nextMouse = screen;
 
 		/// <summary>The active object at a path of names from a scene root ("Root/Child"), persistent objects included.</summary>
@@ -267,6 +268,8 @@ namespace StandIn
 				Vector3 at = clicked.GetExisting(typeof(Collider2D)) is Collider2D col ? col.bounds.center : clicked.transform.position;
 				Input.mousePosition = MainCamera().WorldToScreenPoint(at);
 			}
+			else if (Input.mouseDown && Physics2D.Raycast(MainCamera().ScreenToWorldPoint(Input.mousePosition), Vector2.zero).collider is Collider2D hit)
+				clicks.Add(hit.gameObject);
 			GUI.typed = nextTyped;
 			nextTyped = null;
 		}
@@ -278,7 +281,7 @@ namespace StandIn
 			foreach (var k in Input.down) events.Add(new Event { type = EventType.KeyDown, keyCode = k, shift = shift });
 			foreach (var k in Input.up) events.Add(new Event { type = EventType.KeyUp, keyCode = k, shift = shift });
 			events.Add(new Event { type = EventType.Repaint, shift = shift });
-			GUI.toFirst = GUI.focused == null;
+			GUI.toFirst = GUI.keyboard == null;
 			foreach (var e in events)
 			{
 				Event.current = e;

@@ -13,6 +13,9 @@ namespace StandIn
 	{
 		static readonly Dictionary<Type, Dictionary<string, MethodInfo>> methods = new Dictionary<Type, Dictionary<string, MethodInfo>>();
 
+		/// <summary>The script that the frame's message (Broadcast) is at: whose OnGUI draws a GUI control.</summary>
+		internal static MonoBehaviour current;
+
 		static MethodInfo Method(Type type, string name)
 		{
 			if (!methods.TryGetValue(type, out var byName)) methods[type] = byName = new Dictionary<string, MethodInfo>();
@@ -93,7 +96,7 @@ namespace StandIn
 		{
 			var list = Collect(message, true);
 			foreach (var mb in list)
-				if (mb.on) Call(mb, message);
+				if (mb.on) Call(current = mb, message);
 			return list.Count > 0;
 		}
 
