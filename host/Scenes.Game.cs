@@ -30,9 +30,10 @@ namespace Host
 				s.regenPlusPrefab = Prefab("RegenPlus", typeof(RegenPlus));
 				s.gearPrefab = Prefab("Gear", typeof(Gear));
 				s.prop_weaponDropPrefab = Prefab("WeaponDrop", typeof(WeaponDropMC));
-				s.jetpackOverlayPrefab = Prefab("JetpackOverlay", typeof(jetpackUseOverlay));
-				s.empOverlayPrefab = Prefab("EmpOverlay", typeof(empUseOverlay));
-				s.supplyDropPrefab = Prefab("SupplyDrop", typeof(Item_SupplyDropCrate));
+				// The item overlays take a click anywhere on the screen (10 units high, 16:9).
+				s.jetpackOverlayPrefab = Prefab("JetpackOverlay", p => p.AddComponent<BoxCollider2D>().size = new Vector2(17.8f, 10f), typeof(jetpackUseOverlay));
+				s.empOverlayPrefab = Prefab("EmpOverlay", p => p.AddComponent<BoxCollider2D>().size = new Vector2(17.8f, 10f), typeof(empUseOverlay));
+				s.supplyDropPrefab = Prefab<Item_SupplyDropCrate>("SupplyDrop", c => c.popPrefab = Prefab("SupplyDropPop"));
 				s.tracerDotPrefab = Prefab("TracerDot", typeof(TracerDot));
 				s.CHARGE_FlyerPrefab = Prefab("ChargeFlyer", typeof(CHARGE_Flyer));
 				// Effects and props that their code only places and destroys.
@@ -72,7 +73,8 @@ namespace Host
 			Obj<WeaponSelector>("WeaponSelector", null, w => w.tabPrefab = Prefab("WepTab", typeof(HUDWepTab)));
 			Obj("MissionResetBtn", null, typeof(MissionResetBtn));
 			Obj("ItemList/Back", Arts(Obj<ItemSelector>("ItemSelector", null, i => i.itemListBoxPrefab = Prefab("ItemListBox", typeof(ItemListBox)))).transform, typeof(MouseDetector));
-			Kids(Obj("GameChatBox", null, typeof(GameChatBox)), "InputText", typeof(InputText), "ScrollBar/Scroller", typeof(Scroller), "Top", typeof(GameChatBoxTop));
+			var chat = Kids(Obj("GameChatBox", null, typeof(GameChatBox)), "InputText", typeof(InputText), "Top", typeof(GameChatBoxTop)).transform;
+			Obj<Scroller>("ScrollBar/Scroller", chat, s => s.scrollHeight = 3.35f);
 		}
 
 		static void Results()

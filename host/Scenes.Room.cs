@@ -26,10 +26,10 @@ namespace Host
 				s.menuBtnReadyCheckYes = Art("ReadyCheckYes");
 				s.menuBtnReadyCheckNo = Art("ReadyCheckNo");
 			});
-			// The title's input before the chat's: the engine types into the first focused field drawn, the title's only while editing.
 			Kids(Obj("RoomTitle", null, typeof(RoomTitle)), "Wrench", typeof(MouseDetector), "Input", typeof(InputText));
-			Kids(Obj<RoomChatBox>("ChatBox", null, c => c.chunkPrefab = Prefab<RoomChatChunk>("RoomChatChunk", k => k.messagePrefab = Prefab("RoomChatLine"))).gameObject,
-				"InputText", typeof(InputText), "ScrollBar/Scroller", typeof(Scroller));
+			var chat = Obj<RoomChatBox>("ChatBox", null, c => c.chunkPrefab = Prefab<RoomChatChunk>("RoomChatChunk", k => k.messagePrefab = Prefab("RoomChatLine"))).transform;
+			Obj<InputText>("InputText", chat, i => i.inputText = "");
+			Obj<Scroller>("ScrollBar/Scroller", chat, s => s.scrollHeight = 2.3f);
 			Obj("PlayerSlots");
 			Obj<GameOptionsHolder>("RoomOptions", null, h => h.miniTankPrefab = Prefab("MiniTank")).transform.Find("MiniMap").gameObject.AddComponent<MiniTerrain>().gameObject.AddComponent<LobbyMiniMap>();
 			Obj("ControllerMap", null, typeof(ControllerMap_Room));
