@@ -1,6 +1,7 @@
 // The program's start: does the engine's part for the game. It starts the game at scene Init (or at the scene named
 // after -scene, e.g. -scene MapCreator for the map editor), then runs the commands read from standard input, one a
-// line, until quit, the end of input or Application.Quit. The game reads its own flags (-tanky, -random).
+// line, until quit, the end of input or Application.Quit, and then saves PlayerPrefs. The game reads its own flags
+// (-tanky, -random).
 using System;
 
 namespace Host
@@ -15,6 +16,8 @@ namespace Host
 			while ((line = Console.ReadLine()) != null && Runner.Run(line))
 			{
 			}
+			// As the engine does when the application quits.
+			UnityEngine.PlayerPrefs.Save();
 		}
 	}
 }

@@ -50,6 +50,8 @@ namespace StandIn
 		static Steam()
 		{
 			UserId = ulong.TryParse(Environment.GetEnvironmentVariable("STEAM_USER_ID"), out ulong id) && id != 1 && id != 0 ? id : DefaultUser;
+			// Lobby ids are unique across processes: each user's run from its own thousand.
+			nextLobby += UserId % 100000 * 1000;
 			UserName = Environment.GetEnvironmentVariable("STEAM_USER_NAME") is string n && n.Length > 0 ? n : "Player";
 			BuildId = int.TryParse(Environment.GetEnvironmentVariable("STEAM_BUILD_ID"), out int b) ? b : 1;
 			foreach (var entry in (Environment.GetEnvironmentVariable("STEAM_FRIENDS") ?? "").Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))

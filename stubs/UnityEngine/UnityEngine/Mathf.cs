@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Mathf and UnityEngine.Random (over System.Random with a fixed seed, so runs repeat).
+// Stand-in for UnityEngine.Mathf and UnityEngine.Random (over System.Random, seeded differently on each launch).
 using System;
 
 namespace UnityEngine
@@ -36,7 +36,7 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static readonly System.Random rng = new System.Random(1);
+		static readonly System.Random rng = new System.Random();
 
 		/// <summary>A float in [min, max], both ends included.</summary>
 		public static float Range(float min, float max) => min + (float)rng.NextDouble() * (max - min);

@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine.PlayerPrefs: kept in a text file (PLAYERPREFS_FILE, default playerprefs.txt in the working
-// directory), read on first use, written by Save. A line is: key TAB type (i, f or s) TAB value, with \ \t \n \r escaped.
+// directory), read on first use, written by Save (which the host calls when the program quits). A line is: key TAB type
+// (i, f or s) TAB value, with \ \t \n \r escaped.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
