@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
+using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using PlayerIOClient;
 using Server;
@@ -143,5 +146,62 @@ public abstract class HostTestBase : IClassFixture<HostFixture>, IDisposable
 		WaitFor(() => Application.loadedLevelName == "Lobby", 100);
 		Assert.Equal("Lobby", Application.loadedLevelName);
 		Host.Runner.Run("wait 2");
+	}
+}
+
+/// <summary>The program (the host built beside the tests) as a process of its own, a second player's or a game started
+/// again: a Steam user with its own PlayerPrefs file, against the tests' backend; the test writes its command lines as it
+/// goes, and what it prints is kept.</summary>
+public sealed class HostProcess : IDisposable
+{
+	readonly Process process;
+	readonly StringBuilder printed = new StringBuilder();
+
+	public HostProcess(ulong steamId, string prefs)
+	{
+		var start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Host.dll")) { RedirectStandardInput = true, RedirectStandardOutput = true };
+		start.Environment["STEAM_USER_ID"] = steamId.ToString();
+		start.Environment["STEAM_USER_NAME"] = "steam" + steamId;
+		start.Environment["PLAYERPREFS_FILE"] = prefs;
+		process = Process.Start(start);
+		process.OutputDataReceived += (s, e) => { lock (printed) printed.AppendLine(e.Data); };
+		process.BeginOutputReadLine();
+	}
+
+	public string Printed { get { lock (printed) return printed.ToString(); } }
+
+	public void Run(params string[] lines)
+	{
+		foreach (var line in lines)
+			process.StandardInput.WriteLine(line);
+	}
+
+	/// <summary>Waits, up to a minute, until the condition holds (the program runs only the frames it was given).</summary>
+	public static bool Until(Func<bool> done) => SpinWait.SpinUntil(done, 60000);
+
+	/// <summary>Boots until the login is in (the connect text says so), then presses Return into the Lobby.</summary>
+	public void ReachLobby()
+	{
+		for (int i = 0; i < 60 && !Printed.Contains("CONNECTED!"); i++)
+		{
+			Run("wait 50", "tree ConnectText");
+			Thread.Sleep(1000);
+		}
+		Run("key Return", "wait 100");
+		Assert.True(Until(() => Printed.Contains("scene: Lobby")), "no Lobby");
+	}
+
+	/// <summary>Ends the input, so the program quits; all it printed.</summary>
+	public string Quit()
+	{
+		process.StandardInput.Close();
+		process.WaitForExit(60000);
+		return Printed;
+	}
+
+	public void Dispose()
+	{
+		if (!process.HasExited) process.Kill();
+		process.Dispose();
 	}
 }

@@ -157,11 +157,12 @@ public class HubTests : HostTestBase
 		Connection otherInit = other.Join(other.Id, PIO.initConnName);
 		Open(7);
 		string clan = H + "/Hub_Clan(Clone)";
-		At(clan + "/Popup/CreateTagInput").GetComponent<InputText>().inputText = "TC" + user.Name.Substring(4, 3);
-		At(clan + "/Popup/CreateNameInput").GetComponent<InputText>().inputText = "Testers";
+		// Each field typed into after a click on it.
+		Run("click " + clan + "/Popup/CreateTagInput", "type TC" + user.Name.Substring(4, 3), "click " + clan + "/Popup/CreateNameInput", "type Testers", "wait 1");
 		Run("click " + clan + "/Popup/CreateBtn");
 		WaitFor(() => Me.inClan, 150);
 		string tag = Me.clanCentral.clan.tag;
+		Assert.Equal("TC" + user.Name.Substring(4, 3), tag);
 		Assert.True(Me.clanLeader);
 		Assert.Equal(tag, user.ClanTag);
 		otherInit.Send("RequestJoinClan", tag.ToLower());
@@ -171,14 +172,14 @@ public class HubTests : HostTestBase
 		Assert.Equal(tag, fixture.Server.Users[other.Id].ClanTag);
 		Assert.Equal(tag, other.Last("ClanUpdate").GetString(0));
 		Assert.DoesNotContain(InitRoom.Clans(fixture.Server)[tag].Members, m => m.Pledge);
-		At(clan + "/InputText").GetComponent<InputText>().inputText = "hello clan";
+		Run("click " + clan + "/InputText", "type hello clan", "wait 1");
 		Cooldowns.postClanMsg = Cooldowns.postClanMsgCap + 1;
 		Run("click " + clan + "/PostBtn");
 		WaitFor(() => Me.clanCentral.clan.messages.Count == 1, 150);
-		Run("click " + clan + "/Title/Wrench", "wait 1");
-		At(clan + "/Title/Input").GetComponent<InputText>().inputText = "Renamed";
-		Run("key KeypadEnter");
-		WaitFor(() => Me.clanCentral.clan.name == "Renamed", 150);
+		Assert.Equal("hello clan", Me.clanCentral.clan.messages[0].text);
+		// The wrench focuses the title's field, which starts from the name.
+		Run("click " + clan + "/Title/Wrench", "type Club", "wait 1", "key KeypadEnter");
+		WaitFor(() => Me.clanCentral.clan.name == "TestersClub", 150);
 		Run("wait 2", "click " + clan + "/ClanMemberSlot(Clone)#1/KickX", "click PopupDialog/Btn2");
 		WaitFor(() => Me.clanCentral.clan.users.Count == 1 && other.Last("ClanUpdate").GetString(0) == "", 150);
 		Assert.Equal("", fixture.Server.Users[other.Id].ClanTag);

@@ -168,19 +168,48 @@ public class LobbyJobTests : HostTestBase
 		WaitFor(() => LobbyChat.users.Count == 1, 100);
 	}
 
+	/// <summary>The chat room the user is in, and where the other player stands in its list.</summary>
+	(ChatRoom Room, int At) ChatOf(string cuid, Other other)
+	{
+		lock (fixture.Server)
+		{
+			var room = fixture.Server.Rooms.Values.OfType<ChatRoom>().FirstOrDefault(r => r.Players.Any(p => p.ConnectUserId == cuid));
+			return (room, room == null ? -1 : room.Players.FindIndex(p => p.ConnectUserId == other?.Id));
+		}
+	}
+
+	/// <summary>G24: a player muted in the lobby chat stays muted when the game is started again (each run a program of
+	/// its own, with the same PlayerPrefs); unmuted, the player's lines show again.</summary>
 	[Fact]
 	public void MutedUsersChatIsHiddenAndTheMuteListKept()
 	{
-		var other = ChatWithOther();
-		string mute = "click Root/LobbyChat/ChatUser(Clone)#" + LobbyChat.users.FindIndex(u => u.cuid == other.Id) + "/Mute";
-		Run(mute);
-		Assert.True(MuteList.isMuted(other.Id));
-		Assert.Contains(other.Id, PlayerPrefs.GetString("mutelist", ""));
-		other.Conn.Send("ChatMessage", "can you hear me");
-		Run("wait 20");
-		Assert.Empty(LobbyChat.GetMessages());
-		Run(mute);
-		Assert.False(MuteList.isMuted(other.Id));
+		const ulong id = 76561198000000701;
+		string prefs = System.IO.Path.GetTempFileName(), me = "steam" + id;
+		Other other;
+		using (var first = new HostProcess(id, prefs))
+		{
+			first.ReachLobby();
+			first.Run("wait 250");
+			Assert.True(HostProcess.Until(() => ChatOf(me, null).Room != null));
+			other = Join(ChatOf(me, null).Room.Id, PIO.chatConnName);
+			first.Run("wait 50", "click Root/LobbyChat/ChatUser(Clone)#" + ChatOf(me, other).At + "/Mute");
+			first.Quit();
+		}
+		using (var again = new HostProcess(id, prefs))
+		{
+			again.ReachLobby();
+			again.Run("wait 250");
+			Assert.True(HostProcess.Until(() => ChatOf(me, other).At >= 0));
+			other.Conn.Send("ChatMessage", "can you hear me");
+			string user = "Root/LobbyChat/ChatUser(Clone)#" + ChatOf(me, other).At;
+			again.Run("wait 50", "click " + user + "/Mute", "tree " + user);
+			Assert.True(HostProcess.Until(() => again.Printed.Contains("Name \"" + other.Name + "\"")));
+			other.Conn.Send("ChatMessage", "now you can");
+			again.Run("wait 50", "tree Root/LobbyChat/Chunks");
+			string printed = again.Quit();
+			Assert.Contains("ChatLine(Clone) \"now you can\"", printed);
+			Assert.DoesNotContain("can you hear me", printed);
+		}
 		other.Conn.Disconnect();
 	}
 

@@ -53,7 +53,15 @@ public class PlayJobTests : HostTestBase
 	public void SkirmishIsPlayedToTheResultsAndBackToTheRoom()
 	{
 		var user = Lobby();
-		Skirmish();
+		// The room's chat: the line typed shows its text.
+		Skirmish(() => {
+			WaitFor(() => !Transition.isShowing() && !Utils.showingOverlay(), 100);
+			Host.Runner.Run("type hi all");
+			Host.Runner.Run("wait 1");
+			Host.Runner.Run("key Return");
+			WaitFor(() => StandIn.Engine.Tree("ChatBox").Contains("RoomChatLine(Clone) \"hi all\""), 100);
+			Assert.Contains("RoomChatLine(Clone) \"hi all\"", StandIn.Engine.Tree("ChatBox"));
+		});
 		var me = Game.round.me;
 		Assert.Equal(2, Game.round.tanks.Count);
 		Assert.InRange(int.Parse(GameObject.Find("TurnTimer/Text").GetComponent<TMPro.TextMeshPro>().text), 40, 45);
@@ -79,6 +87,7 @@ public class PlayJobTests : HostTestBase
 		Host.Runner.Run("key Return");
 		Host.Runner.Run("key Escape");
 		Assert.Contains("gg", GameObject.Find("ChatBubble(Clone)/Text").GetComponent<TMPro.TextMeshPro>().text);
+		Assert.Contains("GameChatLine(Clone) \"gg\"", StandIn.Engine.Tree("GameChatBox"));
 		// The AI, one hit from dying, stands beside me; straight down, my blast reaches it.
 		var ai = Round().Tanks.First(t => t.IsAi);
 		ai.Hp = 1;
@@ -176,16 +185,24 @@ public class PlayJobTests : HostTestBase
 		Assert.NotEqual(200, me.x);
 		Assert.NotEmpty(UnityEngine.Object.FindObjectsOfType(typeof(TracerDot)));
 		Assert.NotEmpty(UnityEngine.Object.FindObjectsOfType(typeof(Item_SupplyDropCrate)));
-		// The jet pack flies to where the overlay is clicked.
+		// The overlays are clicked at a pixel: the jet pack's 48 pixels (25 map units) right of my tank flies it there, the
+		// EMP's at the dummy hits it.
 		use(2);
-		Host.Runner.Run("click JetpackOverlay(Clone)");
+		Vector3 at = Camera.main.WorldToScreenPoint(me.mc.transform.position);
+		Host.Runner.Run("mouse " + (int)(at.x + 48) + " " + (int)at.y);
 		var mine = Round().Tanks.First(t => !t.IsAi);
 		WaitFor(() => mine.ItemXp.ContainsKey("jetpack") && Math.Abs(me.x - mine.X) < 0.5, 150);
+		Assert.True(mine.ItemXp.ContainsKey("jetpack"));
 		Assert.Equal(me.x, mine.X, 3);
 		use(4);
-		Host.Runner.Run("click EmpOverlay(Clone)");
-		WaitFor(() => GameObject.Find("EmpBlast(Clone)") != null, 150);
-		Assert.NotNull(GameObject.Find("EmpBlast(Clone)"));
+		var dummy = Game.round.tanks.Single(t => t.AI);
+		at = Camera.main.WorldToScreenPoint(dummy.mc.transform.position);
+		Host.Runner.Run("mouse " + (int)at.x + " " + (int)at.y);
+		WaitFor(() => dummy.hasMod("emp"), 150);
+		Assert.True(dummy.hasMod("emp"));
+		// The supply drop lands and is gone.
+		WaitFor(() => UnityEngine.Object.FindObjectsOfType(typeof(Item_SupplyDropCrate)).Length == 0, 200);
+		Assert.Empty(UnityEngine.Object.FindObjectsOfType(typeof(Item_SupplyDropCrate)));
 	}
 
 	static string Text(string path) => StandIn.Engine.Find(path).GetComponent<TMPro.TextMeshPro>().text;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using PlayerIOClient;
+using Server;
 using UnityEngine;
 using Xunit;
 
@@ -126,6 +127,31 @@ public class RoomJobTests : HostTestBase, IDisposable
 		Assert.Equal(Me.getName(), listed.RoomData["host"]);
 		Assert.Equal("2", listed.RoomData["cap"]);
 		Assert.Equal("False", listed.RoomData["friends"]);
+	}
+
+	/// <summary>Two players, each in a program of its own, CREATE GAME at once: two rooms, one each (the room is named
+	/// by its Steam lobby, and Steam's lobby ids are each their own).</summary>
+	[Fact]
+	public void TwoHostsCreatingGamesGetTwoRooms()
+	{
+		var ids = new ulong[] { 76561198000000601, 76561198000000602 };
+		var hosts = ids.Select(id => new HostProcess(id, System.IO.Path.GetTempFileName())).ToList();
+		string roomOf(ulong id)
+		{
+			lock (fixture.Server)
+				return fixture.Server.Rooms.Values.OfType<GameRoom>().FirstOrDefault(r => r.Players.Any(p => p.ConnectUserId == "steam" + id))?.Id;
+		}
+		try
+		{
+			Parallel.ForEach(hosts, h => h.ReachLobby());
+			hosts.ForEach(h => h.Run("click Root/MenuTree/MenuOption(Clone)#0", "wait 2", "click Root/MenuTree/MenuOption(Clone)#3", "wait 200"));
+			Assert.True(HostProcess.Until(() => ids.All(id => roomOf(id) != null)));
+			Assert.NotEqual(roomOf(ids[0]), roomOf(ids[1]));
+		}
+		finally
+		{
+			hosts.ForEach(h => h.Dispose());
+		}
 	}
 
 	/// <summary>The list's room asks 1 gear and is far above in level: too few gears, then the level question, then the
