@@ -70,6 +70,16 @@ namespace Host
 			Arts(Obj<Background>("Background"));
 			Arts(Obj<GameXPInd>("GameXPInd", null, x => x.skillShotPrefab = Prefab("SkillShot")));
 			Obj<WeaponSelector>("WeaponSelector", null, w => w.tabPrefab = Prefab("WepTab", typeof(HUDWepTab)));
+			// The weapon grid's arrows (the selector fades and enables them), the fuel gauge, fire button, mission panel and tip,
+			// chat button, last turn's damage, and the battlefield's edge collider, zoom and shadow.
+			var grid = GameObject.Find("HUD").transform;
+			Obj("WeaponGrid/LeftScroller", grid, typeof(WeaponGridScroller));
+			Obj<WeaponGridScroller>("WeaponGrid/RightScroller", grid, w => w.right = true);
+			foreach (var script in new[] { typeof(FuelInd), typeof(MissionStats), typeof(MissionTip), typeof(EnterToChat), typeof(TerrainEdgeCollider),
+				typeof(Zoomer), typeof(BattlefieldShadow) })
+				Obj(script.Name, null, script);
+			Arts(Obj<FireBtn>("FireBtn"));
+			Obj<TurnTotalsInd>("TurnTotalsInd", null, t => t.slotPrefab = Prefab("TurnTotalsSlot", typeof(TurnTotalsSlot)));
 			Obj("MissionResetBtn", null, typeof(MissionResetBtn));
 			Obj("ItemList/Back", Arts(Obj<ItemSelector>("ItemSelector", null, i => i.itemListBoxPrefab = Prefab("ItemListBox", typeof(ItemListBox)))).transform, typeof(MouseDetector));
 			Kids(Obj("GameChatBox", null, typeof(GameChatBox)), "InputText", typeof(InputText), "ScrollBar/Scroller", typeof(Scroller), "Top", typeof(GameChatBoxTop));

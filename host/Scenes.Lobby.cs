@@ -37,6 +37,11 @@ namespace Host
 				s.boxPrefab = Prefab("MissionBox", p => Obj("Map", p.transform, typeof(MiniTerrain)), typeof(LobbyMissionBox));
 				s.titlePrefab = TitlePrefab();
 			}).transform.Find("SetHolder");
+			// The sliders' own buttons, and the mission sets paged by set.
+			Obj("Slider_Multiplayer/QuickJoinBtn", sliders, typeof(QuickJoinBtn));
+			Obj("Slider_Singleplayer/SkirmishBtn", sliders, typeof(SkirmishButton));
+			Obj("Slider_Singleplayer/FiringRangeBtn", sliders, typeof(FiringRangeBtn));
+			Obj<LobbySPSlots>("Slider_Singleplayer/SPSlots", sliders, l => l.boxPrefab = Prefab("SPSlotBox"));
 			Obj<Slider_Leaderboards>("Slider_Leaderboards", sliders, s => s.entryPrefab = Prefab("LeaderboardEntry", typeof(LeaderboardEntry)));
 			Obj("Slider_Leaderboards/MenuTitle/A_L", sliders, typeof(MouseDetector));
 			Obj("Slider_Leaderboards/MenuTitle/A_R", sliders, typeof(MouseDetector));
@@ -48,6 +53,19 @@ namespace Host
 			Obj<Scroller>("ScrollBar/Scroller", chat, sc => sc.scrollHeight = 2.5f);
 			Obj("SteamFriends", root.transform, typeof(LobbySteamFriends));
 			Obj<Scroller>("SteamFriends/ScrollBar/Scroller", root.transform, sc => sc.scrollHeight = 3.5f);
+			// The menu's background: the terrain, and shots between two of its tank spots (each launch point holds where it lands).
+			var inner = Obj("ActiveBack", null, typeof(ActiveBack)).transform.Find("Inner");
+			Obj("Terrain", inner, typeof(ActiveBackTerrain));
+			var shots = Obj<ActiveBackShots>("Shots", inner, a => a.prefab = Prefab<ActiveBackShot>("ActiveBackShot", b => {
+				b.startprefab = Prefab("ShotStart");
+				b.endprefab = Prefab("ShotEnd");
+			})).transform;
+			foreach (var side in new[] { -1, 1 })
+			{
+				var from = shots.Find(side < 0 ? "Left" : "Right");
+				from.localPosition = new Vector3(4.16f * side, 4.03f, 0f);
+				from.Find("End").localPosition = new Vector3(-8.32f * side, 0f, 0f);
+			}
 			var spinner = Obj("DailyWinSpinner", root.transform, typeof(DailyWinSpinner)).transform;
 			for (int i = 0; i < 8; i++) Obj("Spinner/Nums/Num" + i, spinner, typeof(SpinnerNum));
 		}

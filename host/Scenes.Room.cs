@@ -39,6 +39,7 @@ namespace Host
 				m.boxPrefab = Prefab("MapSelBox", p => Obj("Map", p.transform, typeof(MiniTerrain)), typeof(RoomMapSelBox));
 			}).gameObject, "Top/XCol", typeof(MouseDetector), "Scroller", typeof(Scroller));
 			Obj("LeaveBtn", null, typeof(LeaveGameBtn));
+			Obj("LaunchCountdown", null, typeof(LaunchCountdown));
 			Obj("ModKillRoomBtn", null, typeof(ModKillRoomBtn));
 		}
 	}

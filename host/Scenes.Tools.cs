@@ -23,11 +23,23 @@ namespace Host
 
 		static void Samples()
 		{
-			// LoadSceneButton fades through the camera's LoadingScreen, then loads the map editor by its build index.
+			// ClickBehaviour sends a click on layer 11 to its LoadSceneButton, which fades through the camera's LoadingScreen, then
+			// loads the map editor by its build index, and one on layer 12 to its OtherButton, which opens its link.
 			var cam = MainCamera();
 			var screen = cam.AddComponent<LoadingScreen>();
+			cam.AddComponent<ClickBehaviour>();
 			Show(Obj("Fade", cam.transform), () => "alpha " + F(screen.fadeCol.a));
-			Obj("LoadSceneButton", null, typeof(LoadSceneButton), typeof(UIButton)).GetComponent<LoadSceneButton>().SceneID = Array.IndexOf(Engine.SceneNames, "MapCreator");
+			Obj<LoadSceneButton>("LoadSceneButton", null, b => b.SceneID = Array.IndexOf(Engine.SceneNames, "MapCreator")).gameObject.layer = 11;
+			Obj<OtherButton>("OtherButton", null, b => {
+				b.LinkButton = true;
+				b.URL = "http://example.com/more";
+			}).gameObject.layer = 12;
+			// MagicBall, started by its button, flies while its particles play (a second), leaves its hit effect and goes back.
+			var ball = Obj<MagicBall>("MagicBall", null, b => b.hitEffect = Prefab("HitEffect"));
+			ball.GetComponent<ParticleSystem>().loop = false;
+			ball.gameObject.AddComponent<UIButton>().onClick = ball.startAnimation;
+			Show(ball.gameObject, t => "depth " + F(t.position.z));
+			Show(Obj<Spin>("Spin", null, s => s.speed = 2f).gameObject, Rotation);
 			Obj<TMPro.Examples.Benchmark03>("Benchmark03");
 			Obj("RenrotecTest", null, typeof(RenrotecTest));
 			var rotator = Obj<SpriteMaskExample06Rotator>("Rotator", null, r => {
@@ -89,18 +101,22 @@ namespace Host
 			void LateUpdate() => GetComponent<TextMesh>().text = value();
 		}
 
-		/// <summary>The UI button a LoadSceneButton sits on: its On Click calls StartLoading.</summary>
+		/// <summary>A UI button: its On Click calls what the scene set.</summary>
 		class UIButton : MonoBehaviour
 		{
-			void OnMouseUp() => GetComponent<LoadSceneButton>().StartLoading();
+			public Action onClick;
+
+			void OnMouseUp() => onClick();
 		}
 
-		/// <summary>A particle system's emission, which the engine stand-in leaves to the scene: 5 particles every 10 frames.</summary>
+		/// <summary>A particle system's emission, which the engine stand-in leaves to the scene: count particles every so many frames.</summary>
 		class Emitter : MonoBehaviour
 		{
+			public int every = 10, count = 5;
+
 			void Update()
 			{
-				if (Time.frameCount % 10 == 0) GetComponent<ParticleSystem>().Emit(5);
+				if (Time.frameCount % every == 0) GetComponent<ParticleSystem>().Emit(count);
 			}
 		}
 	}

@@ -19,6 +19,10 @@ namespace Host
 				b.sepPrefab = Prefab("BracketSep");
 				b.titlePrefab = Prefab("BracketTitle");
 			});
+			// The champion's fireworks: a rocket a second, bursting half a second later.
+			var fireworks = Obj<Emitter>("Bracket/WinnerBack/Fireworks", root.transform, e => { e.every = 50; e.count = 1; });
+			fireworks.GetComponent<ParticleSystem>().startLifetime = 0.5f;
+			fireworks.gameObject.AddComponent<TourneyFireworksSounds>();
 			Obj<TournamentChatBox>("Chat", root.transform, c => c.chunkPrefab = Prefab<TournamentChatChunk>("TourneyChatChunk", k => k.messagePrefab = Prefab("TourneyChatLine")));
 			Obj<InputText>("Chat/InputText", root.transform, i => i.inputText = "");
 			Obj<TourneyPlayerList>("Players", root.transform, l => l.slotPrefab = Prefab("TourneyPlayerSlot", typeof(TourneyPlayerSlot)));

@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine.ParticleSystem: draws nothing, but counts what it emits so particleCount and
-// GetParticles/SetParticles work; a particle lives startLifetime seconds of game time.
+// GetParticles/SetParticles work; a particle lives startLifetime seconds of game time, and a system that does not loop
+// plays for its duration.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -8,6 +9,7 @@ namespace UnityEngine
 	{
 		readonly List<Particle> particles = new List<Particle>();
 		bool playing = true;
+		float playedAt = Time.time;
 
 		public Color startColor { get; set; } = Color.white;
 		public float startSize { get; set; } = 1f;
@@ -16,7 +18,9 @@ namespace UnityEngine
 		public float duration { get; set; } = 1f;
 		public bool enableEmission { get; set; } = true;
 		public int maxParticles { get; set; } = 1000;
-		public bool isPlaying => playing;
+		public bool loop { get; set; } = true;
+		/// <summary>A system that does not loop stops by itself once its duration has passed since it began to play.</summary>
+		public bool isPlaying => playing && (loop || Time.time < playedAt + duration);
 
 		public int particleCount
 		{
@@ -27,7 +31,11 @@ namespace UnityEngine
 			}
 		}
 
-		public void Play() { playing = true; }
+		public void Play()
+		{
+			playing = true;
+			playedAt = Time.time;
+		}
 		public void Stop() { playing = false; }
 
 		public void Emit(int count)

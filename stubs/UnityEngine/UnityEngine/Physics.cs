@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine's physics (Rigidbody, Rigidbody2D, the 2D colliders, Physics, Physics2D): nothing moves or
-// collides. Physics2D.Raycast finds the object the host clicks in the frame of the click, else the collider at the point.
+// collides. Physics.Raycast finds the object the host clicks, in the frame of the click; Physics2D.Raycast its collider then,
+// else the collider at the point.
 using StandIn;
 
 namespace UnityEngine
@@ -55,10 +56,11 @@ namespace UnityEngine
 
 	public static class Physics
 	{
+		/// <summary>During a click's frame, the clicked object; nothing in other frames.</summary>
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
 		{
-			hitInfo = new RaycastHit();
-			return false;
+			hitInfo = new RaycastHit { transform = Engine.clicked?.transform };
+			return Engine.clicked != null;
 		}
 	}
 
