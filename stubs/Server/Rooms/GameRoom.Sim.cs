@@ -33,11 +33,14 @@ namespace Server
 			var b = round;
 			var sim = Message.Create("Simulation");
 			var end = b.BallTick = 0;
+			// This turn's totals, which the next Turn's tank rows carry for TurnTotalsInd: the weapon's family and index, its damage.
+			foreach (var t in b.Tanks)
+				t.TotDmg = 0;
 			foreach (var t in b.Tanks.Where(t => t.Shot != null))
 			{
 				var w = Content.C_WEP.getWeapon(t.Shot.Fam, t.Shot.Index);
-				t.TotWep = w.name;
-				t.TotNum = t.TotDmg = 0;
+				t.TotWep = t.Shot.Fam;
+				t.TotNum = t.Shot.Index;
 				sim.Add("FireDust", 0, t.Id, true);
 				var f = fly(t, t.Shot.Power, t.Shot.Angle, sim, null);
 				if (f.Hit)
@@ -221,7 +224,6 @@ namespace Server
 				by.Pts += dmg;
 				by.Dmg += dmg;
 				by.TotDmg += dmg;
-				by.TotNum++;
 				by.WepXp[fam] = by.WepXp.GetValueOrDefault(fam) + dmg;
 			}
 			if (options.mode.key != GM_Shoccer._key)

@@ -40,7 +40,7 @@ namespace Server
 		GameType type;
 		MissionDef mission;
 		string title = "", host;
-		int botsMade, hostIdle, ticks;
+		int botsMade, hostIdle, ticks, launchAt;
 		Timer timer;
 
 		public override void OnJoin(Player player)
@@ -226,12 +226,14 @@ namespace Server
 			return tank != null ? tank.Team : seat.Team;
 		}
 
+		/// <summary>Sends GameInfo; a room that is full and all ready launches once it has stayed so for three seconds, as the
+		/// Room's LaunchCountdown counts them.</summary>
 		private void changed()
 		{
 			sendInfo();
-			if (round == null && type != GameType.RANGE && type != GameType.MISSION && seats.Count + ais.Count + extras.Count == options.cap
-				&& seats.All(s => s.Ready && !s.InResults))
-				launch();
+			bool go = round == null && type != GameType.RANGE && type != GameType.MISSION && seats.Count + ais.Count + extras.Count == options.cap
+				&& seats.All(s => s.Ready && !s.InResults);
+			launchAt = !go ? 0 : launchAt > 0 ? launchAt : ticks + 30;
 		}
 
 		/// <summary>GameInfo, the layout Game.gotGameInfo reads, to everyone seated; then the RoomData the lobby lists.</summary>
@@ -275,6 +277,11 @@ namespace Server
 			}
 			else if (ticks % 10 == 0)
 				hostIdle = 0;
+			if (launchAt > 0 && ticks >= launchAt)
+			{
+				launchAt = 0;
+				launch();
+			}
 			if (round != null || farewell != null)
 				step();
 		}
