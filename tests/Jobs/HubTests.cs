@@ -298,7 +298,7 @@ public class HubTests : HostTestBase
 			WaitFor(() => Tournament.bracket != null && rivals.All(r => r.Last("EnterTourneyMatch") != null), 150);
 			var games = rivals.Select(r => r.Join(id + "_" + r.Last("EnterTourneyMatch").GetInt(1), PIO.gameConnName,
 				new Dictionary<string, string> { { "tourneyID", id }, { "matchID", r.Last("EnterTourneyMatch").GetInt(1) + "" } })).ToList();
-			WaitFor(() => Application.loadedLevelName == "Game", 300);
+			WaitFor(() => Application.loadedLevelName == "Game" && rivals.All(r => r.Last("Launch") != null), 300);
 			games[0].Disconnect();
 			games[1].Disconnect();
 			WaitFor(() => Tournament.bracket.finals.state == TourneyMatch.TourneyMatchState.STARTED, 150);
@@ -320,6 +320,10 @@ public class HubTests : HostTestBase
 			Assert.Contains(rivals[2].Got, m => m.Type == "XPUpdate" && m.GetInt(0) == champion.Xp);
 			Run("wait 2", "tree Root/Bracket");
 			Assert.Contains("XP \"+200 XP\"", output.ToString());
+			// The champion's fireworks sound each rocket's launch and its burst.
+			Func<AudioClip, bool> sounds = clip => UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)).Cast<AudioSource>().Any(a => a.clip == clip);
+			WaitFor(() => sounds(Game.audio.fireworkLaunch) && sounds(Game.audio.fireworkBoom), 100);
+			Assert.True(sounds(Game.audio.fireworkLaunch) && sounds(Game.audio.fireworkBoom));
 			entries[0].Disconnect();
 			TournamentRoom.RESET_SECONDS = 0;
 			WaitFor(() => Tournament.bracket == null, 150);

@@ -35,10 +35,11 @@ public class LobbyJobTests : HostTestBase
 		}
 	}
 
-	/// <summary>In the Lobby with the menu's selection back at its first item (the selection outlives the scene).</summary>
+	/// <summary>In the Lobby with the menu's selection back at its first item, its focus off the sliders (both outlive the scene).</summary>
 	void LobbyAtTop(string name)
 	{
 		ReachLobby(name);
+		MenuTree.SelSlider = false;
 		Run("key Escape", "key UpArrow", "key UpArrow", "key UpArrow", "key UpArrow", "key UpArrow", "key UpArrow");
 	}
 

@@ -23,13 +23,12 @@ public class PlayJobTests : HostTestBase
 		return fixture.Server.Users["simple" + name];
 	}
 
-	/// <summary>From the Lobby: singleplayer, skirmish, (what the test does in the Room,) one more AI added, ready; until it
-	/// is my turn in the Game scene.</summary>
+	/// <summary>From the Lobby: the singleplayer slider's skirmish button, (what the test does in the Room,) one more AI added,
+	/// ready; until it is my turn in the Game scene.</summary>
 	void Skirmish(Action inRoom = null)
 	{
 		var left = Game.options.roomID;
-		foreach (var key in new[] { "DownArrow", "Return", "DownArrow", "Return" })
-			Host.Runner.Run("key " + key);
+		Host.Runner.Run("click Root/Sliders/Slider_Singleplayer/SkirmishBtn");
 		// Game's lists are static: the new room's own rows are waited for.
 		WaitFor(() => Application.loadedLevelName == "Room" && Game.options.type == GameType.SP && Game.options.roomID != left && GameObject.Find("PlayerSlots/WaitingSlot(Clone)/AddAIBtn") != null, 150);
 		inRoom?.Invoke();
@@ -42,6 +41,10 @@ public class PlayJobTests : HostTestBase
 			Host.Runner.Run("click PlayerSlots/PlayerSlot(Clone)/ReadyBtn");
 			WaitFor(() => Game.me.ready || Application.loadedLevelName != "Room", 25);
 		}
+		// Full and all ready, the room counts down its seconds before the server launches it.
+		Func<string> countdown = () => GameObject.Find("LaunchCountdown/Timer")?.GetComponent<TextMesh>().text;
+		WaitFor(() => countdown() == "2 SECONDS" || Application.loadedLevelName != "Room", 150);
+		Assert.Equal("2 SECONDS", countdown());
 		WaitFor(() => Application.loadedLevelName == "Game" && Firing.canFire() && Scene_Game.sceneTimer > 100, 300);
 		Assert.Equal("Game", Application.loadedLevelName);
 	}
@@ -100,12 +103,11 @@ public class PlayJobTests : HostTestBase
 		Assert.False(Game.me.inResults);
 	}
 
-	/// <summary>From the host's start to my turn in the firing range (the Lobby menu's FIRING RANGE).</summary>
+	/// <summary>From the host's start to my turn in the firing range (the singleplayer slider's button).</summary>
 	void Range()
 	{
 		Lobby();
-		foreach (var key in new[] { "DownArrow", "DownArrow", "Return" })
-			Host.Runner.Run("key " + key);
+		Host.Runner.Run("click Root/Sliders/Slider_Singleplayer/FiringRangeBtn");
 		WaitFor(() => Application.loadedLevelName == "Game" && Firing.canFire() && Scene_Game.sceneTimer > 100, 300);
 	}
 
@@ -141,9 +143,14 @@ public class PlayJobTests : HostTestBase
 		Assert.Equal("Basic Training", Game.options.mission.title);
 		Assert.Equal(1, Tutorial.STEP);
 		Assert.Equal(2, Game.round.currentProps.OfType<Prop_Target>().Count());
+		// The mission's panel: its shots, targets and enemies left; the fuel gauge falls as the tank drives.
+		Assert.Equal(new[] { "10", "2", "0" }, new[] { "ShotsLeft", "TargetsLeft", "EnemiesLeft" }.Select(c => Text("MissionStats/" + c)));
+		Assert.Equal(Game.options.mission.tip, Text("MissionTip/Text"));
+		Assert.Equal(Game.round.me.fuelCap + "", Text("FuelInd/Text"));
 		Host.Runner.Run("hold D");
 		WaitFor(() => Tutorial.STEP == 2, 200);
 		Host.Runner.Run("release D");
+		Assert.True(int.Parse(Text("FuelInd/Text")) < Game.round.me.fuelCap);
 		Host.Runner.Run("click WeaponSelector");
 		Host.Runner.Run("click HUD/WeaponGrid/GridBox(Clone)");
 		Assert.Equal(3, Tutorial.STEP);
@@ -152,7 +159,8 @@ public class PlayJobTests : HostTestBase
 		Assert.Equal(4, Tutorial.STEP);
 		Host.Runner.Run("key Space");
 		Assert.Equal(5, Tutorial.STEP);
-		WaitFor(() => Simulator.ranThisTurn, 100);
+		WaitFor(() => Text("MissionStats/ShotsLeft") == "9", 150);
+		Assert.Equal("9", Text("MissionStats/ShotsLeft"));
 		Host.Runner.Run("click MissionResetBtn");
 		WaitFor(() => Tutorial.STEP == 1, 150);
 		Assert.Equal(1, Tutorial.STEP);
@@ -234,6 +242,8 @@ public class PlayJobTests : HostTestBase
 		WaitFor(() => Text(mine) != "0", 250);
 		Assert.True(Game.round.me.pts > 0);
 		Assert.Equal(Game.round.me.pts + "", Text(mine));
+		// Last turn's damage, per tank that dealt any: mine alone.
+		Assert.Equal(new[] { Game.round.me.getDispName(), Game.round.me.pts + "" }, new[] { "Username", "Dmg" }.Select(c => Text("TurnTotalsInd/TurnTotalsSlot(Clone)/" + c)));
 		Leave();
 
 		// Assassin, under Level Field, with a second tank of mine: my target is marked; my two tanks were dealt the same

@@ -110,7 +110,7 @@ public class RoomJobTests : HostTestBase, IDisposable
 		Enter(Tester(NewName("mid"), 15), mid, new Dictionary<string, string>());
 		Enter(Tester(NewName("far"), 40), far, new Dictionary<string, string>());
 		Lobby(NewName("quick"));
-		Menu(0, 2);
+		Click("Root/Sliders/Slider_Multiplayer/QuickJoinBtn");
 		Joined(near);
 	}
 

@@ -105,7 +105,7 @@ public class ToolJobTests : HostTestBase
 	public void SamplesDoWhatTheirCodeDoes()
 	{
 		Host.Runner.Start("Samples");
-		Run("wait 51", "tree");
+		Run("click MagicBall", "wait 50", "tree");
 		string text = output.ToString();
 		// RenrotecTest drops the emoji's surrogate pair and keeps the Greek capital.
 		Assert.Contains("RenrotecTest \"Δ Nerys Δ\"", text);
@@ -121,16 +121,24 @@ public class ToolJobTests : HostTestBase
 		Assert.Contains("SpriteSheet \"offset 0.00, 0.40\"", text);
 		Assert.Matches("Blood \"alpha 0\\.6[67]\"", text);
 		Assert.Contains("Sprite \"Front 5\"", text);
-		// Three seconds after its Start the blood is gone.
-		Run("wait 102", "tree");
-		Assert.DoesNotContain("Blood", output.ToString().Substring(text.Length));
+		Assert.Contains("Spin \"z 102.00\"", text);
+		// The magic ball flies 1.5 s after its click, while its particles play (a second), at 5 a second.
+		Run("wait 50", "tree MagicBall");
+		Assert.Contains("MagicBall \"depth 2.50\"", output.ToString().Substring(text.Length));
+		// Three seconds after its Start the blood is gone; the ball is back and has left its hit effect.
+		Run("wait 52", "tree");
+		text = output.ToString().Substring(text.Length);
+		Assert.DoesNotContain("Blood", text);
+		Assert.Contains("MagicBall \"depth 0.00\"", text);
+		Assert.Contains("HitEffect(Clone)", text);
 	}
 
 	[Fact]
 	public void LoadSceneButtonFadesToBlackThenLoadsByBuildIndex()
 	{
 		Host.Runner.Start("Samples");
-		Run("wait 1", "click LoadSceneButton", "wait 10", "tree Main Camera");
+		Run("wait 1", "click OtherButton", "click LoadSceneButton", "wait 10", "tree Main Camera");
+		Assert.Contains("[app] OpenURL http://example.com/more", output.ToString());
 		Assert.Contains("Fade \"alpha 0.44\"", output.ToString());
 		Assert.Equal("Samples", Application.loadedLevelName);
 		WaitFor(() => Application.loadedLevelName != "Samples", 30);

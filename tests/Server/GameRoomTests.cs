@@ -128,10 +128,20 @@ namespace Tests.Server
 			Assert.Equal("full", third.Next("DisconnectReason").GetString(0));
 		}
 
+		/// <summary>Full and all ready, the room launches three seconds later; an unready in between starts the count again.</summary>
 		[Fact]
 		public void ReadyLaunchesTheRoundAndTurnCarriesTanksTerrainAndArsenal()
 		{
-			var me = Seat.Skirmish(out var turn);
+			var me = new Seat(null, new Dictionary<string, string> { { "SP", "true" } });
+			me.Conn.Send("AddAI");
+			me.Conn.Send("Ready", true);
+			System.Threading.Thread.Sleep(1500);
+			me.Conn.Send("Ready", false);
+			me.Conn.Send("Ready", true);
+			var since = System.Diagnostics.Stopwatch.StartNew();
+			me.Next("Launch");
+			Assert.True(since.ElapsedMilliseconds >= 2500);
+			var turn = new Turn(me.Next("Turn"));
 
 			Assert.Equal(2, turn.Tanks.Count);
 			Assert.Single(turn.Tanks, t => (bool)t[1]);
