@@ -61,7 +61,7 @@ public class DailyWinSpinner : MonoBehaviour
         if (timer <= 300)
         {
             // Spins about 11 extra turns and eases out onto endRot over 300 ticks.
-            transform.Find("Spinner").Find("Needle").SetGlobalRotation(KMath.EaseOut(endRot + 4000, endRot, timer / 300f));
+            transform.Find("Spinner").Find("Needle").SetRotation(KMath.EaseOut(endRot + 4000, endRot, timer / 300f));
         }
         // Converts the needle angle back to a fraction of a turn to find which slice it points at.
         int idxOn = whichIndex((360 - transform.Find("Spinner").Find("Needle").localRotation.eulerAngles.z) / 360);
