@@ -272,7 +272,6 @@ public class HubTests : HostTestBase
 	public void TournamentIsPlayedToAChampionThenResets()
 	{
 		int reset = TournamentRoom.RESET_SECONDS;
-		TournamentRoom.RESET_SECONDS = 1;
 		try
 		{
 			var user = Tester(NewName("cup"));
