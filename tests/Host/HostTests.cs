@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using PlayerIOClient;
 using Server;
@@ -89,24 +90,38 @@ public class HostTests : HostTestBase
 		}
 	}
 
+	/// <summary>A second login of the game's user (a library client's) within a minute of the last is refused; a later one
+	/// takes over, and the game's own logins are then refused until the other leaves.</summary>
 	[Fact]
-	public void SecondLoginDisconnectsTheFirst()
+	public void SecondLoginIsRefusedWithinAMinuteElseTakesOver()
 	{
 		string name = NewName("twice");
 		Boot(true, name);
 		WaitFor(() => Scene_Connect.CANADVANCE, 250);
-		Connection second = Await<Connection>((ok, fail) => PlayerIO.QuickConnect.SimpleConnect("game", name, "password", null, client => {
+		Func<List<Message>, Connection> second = got => Await<Connection>((ok, fail) => PlayerIO.QuickConnect.SimpleConnect("game", name, "password", null, client => {
 			client.Multiplayer.DevelopmentServer = new ServerEndpoint("127.0.0.1", 8184);
-			client.Multiplayer.CreateJoinRoom(client.ConnectUserId, PIO.initConnName, false, null, null, ok, fail);
+			client.Multiplayer.CreateJoinRoom(client.ConnectUserId, PIO.initConnName, false, null, null, conn => {
+				conn.OnMessage += (s, m) => got.Add(m);
+				ok(conn);
+			}, fail);
 		}, fail), 100);
-		// The first connection is closed with its reason and the game goes back to Connect, whose Start (a frame after)
-		// logs in anew.
-		WaitFor(() => output.ToString().Replace("\r", "").Contains(" servers.\nlogged_on_elsewhere") && !Scene_Connect.CANADVANCE, 250);
-		WaitFor(() => Scene_Connect.CANADVANCE, 250);
-		Assert.True(Scene_Connect.CANADVANCE, "login again");
-		second.Disconnect();
-		string text = output.ToString();
+		var refused = new List<Message>();
+		var conn = second(refused);
+		WaitFor(() => !conn.Connected && refused.Count > 0, 100);
+		Assert.Equal("already_on", refused.Single().GetString(0));
+		Assert.True(Scene_Connect.CANADVANCE && PIO.initConn.Connected);
+		fixture.Server.Users["simple" + name].LastLogin = DateTime.UtcNow.AddMinutes(-1);
+		var taken = new List<Message>();
+		conn = second(taken);
+		WaitFor(() => output.ToString().Contains("Please wait a minute and try again."), 250);
+		string text = output.ToString().Replace("\r", "");
 		Assert.Contains("This user has been logged on elsewhere.", text);
-		Assert.Contains(" servers.\nlogged_on_elsewhere", text.Replace("\r", ""));
+		Assert.Contains(" servers.\nlogged_on_elsewhere", text);
+		Assert.Contains(" servers.\nalready_on", text);
+		Assert.True(conn.Connected);
+		Assert.Equal("InitSuccess", taken[0].Type);
+		conn.Disconnect();
+		WaitFor(() => Scene_Connect.CANADVANCE, 250);
+		Assert.True(Scene_Connect.CANADVANCE, "login once the other has left");
 	}
 }

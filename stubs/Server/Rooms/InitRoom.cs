@@ -1,5 +1,7 @@
 // Stands in for the game's "SSLU Init v94" room: each user's own room (its id is the user id). On
-// join it sends the player's stored state as InitSuccess; a second login of the same user takes over.
+// join it sends the player's stored state as InitSuccess; a second login of the same user is refused
+// within a minute of the user's last one, else takes over.
+using System;
 using System.Collections.Generic;
 using PlayerIOClient;
 
@@ -7,15 +9,25 @@ namespace Server
 {
 	public partial class InitRoom : RoomHandler
 	{
+		/// <summary>While another session of the user is live, a login within a minute of the user's last (refused ones
+		/// count) is refused with already_on; a later one takes over (logged_on_elsewhere to the others).</summary>
 		public override void OnJoin(Player player)
 		{
+			var user = Server.Users[player.ConnectUserId];
+			var recent = DateTime.UtcNow - user.LastLogin < TimeSpan.FromMinutes(1);
+			user.LastLogin = DateTime.UtcNow;
+			if (recent && Players.Count > 1)
+			{
+				kick(player, "already_on");
+				return;
+			}
 			foreach (var other in Players.ToArray())
 			{
 				if (other != player)
 					kick(other, "logged_on_elsewhere");
 			}
-			player.Send(InitSuccess(Server.Users[player.ConnectUserId]));
-			player.Send(dailyWin(Server.Users[player.ConnectUserId]));
+			player.Send(InitSuccess(user));
+			player.Send(dailyWin(user));
 		}
 
 		/// <summary>Each message type the init room answers goes to its handler (in the InitRoom.*.cs files).</summary>
