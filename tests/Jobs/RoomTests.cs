@@ -129,12 +129,14 @@ public class RoomJobTests : HostTestBase, IDisposable
 	}
 
 	/// <summary>The list's room asks 1 gear and is far above in level: too few gears, then the level question, then the
-	/// wager question on ready; exactly the wager is enough for each.</summary>
+	/// wager question on ready; exactly the wager is enough for each. The host, who wagered too, leaves the round: it
+	/// loses the wager, and I win it by forfeit.</summary>
 	[Fact]
 	public void JoinFromTheListChecksGearsAndLevelAndReadyAsksTheWager()
 	{
 		string id = NewRoomId(), name = NewName("lister");
-		var host = Enter(Tester(NewName("high"), 45), id, new Dictionary<string, string>());
+		var high = Tester(NewName("high"), 45, 1);
+		var host = Enter(high, id, new Dictionary<string, string>());
 		host.Send("EditOptions", 0, 0, 2, "wg", 1, "ld", 100);
 		Tester(name);
 		Lobby(name);
@@ -154,6 +156,13 @@ public class RoomJobTests : HostTestBase, IDisposable
 		Assert.Contains("Text \"Wager 1 Gear?\"", StandIn.Engine.Tree("PopupDialog"));
 		Click("PopupDialog/Btn2", () => Game.me.ready);
 		Assert.True(Game.me.ready);
+		host.Send("Ready", true);
+		WaitFor(() => Application.loadedLevelName == "Game" && Game.round?.me != null, 300);
+		host.Disconnect();
+		WaitFor(() => Application.loadedLevelName == "Results", 300);
+		Assert.True(Results.victory);
+		Assert.Equal(3, Results.gearsEarned);
+		Assert.Equal(new[] { 4, 0 }, new[] { fixture.Server.Users[PIO.client.ConnectUserId].Coins, fixture.Server.Users[high.ConnectUserId].Coins });
 	}
 
 	/// <summary>Title, mode (Assassin is free for all from 3 players: the server applies GameOptions' rules to what was

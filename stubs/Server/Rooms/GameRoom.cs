@@ -84,7 +84,11 @@ namespace Server
 			if (seat.Cuid == host)
 				host = seats[0].Cuid;
 			if (round != null)
+			{
+				// A leaver forfeits the wager: the round's end settles only the seats still there.
+				seat.User.Coins = Math.Max(0, seat.User.Coins - options.wager);
 				tankLeft(seat);
+			}
 			changed();
 		}
 
