@@ -12,10 +12,11 @@ public class PlayJobTests : HostTestBase
 
 	string name;
 
-	/// <summary>A new tester in the Lobby, its menu at the top as at the program's start (the menu keeps its place in statics).</summary>
-	User Lobby()
+	/// <summary>A new tester (or the last, again) in the Lobby, its menu at the top as at the program's start (the menu keeps
+	/// its place in statics).</summary>
+	User Lobby(string again = null)
 	{
-		name = NewName("play");
+		name = again ?? NewName("play");
 		ReachLobby(name);
 		MenuTree.instance.GoToRoot();
 		MenuTree.selIndex = 0;
@@ -320,6 +321,65 @@ public class PlayJobTests : HostTestBase
 		Assert.NotNull(GameObject.Find("ResultTank(Clone)"));
 		Assert.DoesNotContain("ERROR", output.ToString().Substring(from));
 		Leave();
+	}
+
+	/// <summary>G17: crates where my tank drives give their loot, items among it (ItemUpdate); in my next turn an item so
+	/// given is used from the item list.</summary>
+	[Fact]
+	public void AnItemACrateGaveIsUsedInTheNextTurn()
+	{
+		var user = Lobby();
+		Skirmish();
+		var mine = Round().Tanks.First(t => !t.IsAi);
+		// Thirty crates under my tank: an item among their loot all but surely.
+		lock (fixture.Server)
+			Round().Crates.AddRange(Enumerable.Range(900, 30).Select(id => new[] { id, (int)mine.X }));
+		Run("hold D", "wait 5", "release D");
+		WaitFor(() => Me.itemStash.totalNumItems() > 0, 100);
+		// The items used at once: tracer, shield, supply drop, teleport (their boxes in C_Items' order).
+		var box = new[] { 0, 1, 3, 5 }.OrderByDescending(i => Me.itemStash.num(Content.C_ITEM.items[i].key)).First();
+		var key = Content.C_ITEM.items[box].key;
+		int had = user.ItemCounts[key];
+		Assert.Equal(had, Me.itemStash.num(key));
+		Run("key Space");
+		WaitFor(() => Simulator.ranThisTurn, 100);
+		WaitFor(() => Firing.canFire(), 600);
+		Run("click ItemSelector", "click ItemSelector/ItemList/ItemListBox(Clone)#" + box);
+		WaitFor(() => mine.ItemXp.ContainsKey(key), 100);
+		Assert.Equal(had - 1, user.ItemCounts[key]);
+	}
+
+	/// <summary>G18, G28: a skill shot through the mission's buff (moved over my barrel) kills the enemy beside me: its XP
+	/// shows on the turn's XP (MiscXP), it counts for the buff's challenges (ss_buf), and the round's end completes the
+	/// challenge whose stat play brought to its goal (XP Grabber, on the XP).</summary>
+	[Fact]
+	public void ASkillShotShowsItsXPAndTheRoundCompletesTheChallengesOnItsStats()
+	{
+		var user = Lobby();
+		user.Xp = 990;
+		user.Missions["5"] = new System.Collections.Generic.List<bool> { true, true };
+		Quit();
+		Lobby(name);
+		// The open sets' missions are listed: Basic Training, First Blood, Over the Hill, then set 6's Wormhole and Double Damage.
+		Run("key DownArrow", "key Return", "key Return", "wait 30", "click Root/Sliders/Slider_Singleplayer/SetHolder/MissionBox(Clone)#4");
+		WaitFor(() => Application.loadedLevelName == "Game" && Game.round?.me != null && Scene_Game.sceneTimer > 100, 300);
+		Assert.Equal("Double Damage", Game.options.mission.title);
+		var tanks = Round().Tanks;
+		lock (fixture.Server)
+		{
+			Round().Props.Single(p => p.Type == "buff").Values = new[] { (int)tanks[0].X, 215, 50 };
+			tanks[0].Hp = 1000;
+			tanks[1].Hp = 1;
+		}
+		ShootBeside(tanks[1]);
+		// The kill's 10 (its Dmg record's) and the buff's 5.
+		WaitFor(() => GameXPInd.instance.MISC_XP > 0, 200);
+		Assert.Equal(15, GameXPInd.instance.MISC_XP);
+		WaitFor(() => Application.loadedLevelName == "Results", 300);
+		Run("click SkipBtn");
+		WaitFor(() => ChallengeCompleteScreen.Showing(), 300);
+		Assert.Contains("Title \"XP Grabber\"", StandIn.Engine.Tree("ChallengeComplete(Clone)/Box"));
+		Assert.Equal(1, user.Stats["ss_buf"]);
 	}
 }
 

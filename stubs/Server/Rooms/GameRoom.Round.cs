@@ -16,7 +16,7 @@ namespace Server
 			public Seat Seat;
 			public Bot Bot;
 			public string Cuid, Name = "", TotWep = "";
-			public int Id, Lvl, Team, Turn, Fuel, FuelCap = 150, Hp, HpCap, Armor, ArmorCap = 50, Pts, Dmg, Kills, Missed, Charge, Target, TotNum, TotDmg, Straight, Assassinations;
+			public int Id, Lvl, Team, Turn, Fuel, FuelCap = 150, Hp, HpCap, Armor, ArmorCap = 50, Pts, Dmg, Kills, Missed, Charge, Target, TotNum, TotDmg, Straight, Assassinations, MiscXp;
 			public double X;
 			public float Speed = 1f, Traction = 0.5f;
 			public bool Alive = true, AnyWeapon;
@@ -430,10 +430,20 @@ namespace Server
 			return lvl;
 		}
 
-		/// <summary>A crate's loot (CrateHit's type, modStr, modInt), given to the tank: a weapon, or 20 armor (points
-		/// where the mode has no HP).</summary>
+		/// <summary>A crate's loot (CrateHit's type, modStr, modInt), given to the tank and counted (crate): a weapon, 20 armor
+		/// (points where the mode has no HP), or, a third of the time where items may be used, an item for the player's
+		/// stock, sent as ItemUpdate (a mission's as MissionItemUpdate).</summary>
 		private object[] loot(Tank t)
 		{
+			t.Owner?.AddStat("crate", 1);
+			var stock = t.Items ?? t.Owner?.ItemCounts;
+			if (stock != null && (type == GameType.MISSION || options.items && options.mod.allowItems) && rand.Next(3) == 0)
+			{
+				var item = Content.C_ITEM.items[rand.Next(Content.C_ITEM.items.Count)].key;
+				stock[item] = stock.GetValueOrDefault(item) + 1;
+				t.Seat.Conn.Send(t.Items != null ? "MissionItemUpdate" : "ItemUpdate", 1, item, stock[item], 0);
+				return new object[] { 3, item, 1 };
+			}
 			var families = Content.C_WEP.families.Where(f => usable(t, f)).ToList();
 			if (t.AnyWeapon || families.Count == 0 || rand.Next(2) == 0)
 			{
@@ -445,6 +455,25 @@ namespace Server
 			}
 			var f = families[rand.Next(families.Count)];
 			return new object[] { 1, f.key, give(t, f) };
+		}
+
+		/// <summary>A shot's stats once it has landed: two or three tanks hit (x2_hit, x3_hit), its damage (dmg_1shot, the
+		/// most yet), and, when it hit a tank, each skill it picked up on the way (ss_ptl, ss_buf, ss_bmp), worth 5 XP (MiscXP).</summary>
+		private void landed(Message sim, Tank t, Flight f)
+		{
+			var skills = t.TotNum > 0 ? f.Attrs.Distinct().ToList() : new List<string>();
+			if (skills.Count > 0)
+			{
+				t.MiscXp += 5 * skills.Count;
+				sim.Add("MiscXP", f.Tick, t.Id, 5 * skills.Count);
+			}
+			var user = t.Owner;
+			if (user == null)
+				return;
+			user.AddStat("x2_hit", t.TotNum >= 2 ? 1 : 0);
+			user.AddStat("x3_hit", t.TotNum >= 3 ? 1 : 0);
+			user.Stats["dmg_1shot"] = Math.Max(user.Stats.GetValueOrDefault("dmg_1shot"), t.TotDmg);
+			skills.ForEach(s => user.AddStat("ss_" + s, 1));
 		}
 
 		private void useItem(Tank t, string key, int[] args)
@@ -561,9 +590,9 @@ namespace Server
 				resolve();
 		}
 
-		/// <summary>EndRound to each seat in the layout Results.EndRound reads: XP (in-game: damage/10 and 10 a kill;
-		/// 10 for the round; 20 for a surviving winner; 20 for the MVP; a mission's reward), gears (2 for a win and 1 a
-		/// kill, the wager won or lost) added to the vault's coins, weapon and item XP; a won mission is marked done.
+		/// <summary>EndRound to each seat in the layout Results.EndRound reads: XP (in-game: damage/10, 10 a kill and the
+		/// skill shots' MiscXP; 10 for the round; 20 for a surviving winner; 20 for the MVP; a mission's reward), gears (2 for
+		/// a win and 1 a kill, the wager won or lost) added to the vault's coins, weapon and item XP; a won mission is marked done.
 		/// A mission or tournament match then ends; other rooms go back to the lobby (LeavingResults).</summary>
 		private void endRound(List<Tank> won)
 		{
@@ -596,7 +625,7 @@ namespace Server
 						mapUnlock = Array.IndexOf(Content.C_MAP.maps, Content.C_MAP.getMapFromCriteria("mission", mission.set));
 					}
 				}
-				rows.Add(new object[] { "ingame", "In-Game XP", mine.Sum(t => t.Dmg / 10 + 10 * t.Kills) });
+				rows.Add(new object[] { "ingame", "In-Game XP", mine.Sum(t => t.Dmg / 10 + 10 * t.Kills + t.MiscXp) });
 				rows.Add(new object[] { "round", "Round Bonus", 10 });
 				if (victory && mine.Any(t => t.Alive))
 					rows.Add(new object[] { "survivor", "Survivor", 20 });
@@ -611,6 +640,9 @@ namespace Server
 				user.AddStat("kill", mine.Sum(t => t.Kills));
 				user.AddStat("assassination", mine.Sum(t => t.Assassinations));
 				user.AddStat("gears", Math.Max(0, gears));
+				user.AddStat("beatkchamp_times", victory && b.Tanks.Any(t => t.Cuid == "simplekchamp" && !won.Contains(t)) ? 1 : 0);
+				user.AddStat("winas8pjg_times", victory && b.Tanks.Count == 8 && mine.Any(t => t.Mods.Contains("jug")) ? 1 : 0);
+				user.Stats["xp"] = user.Xp;
 				var m = Message.Create("EndRound", user.Xp, victory, victory && b.Forfeit, music?.Seat.Song ?? "", mission != null, wepUnlock, mapUnlock, wonMission, mvp?.Id ?? -1, rows.Count);
 				rows.ForEach(r => m.Add(r));
 				m.Add(gears, user.Coins);
