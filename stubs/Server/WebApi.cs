@@ -170,14 +170,8 @@ namespace Server
 
 			on<PlayerIOClientChannel.GetAchievementProgressRequest, PlayerIOClientChannel.GetAchievementProgressOutput>(301, (request, args) => new PlayerIOClientChannel.GetAchievementProgressOutput { State = state(request.Me) });
 			on<PlayerIOClientChannel.SegmentsRequest, PlayerIOClientChannel.SegmentsOutput>(304, (request, args) => {
-				var user = request.Me;
-				user.Segments.Clear();
-				foreach (var segment in args.Segments ?? new List<string>())
-				{
-					var parts = segment.Split(':', 2);
-					user.Segments[parts[0]] = parts.Length > 1 ? parts[1] : "";
-				}
-				return new PlayerIOClientChannel.SegmentsOutput { State = state(user) };
+				request.Me.Segments.Clear();
+				return new PlayerIOClientChannel.SegmentsOutput { State = state(segments(request.Me, args.Segments)) };
 			});
 			on<EventCalls.InsightInvitedByTrack, EventCalls.InsightInvitedByTrackRes>(307, (request, args) => {
 				request.Me.InvitedBy = args.InvitingUserId;
@@ -209,11 +203,28 @@ namespace Server
 			});
 			on<identifier115.identifier586, identifier115.identifier587>(360, (request, args) => new identifier115.identifier587 { identifier588 = score<identifier115.identifier570>(request.Me) });
 
-			on<Channel.LoadSocialArgs, Channel.LoadSocialOutput>(601, (request, args) => new Channel.LoadSocialOutput {
-				MyProfile = new Channel.SocialProfile { UserId = request.Me.Id, DisplayName = request.Me.Name, UserToken = request.Token },
-				Friends = new List<Channel.SocialProfile>(),
-				Blocked = new List<string>()
+			on<Channel.LoadSocialArgs, Channel.LoadSocialOutput>(601, (request, args) => {
+				// The social network's relations, the same for every user: STANDIN_RELATIONS, friends id:name and blocked
+				// users id, separated by ';'.
+				var relations = (Environment.GetEnvironmentVariable("STANDIN_RELATIONS") ?? "").Split(';', StringSplitOptions.RemoveEmptyEntries).Select(r => r.Split(':', 2)).ToList();
+				return new Channel.LoadSocialOutput {
+					MyProfile = new Channel.SocialProfile { UserId = request.Me.Id, DisplayName = request.Me.Name, UserToken = request.Token },
+					Friends = relations.Where(r => r.Length > 1).Select(r => new Channel.SocialProfile { UserId = r[0], DisplayName = r[1] }).ToList(),
+					Blocked = relations.Where(r => r.Length == 1).Select(r => r[0]).ToList()
+				};
 			});
+		}
+
+		/// <summary>Keeps the segments given (key:value, or a key alone) as the user's, as SetSegments (after clearing them)
+		/// and each login that carries some do.</summary>
+		private static User segments(User user, List<string> given)
+		{
+			foreach (var segment in given ?? new List<string>())
+			{
+				var parts = segment.Split(':', 2);
+				user.Segments[parts[0]] = parts.Length > 1 ? parts[1] : "";
+			}
+			return user;
 		}
 
 		/// <summary>Logs the user in: a new token, handed out in the reply's header; a user the setting names is a moderator.</summary>
@@ -239,7 +250,7 @@ namespace Server
 			User user;
 			if (!server.Users.TryGetValue(id, out user))
 				server.Users[id] = user = new User { Id = id, Name = id };
-			return new identifier115.identifier152 { identifier153 = login(request, user), identifier154 = user.Id, identifier157 = state(user) };
+			return new identifier115.identifier152 { identifier153 = login(request, user), identifier154 = user.Id, identifier157 = state(segments(user, args.playerInsightSegments)) };
 		}
 
 		private identifier115.identifier597 simpleConnect(Request request, SimpleConnectInput args)
@@ -249,7 +260,7 @@ namespace Server
 				throw new PlayerIOError(ErrorCode.UnknownUser, "The user '" + args.UsernameOrEmail + "' does not exist");
 			if (user.Password != args.Password)
 				throw new PlayerIOError(ErrorCode.InvalidPassword, "Invalid password for the user '" + args.UsernameOrEmail + "'");
-			return new identifier115.identifier597 { identifier598 = login(request, user), identifier599 = user.Id, identifier603 = state(user) };
+			return new identifier115.identifier597 { identifier598 = login(request, user), identifier599 = user.Id, identifier603 = state(segments(user, args.PlayerInsightSegments)) };
 		}
 
 		/// <summary>A username and a password are required, and the username must be free.</summary>
@@ -261,7 +272,7 @@ namespace Server
 				throw new PlayerIORegistrationError(ErrorCode.InvalidRegistrationData, usernameError ?? passwordError, usernameError, passwordError, null, null);
 			var user = new User { Id = "simple" + args.Username, Name = args.Username, Password = args.Password, Email = args.Email };
 			server.Users[user.Id] = user;
-			return new identifier115.identifier617 { identifier618 = login(request, user), identifier619 = user.Id, identifier623 = state(user) };
+			return new identifier115.identifier617 { identifier618 = login(request, user), identifier619 = user.Id, identifier623 = state(segments(user, args.PlayerInsightSegments)) };
 		}
 
 		/// <summary>The user's insight state: players logged in, and the user's segments.</summary>

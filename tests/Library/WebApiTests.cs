@@ -38,11 +38,14 @@ namespace Tests.Library
 		{
 			var name = "u" + Guid.NewGuid().ToString("N");
 			Assert.Equal("simple" + name, NewClient(name).ConnectUserId);
-			Assert.Equal("simple" + name, Wait<Client>((ok, fail) => PlayerIO.QuickConnect.SimpleConnect("game", name, "pw", null, ok, fail)).ConnectUserId);
+			var simple = Wait<Client>((ok, fail) => PlayerIO.QuickConnect.SimpleConnect("game", name, "pw", new[] { "level:pro" }, ok, fail));
+			Assert.Equal("simple" + name, simple.ConnectUserId);
+			Assert.Equal("pro", simple.PlayerInsight.GetSegment("level"));
 
 			var ticket = string.Concat(BitConverter.GetBytes(76561198000000042UL).Select(b => b.ToString("X2")));
-			var steam = Wait<Client>((ok, fail) => PlayerIO.Authenticate("game", "public", new Dictionary<string, string> { { "steamAppId", "1" }, { "steamSessionTicket", ticket } }, null, ok, fail));
+			var steam = Wait<Client>((ok, fail) => PlayerIO.Authenticate("game", "public", new Dictionary<string, string> { { "steamAppId", "1" }, { "steamSessionTicket", ticket } }, new[] { "from:steam" }, ok, fail));
 			Assert.Equal("steam76561198000000042", steam.ConnectUserId);
+			Assert.Equal("steam", steam.PlayerInsight.GetSegment("from"));
 		}
 
 		[Fact]
@@ -115,16 +118,21 @@ namespace Tests.Library
 			Assert.Empty(client.Notifications.MyEndpoints);
 		}
 
+		/// <summary>The profile, and the relations the stand-in's setting gives the social network: a friend and a blocked user.</summary>
 		[Fact]
-		public void YahooRefreshGivesTheProfile()
+		public void YahooRefreshGivesTheProfileAndTheRelations()
 		{
 			var client = NewClient();
 
-			Wait((ok, fail) => client.Yahoo.Refresh(ok, fail));
+			Environment.SetEnvironmentVariable("STANDIN_RELATIONS", "simplefriend:Friend;simpleblocked");
+			try { Wait((ok, fail) => client.Yahoo.Refresh(ok, fail)); }
+			finally { Environment.SetEnvironmentVariable("STANDIN_RELATIONS", null); }
 
 			Assert.Equal(client.ConnectUserId, client.Yahoo.Profiles.MyProfile.UserId);
 			Assert.NotNull(client.Yahoo.UserToken);
-			Assert.Empty(client.Yahoo.Relations.Friends);
+			Assert.Equal("Friend", client.Yahoo.Relations.Friends.Single().DisplayName);
+			Assert.True(client.Yahoo.Relations.IsFriend("simplefriend") && !client.Yahoo.Relations.IsFriend("simpleblocked"));
+			Assert.True(client.Yahoo.Relations.IsBlocked("simpleblocked") && !client.Yahoo.Relations.IsBlocked("simplefriend"));
 		}
 
 		[Fact]
