@@ -50,6 +50,9 @@ namespace Tests.Library
 			var first = Wait<Connection>((ok, fail) => client.Multiplayer.CreateJoinRoom(client.ConnectUserId, "SSLU Init v94", false, null, null, ok, fail));
 			var reason = new TaskCompletionSource<string>();
 			first.OnDisconnect += (sender, message) => reason.TrySetResult(message);
+			// A login a minute after the last takes over.
+			lock (standIn.Server)
+				standIn.Server.Users[client.ConnectUserId].LastLogin = DateTime.MinValue;
 
 			Wait<Connection>((ok, fail) => client.Multiplayer.CreateJoinRoom(client.ConnectUserId, "SSLU Init v94", false, null, null, ok, fail));
 
