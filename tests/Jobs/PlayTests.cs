@@ -12,11 +12,10 @@ public class PlayJobTests : HostTestBase
 
 	string name;
 
-	/// <summary>A new tester (or the last, again) in the Lobby, its menu at the top as at the program's start (the menu keeps
-	/// its place in statics).</summary>
-	User Lobby(string again = null)
+	/// <summary>A new tester in the Lobby, its menu at the top as at the program's start (the menu keeps its place in statics).</summary>
+	User Lobby()
 	{
-		name = again ?? NewName("play");
+		name = NewName("play");
 		ReachLobby(name);
 		MenuTree.instance.GoToRoot();
 		MenuTree.selIndex = 0;
@@ -358,8 +357,9 @@ public class PlayJobTests : HostTestBase
 		var user = Lobby();
 		user.Xp = 990;
 		user.Missions["5"] = new System.Collections.Generic.List<bool> { true, true };
+		// Logged in again with that, the menu where it was.
 		Quit();
-		Lobby(name);
+		ReachLobby(name);
 		// The open sets' missions are listed: Basic Training, First Blood, Over the Hill, then set 6's Wormhole and Double Damage.
 		Run("key DownArrow", "key Return", "key Return", "wait 30", "click Root/Sliders/Slider_Singleplayer/SetHolder/MissionBox(Clone)#4");
 		WaitFor(() => Application.loadedLevelName == "Game" && Game.round?.me != null && Scene_Game.sceneTimer > 100, 300);

@@ -42,9 +42,9 @@ namespace Server
 				var f = fly(t, t.Shot.Power, t.Shot.Angle, sim, null);
 				if (f.Hit)
 					blast(sim, t, w, t.Shot.Fam, f);
-				landed(sim, t, f);
 				end = Math.Max(end, f.Tick + 30);
 				t.Shot = null;
+				landed(sim, t, f);
 			}
 			end = Math.Max(end, b.BallTick + 30);
 			Broadcast(sim);
