@@ -48,6 +48,7 @@ namespace Server
 					end = Math.Max(end, blast(sim, t, w, t.Shot.Fam, f));
 				end = Math.Max(end, f.Tick + 30);
 				t.Shot = null;
+				landed(sim, t, f);
 			}
 			end = Math.Max(end, b.BallTick + 30);
 			Broadcast(sim);
