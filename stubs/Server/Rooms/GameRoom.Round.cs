@@ -16,7 +16,7 @@ namespace Server
 			public Seat Seat;
 			public Bot Bot;
 			public string Cuid, Name = "", TotWep = "";
-			public int Id, Lvl, Team, Turn, Fuel, FuelCap = 150, Hp, HpCap, Armor, ArmorCap = 50, Pts, Dmg, Kills, Missed, Charge, Target, TotNum, TotDmg, Straight, Assassinations, MiscXp;
+			public int Id, Lvl, Team, Turn, Fuel, FuelCap = 150, Hp, HpCap, Armor, ArmorCap = 50, Pts, Dmg, Kills, Missed, Charge, Target, TotNum, TotDmg, Straight, Assassinations, MiscXp, Hits;
 			public double X;
 			public float Speed = 1f, Traction = 0.5f;
 			public bool Alive = true, AnyWeapon;
@@ -461,7 +461,7 @@ namespace Server
 		/// most yet), and, when it hit a tank, each skill it picked up on the way (ss_ptl, ss_buf, ss_bmp), worth 5 XP (MiscXP).</summary>
 		private void landed(Message sim, Tank t, Flight f)
 		{
-			var skills = t.TotNum > 0 ? f.Attrs.Distinct().ToList() : new List<string>();
+			var skills = t.Hits > 0 ? f.Attrs.Distinct().ToList() : new List<string>();
 			if (skills.Count > 0)
 			{
 				t.MiscXp += 5 * skills.Count;
@@ -470,8 +470,8 @@ namespace Server
 			var user = t.Owner;
 			if (user == null)
 				return;
-			user.AddStat("x2_hit", t.TotNum >= 2 ? 1 : 0);
-			user.AddStat("x3_hit", t.TotNum >= 3 ? 1 : 0);
+			user.AddStat("x2_hit", t.Hits >= 2 ? 1 : 0);
+			user.AddStat("x3_hit", t.Hits >= 3 ? 1 : 0);
 			user.Stats["dmg_1shot"] = Math.Max(user.Stats.GetValueOrDefault("dmg_1shot"), t.TotDmg);
 			skills.ForEach(s => user.AddStat("ss_" + s, 1));
 		}

@@ -34,9 +34,10 @@ namespace Server
 			var b = round;
 			var sim = Message.Create("Simulation");
 			var end = b.BallTick = 0;
-			// This turn's totals, which the next Turn's tank rows carry for TurnTotalsInd: the weapon's family and index, its damage.
+			// This turn's totals, which the next Turn's tank rows carry for TurnTotalsInd: the weapon's family and index, its damage
+			// (and the tanks it hit, for the shot's stats).
 			foreach (var t in b.Tanks)
-				t.TotDmg = 0;
+				t.TotDmg = t.Hits = 0;
 			foreach (var t in b.Tanks.Where(t => t.Shot != null))
 			{
 				var w = Content.C_WEP.getWeapon(t.Shot.Fam, t.Shot.Index);
@@ -272,6 +273,7 @@ namespace Server
 				by.Pts += dmg;
 				by.Dmg += dmg;
 				by.TotDmg += dmg;
+				by.Hits++;
 				by.WepXp[fam] = by.WepXp.GetValueOrDefault(fam) + dmg;
 			}
 			if (options.mode.key != GM_Shoccer._key)
