@@ -40,8 +40,9 @@ namespace Host
 				s.gearPrefab = Prefab("Gear", typeof(Gear));
 				s.prop_weaponDropPrefab = Prefab("WeaponDrop", typeof(WeaponDropMC));
 				// The item overlays take a click anywhere on the screen (10 units high, 16:9).
-				s.jetpackOverlayPrefab = Prefab("JetpackOverlay", p => p.AddComponent<BoxCollider2D>().size = new Vector2(17.8f, 10f), typeof(jetpackUseOverlay));
-				s.empOverlayPrefab = Prefab("EmpOverlay", p => p.AddComponent<BoxCollider2D>().size = new Vector2(17.8f, 10f), typeof(empUseOverlay));
+				System.Action<GameObject> screenWide = p => p.AddComponent<BoxCollider2D>().size = new Vector2(17.8f, 10f);
+				s.jetpackOverlayPrefab = Prefab("JetpackOverlay", screenWide, typeof(jetpackUseOverlay));
+				s.empOverlayPrefab = Prefab("EmpOverlay", screenWide, typeof(empUseOverlay));
 				s.supplyDropPrefab = Prefab<Item_SupplyDropCrate>("SupplyDrop", c => c.popPrefab = Prefab("SupplyDropPop"));
 				s.tracerDotPrefab = Prefab("TracerDot", typeof(TracerDot));
 				s.CHARGE_FlyerPrefab = Prefab("ChargeFlyer", typeof(CHARGE_Flyer));

@@ -136,6 +136,20 @@ public abstract class HostTestBase : IClassFixture<HostFixture>, IDisposable
 		WaitFor(() => Application.loadedLevelName == "Connect", 300);
 	}
 
+	/// <summary>A tester account made on the server with its state, before the game logs in with it.</summary>
+	protected User Tester(string name, int level = 1)
+	{
+		var user = new User { Id = "simple" + name, Name = name, Password = "password" };
+		lock (fixture.Server)
+		{
+			if (Content.XPLevels == null)
+				Content.Init();
+			user.Xp = Content.XPLevels[level - 1];
+			fixture.Server.Users[user.Id] = user;
+		}
+		return user;
+	}
+
 	/// <summary>Boots as a new tester with this name, logs in and presses Enter into the Lobby.</summary>
 	protected void ReachLobby(string name)
 	{

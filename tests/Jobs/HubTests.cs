@@ -15,20 +15,6 @@ public class HubTests : HostTestBase
 
 	public HubTests(HostFixture fixture) : base(fixture) { }
 
-	/// <summary>A tester account made on the server with its state, before the game logs in with it.</summary>
-	User Tester(string name, int level = 1)
-	{
-		var user = new User { Id = "simple" + name, Name = name, Password = "password" };
-		lock (fixture.Server)
-		{
-			if (Content.XPLevels == null)
-				Content.Init();
-			user.Xp = Content.XPLevels[level - 1];
-			fixture.Server.Users[user.Id] = user;
-		}
-		return user;
-	}
-
 	/// <summary>Opens the hub (closed) on the tab.</summary>
 	void Open(int tab)
 	{

@@ -18,12 +18,7 @@ public class PlayJobTests : HostTestBase
 	{
 		name = NewName("play");
 		if (level > 1)
-			lock (fixture.Server)
-			{
-				if (Content.XPLevels == null)
-					Content.Init();
-				fixture.Server.Users["simple" + name] = new User { Id = "simple" + name, Name = name, Password = "password", Xp = Content.XPLevels[level - 1] };
-			}
+			Tester(name, level);
 		ReachLobby(name);
 		MenuTree.instance.GoToRoot();
 		MenuTree.selIndex = 0;
