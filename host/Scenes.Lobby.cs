@@ -37,11 +37,13 @@ namespace Host
 				s.boxPrefab = Prefab("MissionBox", p => Obj("Map", p.transform, typeof(MiniTerrain)), typeof(LobbyMissionBox));
 				s.titlePrefab = TitlePrefab();
 			}).transform.Find("SetHolder");
-			// The sliders' own buttons, and the mission sets paged by set.
+			// The sliders' own buttons, and the mission sets paged by set with the arrows.
 			Obj("Slider_Multiplayer/QuickJoinBtn", sliders, typeof(QuickJoinBtn));
 			Obj("Slider_Singleplayer/SkirmishBtn", sliders, typeof(SkirmishButton));
 			Obj("Slider_Singleplayer/FiringRangeBtn", sliders, typeof(FiringRangeBtn));
-			Obj<LobbySPSlots>("Slider_Singleplayer/SPSlots", sliders, l => l.boxPrefab = Prefab("SPSlotBox"));
+			var spSlots = Obj<LobbySPSlots>("Slider_Singleplayer/SPSlots", sliders, l => l.boxPrefab = Prefab("SPSlotBox"));
+			foreach (var right in new[] { false, true })
+				Obj<MouseDetector>("Slider_Singleplayer/SPSlots/SetHolder/Top/Arrow" + (right ? "Right" : "Left"), sliders, m => m.mouseDown = () => spSlots.ArrowClicked(right));
 			Obj<Slider_Leaderboards>("Slider_Leaderboards", sliders, s => s.entryPrefab = Prefab("LeaderboardEntry", typeof(LeaderboardEntry)));
 			Obj("Slider_Leaderboards/MenuTitle/A_L", sliders, typeof(MouseDetector));
 			Obj("Slider_Leaderboards/MenuTitle/A_R", sliders, typeof(MouseDetector));

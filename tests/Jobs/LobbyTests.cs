@@ -108,6 +108,21 @@ public class LobbyJobTests : HostTestBase
 	}
 
 	[Fact]
+	public void MissionSetArrowsPageThroughTheSetsAndStopAtTheFirst()
+	{
+		ReachLobby(NewName("sets"));
+		const string slots = "Root/Sliders/Slider_Singleplayer/SPSlots", arrows = slots + "/SetHolder/Top/Arrow";
+		Run("click " + arrows + "Right", "wait 2");
+		string tree = StandIn.Engine.Tree(slots);
+		Assert.Contains("MissionSet \"Mission Set 2\"", tree);
+		Assert.Contains("Title \"Rough Terrain\"", tree);
+		Assert.Equal(2, tree.Split("SPSlotBox(Clone)").Length - 1);
+		Run("click " + arrows + "Left", "click " + arrows + "Left", "click " + arrows + "Left", "wait 2");
+		Assert.Equal(0, LobbySPSlots.set);
+		Assert.Contains("Title \"Tutorial\"", StandIn.Engine.Tree(slots));
+	}
+
+	[Fact]
 	public void ServerListShowsRoomsWithTheirBadgesKeepsFriendsOnlyToFriendsAndCoolsDownRefresh()
 	{
 		ReachLobby(NewName("list"));
