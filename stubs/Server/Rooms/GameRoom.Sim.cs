@@ -70,7 +70,7 @@ namespace Server
 			double vx = power * Speed * Math.Sin(a), vy = power * Speed * Math.Cos(a), ax = b.Wind * WindPull, ay = -ShoccerBall.GRAV;
 			var f = new Flight { SX = x, SY = y };
 			string fam = t.Shot?.Fam ?? "", look = projs.GetValueOrDefault(fam, "reg");
-			var clr = fam == "jackpot" ? (uint)(10 + 2 * Content.C_WEP.getWeapon(fam, t.Shot.Index).avgDmg) : look == "reg" ? 0xFFFFFFFFu : color(fam);
+			var clr = fam == "jackpot" ? (uint)centre(Content.C_WEP.getWeapon(fam, t.Shot.Index)) : look == "reg" ? 0xFFFFFFFFu : color(fam);
 			var leg = new[] { x, y, vx, vy };
 			int from = 0, parent = -1, portalWait = 0;
 			for (int tick = 1; ; tick++)
@@ -165,7 +165,7 @@ namespace Server
 		private int blast(Message sim, Tank by, WeaponDef w, string fam, Flight f)
 		{
 			var b = round;
-			int rad = 20 + Math.Min(w.avgDmg, 60), top = (10 + 2 * w.avgDmg) * (f.Attrs.Contains("buf") ? 2 : 1), tick = f.Tick;
+			int rad = 20 + Math.Min(w.avgDmg, 60), top = centre(w) * (f.Attrs.Contains("buf") ? 2 : 1), tick = f.Tick;
 			sim.Add("Expl", tick, tick + 30, tick, f.X, f.Y, true, "reg", rad, 0xFFFFEE88u, 0x00FF4400u, 3, 15, true);
 			foreach (var o in b.Tanks.Where(o => o.Alive).ToList())
 			{
@@ -197,6 +197,9 @@ namespace Server
 			}
 			return effect(sim, by, fam, f, rad);
 		}
+
+		/// <summary>A weapon's blast damage at its centre: 10 + twice its average damage.</summary>
+		private static int centre(WeaponDef w) => 10 + 2 * w.avgDmg;
 
 		/// <summary>The families whose shots fly as a projectile prefab of their own (Proj's pSprite, C_Weapons.getProjPrefab's
 		/// key); the others fly as the plain sprite "reg". The jackpot's counter (projClr) stops at its centre damage, a pixel's
