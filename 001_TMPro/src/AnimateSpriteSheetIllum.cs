@@ -32,6 +32,8 @@ public class AnimateSpriteSheetIllum : MonoBehaviour
 
     IEnumerator UpdateTiling()
     {
+        while (materialCopy == null)
+            yield return null;
 
         float x =0.0f;
         float y =0.0f;
