@@ -29,7 +29,7 @@ public class ChatBubble : kMonoBehaviour {
 			transform.position = new Vector3(t.mc.transform.position.x,t.mc.transform.position.y,0);
 			
 			transform.SetScale(0);
-			bool team = m.extra != null && m.extra.Length > 0 && (bool)m.extra[0];
+			bool team = m.extra != null && m.extra.Length > 0 && m.extra[0] is bool && (bool)m.extra[0];
 			transform.Find("Text").GetComponent<TMPro.TextMeshPro>().text = (team? "[T] " : "")+m.txt;
 			transform.Find("Text").GetComponent<TMPro.TextMeshPro>().color = team? new Color(0,.4f,.8f) : new Color(0,0,0);
 			transform.Find("Text").GetComponent<TMPro.TextMeshPro>().ForceMeshUpdate();
