@@ -20,8 +20,8 @@ public class LightFlickerAnimation : MonoBehaviour
         }
         else
         {
-            // The dimming step grows with total elapsed game time.
-            GetComponent<Light>().intensity -= 0.1f * Time.time;
+            // The dimming step scales with the time since the last frame.
+            GetComponent<Light>().intensity -= 0.1f * Time.deltaTime;
         }
         lastParticleCount = p.particleCount;
     }
