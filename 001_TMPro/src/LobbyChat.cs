@@ -91,7 +91,7 @@ public class LobbyChat {
 		// leaves it on any other scene.
 		if(timer > 200) {
 			timer = 0;
-			if(chat == null && Application.loadedLevelName == "Lobby" && !Global.lobbyLoadRetryMission && !LoadingCover.showing())
+			if((chat == null || !chat.conn.Connected) && Application.loadedLevelName == "Lobby" && !Global.lobbyLoadRetryMission && !LoadingCover.showing())
 				enterChat();
 			else if(chat != null && chat.conn.Connected && Application.loadedLevelName != "Lobby")
 				leaveChat();

@@ -182,6 +182,10 @@ public class LobbyJobTests : HostTestBase
 		Assert.Equal(3, LobbyChat.GetMessages().Count);
 		other.Conn.Disconnect();
 		WaitFor(() => LobbyChat.users.Count == 1, 100);
+		// A chat connection that drops while the player stays in the lobby is joined again.
+		LobbyChat.chat.conn.Disconnect();
+		WaitFor(() => LobbyChat.chat.conn.Connected, 300);
+		Assert.True(LobbyChat.chat.conn.Connected);
 	}
 
 	/// <summary>The chat room the user is in, and where the other player stands in its list.</summary>
