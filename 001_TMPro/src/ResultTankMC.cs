@@ -174,8 +174,8 @@ private int startHealthPct;  //% to start from with the health bar
 						tempArmor -= Mathf.Min(4, tempArmor - resTank.armor);
 						transform.Find("Bars").transform.Find("ArmorSparks").GetComponent<ParticleSystem>().Emit(3);
 						SetShine(2);
-					} else if (tempHealth > resTank.hp) {
-						tempHealth -= Mathf.Min(4, tempHealth - resTank.hp);
+					} else if (tempHealth > endHealthPct) {
+						tempHealth -= Mathf.Min(4, tempHealth - endHealthPct);
 						transform.Find("Bars").transform.Find("HealthSparks").GetComponent<ParticleSystem>().Emit(3);
 						SetShine(1);
 					} else {
@@ -229,8 +229,8 @@ private int startHealthPct;  //% to start from with the health bar
 				// Step never overshoots endDmgPct; once reached the increment is 0, so the counter
 				// holds for the rest of the window.
 				tempDmg += Mathf.Min(4, endDmgPct - tempDmg);
-				// Shows the real damage scaled by progress. Ex: tempDmg 50 of 600 dmg shows 300.
-				transform.Find("Dmg").TMP().text = Mathf.RoundToInt(tempDmg / 100f * resTank.dmg) + string.Empty;
+				// Shows the round's max damage scaled by progress. Ex: tempDmg 50 of a 600 max shows 300.
+				transform.Find("Dmg").TMP().text = Mathf.RoundToInt(tempDmg / 100f * Scene_Results.maxDmg) + string.Empty;
 				transform.Find("Dmg").TMP().fontSize = 1.25f + 1.25f * tempDmg / 100f;
 				transform.Find("DmgGlow").SR().SetAlpha(0.2f * tempDmg / 100);
 				// From 90% up the glow ramps an extra 0.5 alpha, reaching 0.7 at 100.

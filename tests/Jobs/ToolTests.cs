@@ -97,6 +97,9 @@ public class ToolJobTests : HostTestBase
 		string text = output.ToString();
 		Assert.Contains("XP \"43805 xp\"", text);
 		Assert.Contains("Text \"120\"", text);
+		// Each health bar drains to its tank's share of its hit point cap (300 here).
+		Assert.Equal(Results.tanks.Select(t => Mathf.RoundToInt(100f * t.hp / t.hpCap) / 100f).OrderBy(y => y),
+			UnityEngine.Object.FindObjectsOfType(typeof(ResultTankMC)).Select(m => ((ResultTankMC)m).transform.Find("Bars/HealthBar").localScale.y).OrderBy(y => y));
 		Assert.Equal("Results", Application.loadedLevelName);
 		Assert.DoesNotContain("ERROR", text);
 	}
