@@ -85,8 +85,12 @@ public class RoomChatBox : kMonoBehaviour
 		}
 		else
 		{
+			bool scrollBarWasHidden = base.transform.Find("ScrollBar").transform.localScale.x == 0f;
 			base.transform.Find("ScrollBar").transform.localScale = new Vector3(1f, 1f, 1f);
-			base.transform.Find("ScrollBar").transform.Find("Scroller").Comp<Scroller>().SetToBot();
+			if (scrollBarWasHidden)
+			{
+				base.transform.Find("ScrollBar").transform.Find("Scroller").Comp<Scroller>().SetToBot();
+			}
 		}
 		float pct = base.transform.Find("ScrollBar").transform.Find("Scroller").Comp<Scroller>().pct;
 		float num2 = -0.3f;
