@@ -71,8 +71,10 @@ public class TournamentChatBox : kMonoBehaviour {
 			transform.Find("ScrollBar").transform.localScale = new Vector3(0, 0, 1);
 			transform.Find("ScrollBar").transform.Find("Scroller").GetComponent<Scroller>().SetToTop();
 		} else {
+			if (transform.Find("ScrollBar").transform.localScale.x == 0) {
+				transform.Find("ScrollBar").transform.Find("Scroller").GetComponent<Scroller>().SetToBot();
+			}
 			transform.Find("ScrollBar").transform.localScale = new Vector3(1, 1, 1);
-			transform.Find("ScrollBar").transform.Find("Scroller").GetComponent<Scroller>().SetToBot();
 		}
 
 		float pct = transform.Find("ScrollBar").transform.Find("Scroller").GetComponent<Scroller>().pct;
