@@ -47,7 +47,7 @@ public class TourneyPlayerList : MonoBehaviour
         }
         float pct = transform.Find("ScrollBar").transform.Find("Scroller").GetComponent<Scroller>().pct;
         // Scroll fraction 0 shows the top and 1 shifts by the full overflow.
-        transform.Find("Holder").SetY((h - LIST_HEIGHT) * -pct);
+        transform.Find("Holder").SetY((h - LIST_HEIGHT) * pct);
         foreach (GameObject slot in slots)
         {
             // Slots scrolled above the top edge of the view are deactivated.
