@@ -41,6 +41,7 @@ public class Transition : MonoBehaviour{
     //Normal monobehavior methods
     public void Init(string scene){
         this.scene = scene;
+        timer = 0;
 
         FixSize();
         // Setup has to run before the level load so the snapshot captures the old scene while its
