@@ -1033,6 +1033,13 @@ namespace PlayerIOClient.Internal
 				
 				yield return req; // Wait until www call is due
 				
+				if(!string.IsNullOrEmpty(req.error)) {
+					if(error != null) {
+						error(Http.Dispatch.AsError<E>(new PlayerIOError(ErrorCode.NetworkIssue, req.error)));
+					}
+					yield break;
+				}
+				
 				var responseStream = new MemoryStream(req.bytes);
 				
 				// The header must be read before either branch, because it moves the stream past

@@ -100,7 +100,7 @@ namespace PlayerIOClient.Internal.Http
 		}
 
 		/// <summary>The failure as the error type the caller takes.</summary>
-		private static E AsError<E>(Exception e) where E : Exception
+		internal static E AsError<E>(Exception e) where E : Exception
 		{
 			var error = e as PlayerIOError ?? new PlayerIOError(ErrorCode.GeneralError, e.Message);
 			return e as E ?? error as E ?? new PlayerIORegistrationError(error.ErrorCode, error.Message, null, null, null, null) as E;
