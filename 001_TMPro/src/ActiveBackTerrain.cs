@@ -78,8 +78,8 @@ public class ActiveBackTerrain : MonoBehaviour {
 		newTriangles = new int[(Map.LEN-1)*6];
 		for (int i = 0; i < Map.LEN-1; i++) {
 			newTriangles[i*6+0] = i*2;
-			newTriangles[i*6+1] = i*2+1;
-			newTriangles[i*6+2] = i*2+2;
+			newTriangles[i*6+1] = i*2+2;
+			newTriangles[i*6+2] = i*2+1;
 			newTriangles[i*6+3] = i*2+1;
 			newTriangles[i*6+4] = i*2+2;
 			newTriangles[i*6+5] = i*2+3;

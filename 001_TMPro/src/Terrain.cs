@@ -139,8 +139,8 @@ public class Terrain : kMonoBehaviour {
 		newTriangles = new int[(Map.LEN - 1) * 3 * 4];
 		for (int x = 0; x < Map.LEN - 1; x++) {
 			newTriangles[x*12] = x*3;
-			newTriangles[x*12 + 1] = x*3 + 1;
-			newTriangles[x*12 + 2] = x*3 + 3;
+			newTriangles[x*12 + 1] = x*3 + 3;
+			newTriangles[x*12 + 2] = x*3 + 1;
 			
 			newTriangles[x*12 + 3] = x*3 + 1;
 			newTriangles[x*12 + 4] = x*3 + 3;
