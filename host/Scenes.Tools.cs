@@ -1,5 +1,5 @@
 // The host's scene table: the dev tools. MapCreator is the map editor. Samples holds the sample and asset scripts that no
-// scene of the game uses (notes/001-jobs.md Appendix B), each on an object with what its code looks up; a Readout writes
+// scene of the game uses, each on an object with what its code looks up; a Readout writes
 // what a sample changes and the engine only keeps (a transform, a light, a material) as its object's text, for tree.
 using System;
 using System.Globalization;

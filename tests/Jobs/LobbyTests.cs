@@ -198,7 +198,7 @@ public class LobbyJobTests : HostTestBase
 		}
 	}
 
-	/// <summary>G24: a player muted in the lobby chat stays muted when the game is started again (each run a program of
+	/// <summary>A player muted in the lobby chat stays muted when the game is started again (each run a program of
 	/// its own, with the same PlayerPrefs); unmuted, the player's lines show again.</summary>
 	[Fact]
 	public void MutedUsersChatIsHiddenAndTheMuteListKept()

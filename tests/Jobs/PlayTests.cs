@@ -143,7 +143,7 @@ public class PlayJobTests : HostTestBase
 		Assert.Equal(400, dummy.x);
 	}
 
-	/// <summary>G18: Disco Ball (level 25), picked in the weapon grid, flies as its own projectile prefab and lands with its
+	/// <summary>Disco Ball (level 25), picked in the weapon grid, flies as its own projectile prefab and lands with its
 	/// effect.</summary>
 	[Fact]
 	public void ARangeShotOfAFamilyFliesItsPrefabAndShowsItsEffect()
@@ -248,7 +248,7 @@ public class PlayJobTests : HostTestBase
 		MenuTree.SelSlider = false;
 	}
 
-	/// <summary>G19: modes the Room's first option offers (Deathmatch is the skirmish's above) and the Level Field modifier
+	/// <summary>Modes the Room's first option offers (Deathmatch is the skirmish's above) and the Level Field modifier
 	/// (the last option), picked by their buttons and readied against computer players, each checked by what its own
 	/// GM_ or MOD_ class shows (the server's rules of play are not the subject).</summary>
 	[Fact]
@@ -315,7 +315,7 @@ public class PlayJobTests : HostTestBase
 		Leave();
 	}
 
-	/// <summary>Slip 7: an EndRound with no row of mine (my tank gone from the round on the server, as a tank that left) is
+	/// <summary>An EndRound with no row of mine (my tank gone from the round on the server, as a tank that left) is
 	/// shown, as a defeat, without the results failing on my missing row.</summary>
 	[Fact]
 	public void ResultsWithNoRowOfMineAreShown()
@@ -336,7 +336,7 @@ public class PlayJobTests : HostTestBase
 		Leave();
 	}
 
-	/// <summary>G17: crates where my tank drives give their loot, items among it (ItemUpdate); in my next turn an item so
+	/// <summary>Crates where my tank drives give their loot, items among it (ItemUpdate); in my next turn an item so
 	/// given is used from the item list.</summary>
 	[Fact]
 	public void AnItemACrateGaveIsUsedInTheNextTurn()
@@ -362,7 +362,7 @@ public class PlayJobTests : HostTestBase
 		Assert.Equal(had - 1, user.ItemCounts[key]);
 	}
 
-	/// <summary>G18, G28: a skill shot through the mission's buff (moved over my barrel) kills the enemy beside me: its XP
+	/// <summary>A skill shot through the mission's buff (moved over my barrel) kills the enemy beside me: its XP
 	/// shows on the turn's XP (MiscXP), it counts for the buff's challenges (ss_buf), and the round's end completes the
 	/// challenge whose stat play brought to its goal (XP Grabber, on the XP).</summary>
 	[Fact]
