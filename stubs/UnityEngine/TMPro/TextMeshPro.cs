@@ -1,4 +1,4 @@
-// Stand-in for TextMeshPro's runtime types that 001_TMPro/src/TMPro does not hold (TextMeshPro, VertexGradient,
+// Stand-in for TextMeshPro's runtime types that Game/src/TMPro does not hold (TextMeshPro, VertexGradient,
 // TMP_FontAsset, TextAlignmentOptions): the text and its look are kept; bounds is an estimate from the text and fontSize.
 using UnityEngine;
 
