@@ -25,43 +25,43 @@ public static class Movement
 	{
 		if (Game.round != null && Game.round.me != null)
 		{
-			bool flag = false;
+			bool moved = false;
 			if (Movement.canMove() && !GameChatBox.instance.showingChat)
 			{
 				if (Input.GetKey(KeyCode.A) || (ControllerMap_Game.group == ControllerMap_Game.Group.TANK && GamePad.GetAxis(GamePad.Axis.LeftStick, true, false).x < -0.5f))
 				{
-					float num = (float)Movement.generateXSpeed(Game.round.me.x, Game.round.me.speed, Game.round.me.traction, true, true);
+					float step = (float)Movement.generateXSpeed(Game.round.me.x, Game.round.me.speed, Game.round.me.traction, true, true);
 					// Left rounds the target down and right rounds it up, so the reachability
 					// check covers the whole step.
-					if (num > 0f && Movement.CanGetToInt(Mathf.FloorToInt(Game.round.me.x - num), true))
+					if (step > 0f && Movement.CanGetToInt(Mathf.FloorToInt(Game.round.me.x - step), true))
 					{
-						Game.round.me.x = Game.round.me.x - num;
+						Game.round.me.x = Game.round.me.x - step;
 						// Each frame that moves costs one fuel, whatever distance it covers.
 						Game.round.me.fuel--;
-						flag = true;
+						moved = true;
 					}
 				}
 				else
 				{
 					if (Input.GetKey(KeyCode.D) || (ControllerMap_Game.group == ControllerMap_Game.Group.TANK && GamePad.GetAxis(GamePad.Axis.LeftStick, true, false).x > 0.5f))
 					{
-						float num2 = (float)Movement.generateXSpeed(Game.round.me.x, Game.round.me.speed, Game.round.me.traction, false, true);
-						if (num2 > 0f && Movement.CanGetToInt(Mathf.CeilToInt(Game.round.me.x + num2), false))
+						float step = (float)Movement.generateXSpeed(Game.round.me.x, Game.round.me.speed, Game.round.me.traction, false, true);
+						if (step > 0f && Movement.CanGetToInt(Mathf.CeilToInt(Game.round.me.x + step), false))
 						{
-							Game.round.me.x = Game.round.me.x + num2;
+							Game.round.me.x = Game.round.me.x + step;
 							Game.round.me.fuel--;
-							flag = true;
+							moved = true;
 						}
 					}
 				}
 			}
 			// Only a stop sends a move. Thirty frames of movement followed by release give one
 			// message.
-			if (Movement.movedLastFrm && !flag)
+			if (Movement.movedLastFrm && !moved)
 			{
 				Movement.SendMove();
 			}
-			Movement.movedLastFrm = flag;
+			Movement.movedLastFrm = moved;
 		}
 	}
 
@@ -95,27 +95,27 @@ public static class Movement
 	/// </summary>
 	public static bool CanGetToInt(int destX, bool left)
 	{
-		float num = Game.round.me.x;
+		float x = Game.round.me.x;
 		while (true)
 		{
-			float num2 = (float)Movement.generateXSpeed((double)num, Game.round.me.speed, Game.round.me.traction, left, true);
+			float step = (float)Movement.generateXSpeed(x, Game.round.me.speed, Game.round.me.traction, left, true);
 			if (left)
 			{
-				num -= num2;
-				if (num <= (float)destX)
+				x -= step;
+				if (x <= (float)destX)
 				{
 					break;
 				}
 			}
 			else
 			{
-				num += num2;
-				if (num >= (float)destX)
+				x += step;
+				if (x >= (float)destX)
 				{
 					break;
 				}
 			}
-			if (num2 <= 0f)
+			if (step <= 0f)
 			{
 				return false;
 			}
@@ -139,14 +139,14 @@ public static class Movement
 		double angle3 = left ? Map.getAngle(x - 2.0) : Map.getAngle(x + 2.0);
 		// Average cosine of the slope at x and the next two points in the direction of travel.
 		// Flat ground gives 1, and 60° everywhere gives 0.5.
-		double num = (Math.Cos(angle * 3.1415926535897931 / 180.0) + Math.Cos(angle2 * 3.1415926535897931 / 180.0) + Math.Cos(angle3 * 3.1415926535897931 / 180.0)) / 3.0;
-		double num2 = sp * num;
+		double avgCos = (Math.Cos(angle * Math.PI / 180.0) + Math.Cos(angle2 * Math.PI / 180.0) + Math.Cos(angle3 * Math.PI / 180.0)) / 3.0;
+		double speed = sp * avgCos;
 		// Moves if the steepness (1 - average cos) is below traction. Traction 0.2 with average
 		// 0.9 gives 0.1 < 0.2, so the speed is 0.9*sp. A tank stuck both ways may still move in
 		// the one direction set by the sign of the slope at x.
-		if (1.0 - num < tr || (checkStuck && Movement.Stuck(x, sp, tr) && ((!left && angle < 0.0) || (left && angle > 0.0))))
+		if (1.0 - avgCos < tr || (checkStuck && Movement.Stuck(x, sp, tr) && ((!left && angle < 0.0) || (left && angle > 0.0))))
 		{
-			return num2;
+			return speed;
 		}
 		return 0.0;
 	}
