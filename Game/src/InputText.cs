@@ -115,15 +115,15 @@ public class InputText : kMonoBehaviour
 				}
 				this.shiftDownLast = false;
 			}
-			Vector3 vector = base.transform.position;
-			vector = Camera.main.WorldToScreenPoint(vector);
+			Vector3 screenPos = base.transform.position;
+			screenPos = Camera.main.WorldToScreenPoint(screenPos);
 			// GUI coordinates run downward, so the screen y is flipped.
-			vector.y = (float)Camera.main.pixelHeight - vector.y;
+			screenPos.y = (float)Camera.main.pixelHeight - screenPos.y;
 			// Pixels per world unit. Example: 1080 px height with orthographic size 5 gives 108.
-			float num = (float)Camera.main.pixelHeight / (Camera.main.orthographicSize * 2f);
+			float pixelsPerUnit = (float)Camera.main.pixelHeight / (Camera.main.orthographicSize * 2f);
 			this.FixText();
 			this.style = new GUIStyle(GUI.skin.textField);
-			this.style.fontSize = Mathf.RoundToInt(this.height * num * this.fontHeightPct);
+			this.style.fontSize = Mathf.RoundToInt(this.height * pixelsPerUnit * this.fontHeightPct);
 			this.style.font = this.font;
 			this.style.normal.background = null;
 			this.style.normal.textColor = this.fontColor;
@@ -132,32 +132,32 @@ public class InputText : kMonoBehaviour
 			this.style.focused.background = null;
 			this.style.alignment = this.alignment;
 			GUI.skin.settings.cursorColor = this.fontColor;
-			float num2 = 0f;
-			float num3 = 0f;
+			float anchorX = 0f;
+			float anchorY = 0f;
 			// The anchor sets which part of the box sits on the transform. Anchors not listed fall
 			// back to the lower-left case (0, 0).
 			if (this.alignment == TextAnchor.LowerLeft)
 			{
-				num2 = 0f;
-				num3 = 0f;
+				anchorX = 0f;
+				anchorY = 0f;
 			}
 			else if (this.alignment == TextAnchor.MiddleLeft)
 			{
-				num2 = 0f;
-				num3 = 0.5f;
+				anchorX = 0f;
+				anchorY = 0.5f;
 			}
 			else if (this.alignment == TextAnchor.MiddleCenter)
 			{
-				num2 = 0.5f;
-				num3 = 0.5f;
+				anchorX = 0.5f;
+				anchorY = 0.5f;
 			}
 			else if (this.alignment == TextAnchor.MiddleRight)
 			{
-				num2 = 1f;
-				num3 = 0.5f;
+				anchorX = 1f;
+				anchorY = 0.5f;
 			}
 			GUI.SetNextControlName("InputText");
-			this.inputText = GUI.TextField(new Rect(vector.x - num2 * this.width * num, vector.y - num3 * this.height * num, this.width * num, this.height * num), this.inputText, this.style);
+			this.inputText = GUI.TextField(new Rect(screenPos.x - anchorX * this.width * pixelsPerUnit, screenPos.y - anchorY * this.height * pixelsPerUnit, this.width * pixelsPerUnit, this.height * pixelsPerUnit), this.inputText, this.style);
 			// Text is cut to maxChar after each edit.
 			if (this.inputText.Length > this.maxChar)
 			{
@@ -186,8 +186,8 @@ public class InputText : kMonoBehaviour
 		}
 		else if (this.allowed == InputText.InputTextAllowed.AlphaNumericSpace)
 		{
-			Regex regex2 = new Regex("[^a-zA-Z0-9 ]");
-			this.inputText = regex2.Replace(this.inputText, string.Empty);
+			Regex regex = new Regex("[^a-zA-Z0-9 ]");
+			this.inputText = regex.Replace(this.inputText, string.Empty);
 		}
 	}
 
