@@ -53,28 +53,28 @@ public class RoomOption : kMonoBehaviour
 	public GameObject AddOption(int index, string name, string icon, string tooltip, float btnWid)
 	{
 		// Buttons fill right to left from x=4; with numPerRow 3, index 4 lands in row 1, column 1.
-		int num = (int)Math.Floor((float)index / (float)numPerRow);
-		int num2 = index % numPerRow;
-		GameObject gameObject = Spawn.GO(buttonPrefab, base.gameObject.transform, 4f - (float)num2 * btnWid - btnPadding * (float)(num2 + 1) - btnWid / 2f, -1.5f * closedHeight - btnHeight * (float)num);
-		gameObject.transform.Find("Value").TMP().text = name;
-		gameObject.transform.Find("Value").TMP().SetAlpha(0f);
-		gameObject.transform.Find("Back").transform.localScale = new Vector3(btnWid, 1f, 1f);
-		gameObject.transform.Find("Back").SR().SetAlpha(0f);
-		gameObject.transform.Find("Hover").transform.localScale = new Vector3(btnWid, 1f, 1f);
+		int row = (int)Math.Floor((float)index / (float)numPerRow);
+		int column = index % numPerRow;
+		GameObject button = Spawn.GO(buttonPrefab, base.gameObject.transform, 4f - (float)column * btnWid - btnPadding * (float)(column + 1) - btnWid / 2f, -1.5f * closedHeight - btnHeight * (float)row);
+		button.transform.Find("Value").TMP().text = name;
+		button.transform.Find("Value").TMP().SetAlpha(0f);
+		button.transform.Find("Back").transform.localScale = new Vector3(btnWid, 1f, 1f);
+		button.transform.Find("Back").SR().SetAlpha(0f);
+		button.transform.Find("Hover").transform.localScale = new Vector3(btnWid, 1f, 1f);
 		if (icon != null && GameOptionsHolder.instance.optionIcons.ContainsKey(icon))
 		{
-			gameObject.transform.Find("Icon").SR().enabled = true;
-			gameObject.transform.Find("Icon").SR().sprite = GameOptionsHolder.instance.optionIcons[icon];
-			gameObject.transform.Find("Icon").SetX((btnWid / 2f - 0.15f) * -1f);
+			button.transform.Find("Icon").SR().enabled = true;
+			button.transform.Find("Icon").SR().sprite = GameOptionsHolder.instance.optionIcons[icon];
+			button.transform.Find("Icon").SetX((btnWid / 2f - 0.15f) * -1f);
 		}
 		else
 		{
-			gameObject.transform.Find("Icon").SR().enabled = false;
+			button.transform.Find("Icon").SR().enabled = false;
 		}
-		gameObject.Comp<ToolTip>().tooltipEnabled = (tooltip != null);
-		gameObject.Comp<ToolTip>().text = tooltip;
-		gameObject.GetComponent<BoxCollider2D>().size = new Vector2(btnWid, gameObject.GetComponent<BoxCollider2D>().size.y);
-		return gameObject;
+		button.Comp<ToolTip>().tooltipEnabled = (tooltip != null);
+		button.Comp<ToolTip>().text = tooltip;
+		button.GetComponent<BoxCollider2D>().size = new Vector2(btnWid, button.GetComponent<BoxCollider2D>().size.y);
+		return button;
 	}
 
 	/// <summary>
@@ -86,46 +86,46 @@ public class RoomOption : kMonoBehaviour
 		constraint = c;
 		index = ind;
 		DestroyBtns();
-		float num = c.btnWid;
+		float btnWid = c.btnWid;
 		// A non-positive btnWid means auto width: 0.12 per character plus 0.2 of padding, so the
 		// widest name "Medium" gives 0.92.
-		if (num <= 0f)
+		if (btnWid <= 0f)
 		{
 			for (int i = 0; i < c.names.Length; i++)
 			{
-				if ((float)c.names[i].Length * 0.12f + 0.2f > num)
+				if ((float)c.names[i].Length * 0.12f + 0.2f > btnWid)
 				{
-					num = (float)c.names[i].Length * 0.12f + 0.2f;
+					btnWid = (float)c.names[i].Length * 0.12f + 0.2f;
 				}
 			}
 		}
 		// With full width 4 and button width 0.92, 4 buttons fit per row, so 6 names need 2 rows
 		// and the open height is 0.24+2*0.24=0.72.
-		numPerRow = (int)Math.Floor(fullWidth / num);
+		numPerRow = (int)Math.Floor(fullWidth / btnWid);
 		numRows = (int)Math.Ceiling((float)c.names.Length / (float)numPerRow);
 		openHeight = closedHeight + (float)numRows * btnHeight;
 		for (int j = 0; j < c.vals.Length; j++)
 		{
 			// Layout slots run in reverse, so value 0 sits at the highest slot index; this matches
 			// AddOption's right-to-left fill.
-			GameObject gameObject = AddOption(c.vals.Length - j - 1, c.names[j], (c.iconStrings == null) ? null : c.iconStrings[j], (c.tooltips == null) ? null : c.tooltips[j], num);
-			RoomOptionButton component = gameObject.GetComponent<RoomOptionButton>();
-			component.Init(c, j, index);
-			component.optionGameObject = base.gameObject;
-			buttons.Add(gameObject);
+			GameObject button = AddOption(c.vals.Length - j - 1, c.names[j], (c.iconStrings == null) ? null : c.iconStrings[j], (c.tooltips == null) ? null : c.tooltips[j], btnWid);
+			RoomOptionButton optionButton = button.GetComponent<RoomOptionButton>();
+			optionButton.Init(c, j, index);
+			optionButton.optionGameObject = base.gameObject;
+			buttons.Add(button);
 		}
 		object option = Game.options.GetOption<object>(c.key);
-		int num2 = 0;
+		int selectedIndex = 0;
 		// With no match the header falls back to the first name; if several values are equal, the
 		// last one wins.
 		for (int k = 0; k < c.vals.Length; k++)
 		{
 			if (c.vals[k].Equals(option))
 			{
-				num2 = k;
+				selectedIndex = k;
 			}
 		}
-		base.transform.Find("Value").TMP().text = c.names[num2];
+		base.transform.Find("Value").TMP().text = c.names[selectedIndex];
 		// The row is highlighted only when the option differs from its default and the constraint
 		// asks for that.
 		base.transform.SR().SetAlpha(((!option.Equals(c.def) && c.highlightNonDefault) ? 1f : 0.5f));
@@ -136,9 +136,9 @@ public class RoomOption : kMonoBehaviour
 
 	private void DestroyBtns()
 	{
-		foreach(GameObject obj in this.buttons)
+		foreach(GameObject button in this.buttons)
         {
-			UnityEngine.Object.Destroy(obj);
+			UnityEngine.Object.Destroy(button);
         }
 		this.buttons.Clear();
 	}
@@ -155,9 +155,9 @@ public class RoomOption : kMonoBehaviour
 	private void Toggle()
 	{
 		Audio.Play(Game.audio.menu, Vector3.zero);
-		bool flag = open;
+		bool wasOpen = open;
 		GameOptionsHolder.instance.CloseAll();
-		open = !flag;
+		open = !wasOpen;
 		if(Game.me != null && !Game.me.isHost())
         {
 			open = false;
