@@ -40,28 +40,28 @@ public class RoomChatBox : kMonoBehaviour
 	/// </summary>
 	public void RedrawMessages()
 	{
-		List<GameObject> list = new List<GameObject>();
-		list.AddRange(this.chunks);
+		List<GameObject> oldChunks = new List<GameObject>();
+		oldChunks.AddRange(this.chunks);
 		this.chunks.Clear();
 		List<ChatMessage> messages = Game.chat.messages;
-		float num = -0.2f;
+		float y = -0.2f;
 		for (int i = UnityEngine.Mathf.Max(0, messages.Count - this.maxMessages); i < messages.Count; i++)
 		{
-			GameObject gameObject;
-			if (list.Count > 0)
+			GameObject chunk;
+			if (oldChunks.Count > 0)
 			{
-				gameObject = list[0];
-				list.RemoveAt(0);
+				chunk = oldChunks[0];
+				oldChunks.RemoveAt(0);
 			}
 			else
 			{
-				gameObject = Spawn.GO(this.chunkPrefab, base.transform.Find("ChunkHolder"), 0f, 0f, -0.2f);
+				chunk = Spawn.GO(this.chunkPrefab, base.transform.Find("ChunkHolder"), 0f, 0f, -0.2f);
 			}
-			gameObject.transform.localPosition = new Vector3(0.15f, num, -0.2f);
-			gameObject.Comp<RoomChatChunk>().Init(messages[i]);
-			this.chunks.Add(gameObject);
+			chunk.transform.localPosition = new Vector3(0.15f, y, -0.2f);
+			chunk.Comp<RoomChatChunk>().Init(messages[i]);
+			this.chunks.Add(chunk);
 		}
-		foreach (GameObject unusedChunk in list)
+		foreach (GameObject unusedChunk in oldChunks)
 		{
 			UnityEngine.Object.Destroy(unusedChunk);
 		}
@@ -71,14 +71,14 @@ public class RoomChatBox : kMonoBehaviour
 
 	private void UpdateYs()
 	{
-		float num = 0f;
+		float totalHeight = 0f;
 		for (int i = 0; i < this.chunks.Count; i++)
 		{
-			num += this.chunks[i].Comp<RoomChatChunk>().GetHeight();
+			totalHeight += this.chunks[i].Comp<RoomChatChunk>().GetHeight();
 		}
 		// If the content fits in 2.3 units the scrollbar is hidden and the view is pinned to the
 		// top.
-		if (num <= this.CHAT_HEIGHT)
+		if (totalHeight <= this.CHAT_HEIGHT)
 		{
 			base.transform.Find("ScrollBar").transform.localScale = new Vector3(0f, 0f, 1f);
 			base.transform.Find("ScrollBar").transform.Find("Scroller").Comp<Scroller>().SetToTop();
@@ -93,17 +93,17 @@ public class RoomChatBox : kMonoBehaviour
 			}
 		}
 		float pct = base.transform.Find("ScrollBar").transform.Find("Scroller").Comp<Scroller>().pct;
-		float num2 = -0.3f;
-		string text = string.Empty;
+		float y = -0.3f;
+		string lastCuid = string.Empty;
 		for (int j = 0; j < this.chunks.Count; j++)
 		{
 			// Shifts everything up by pct of the overflow; the 0.1 adds a bottom margin.
-			float num3 = num2 - pct * (num - this.CHAT_HEIGHT + 0.1f);
+			float actualY = y - pct * (totalHeight - this.CHAT_HEIGHT + 0.1f);
 			// Flags passed: whether this chunk starts a new sender, and whether the next chunk has
 			// the same sender.
-			this.chunks[j].Comp<RoomChatChunk>().SetY(num3, text != this.chunks[j].Comp<RoomChatChunk>().m.cuid, j < this.chunks.Count - 1 && this.chunks[j].Comp<RoomChatChunk>().m.cuid == this.chunks[j + 1].Comp<RoomChatChunk>().m.cuid);
-			num2 += this.chunks[j].Comp<RoomChatChunk>().GetHeight() * -1f;
-			text = this.chunks[j].Comp<RoomChatChunk>().m.cuid;
+			this.chunks[j].Comp<RoomChatChunk>().SetY(actualY, lastCuid != this.chunks[j].Comp<RoomChatChunk>().m.cuid, j < this.chunks.Count - 1 && this.chunks[j].Comp<RoomChatChunk>().m.cuid == this.chunks[j + 1].Comp<RoomChatChunk>().m.cuid);
+			y += this.chunks[j].Comp<RoomChatChunk>().GetHeight() * -1f;
+			lastCuid = this.chunks[j].Comp<RoomChatChunk>().m.cuid;
 		}
 	}
 
