@@ -47,15 +47,15 @@ public class RoomMapSel : kMonoBehaviour
 			showingTimer = 0;
 			for (int i = 0; i < Content.C_THM.themes.Length; i++)
 			{
-				GameObject gameObject = Spawn.GO(themePrefab, base.transform, -5.6f + 0.54f * (float)i, 2.7f, -1.1f);
-				gameObject.GetComponent<RoomMapSelTheme>().Init(this, Content.C_THM.themes[i], i);
-				themes.Add(gameObject);
+				GameObject theme = Spawn.GO(themePrefab, base.transform, -5.6f + 0.54f * (float)i, 2.7f, -1.1f);
+				theme.GetComponent<RoomMapSelTheme>().Init(this, Content.C_THM.themes[i], i);
+				themes.Add(theme);
 			}
-			for (int i2 = 0; i2 < Content.C_MAP.maps.Length; i2++)
+			for (int j = 0; j < Content.C_MAP.maps.Length; j++)
 			{
-				GameObject gameObject2 = Spawn.GO(boxPrefab, base.transform, 0f, 0f, -0.1f);
-				gameObject2.GetComponent<RoomMapSelBox>().Init(Content.C_MAP.maps[i2], i2);
-				boxes.Add(gameObject2);
+				GameObject box = Spawn.GO(boxPrefab, base.transform, 0f, 0f, -0.1f);
+				box.GetComponent<RoomMapSelBox>().Init(Content.C_MAP.maps[j], j);
+				boxes.Add(box);
 			}
 		}
 		// A mouse user (group NONE) keeps NONE; otherwise controller focus moves into the picker.
