@@ -60,43 +60,43 @@ public class Scene_Room : kMonoBehaviour
 
 	private void GameInfoChanged()
 	{
-		for (int num = this.playerSlots.Count - 1; num >= 0; num--)
+		for (int i = this.playerSlots.Count - 1; i >= 0; i--)
 		{
-			UnityEngine.Object.Destroy(this.playerSlots[num]);
+			UnityEngine.Object.Destroy(this.playerSlots[i]);
 		}
 		this.playerSlots = new List<GameObject>();
 		// Always 8 rows: players first, then extra tanks, then computer tanks, then empty slots up
 		// to cap, then blank filler.
 		for (int i = 0; i < 8; i++)
 		{
-			GameObject gameObject;
+			GameObject slot;
 			if (i < Game.players.Count)
 			{
-				gameObject = Spawn.GO(this.playerSlot_prefab, GameObject.Find("PlayerSlots").transform, 0f, -0.66f * (float)i);
-				gameObject.GetComponent<PlayerSlot>().init(Game.players[i]);
-				this.playerSlots.Add(gameObject);
+				slot = Spawn.GO(this.playerSlot_prefab, GameObject.Find("PlayerSlots").transform, 0f, -0.66f * (float)i);
+				slot.GetComponent<PlayerSlot>().init(Game.players[i]);
+				this.playerSlots.Add(slot);
 			}
 			else if (i - Game.players.Count < Game.additionalTanks.Count)
 			{
-				gameObject = Spawn.GO(this.additionalTankSlot_prefab, GameObject.Find("PlayerSlots").transform, 0f, -0.66f * (float)i);
-				gameObject.GetComponent<AdditionalTankSlot>().init(Game.additionalTanks[i - Game.players.Count]);
-				this.playerSlots.Add(gameObject);
+				slot = Spawn.GO(this.additionalTankSlot_prefab, GameObject.Find("PlayerSlots").transform, 0f, -0.66f * (float)i);
+				slot.GetComponent<AdditionalTankSlot>().init(Game.additionalTanks[i - Game.players.Count]);
+				this.playerSlots.Add(slot);
 			}
 			else if (i - Game.players.Count - Game.additionalTanks.Count < Game.ais.Count)
 			{
-				gameObject = Spawn.GO(this.aiSlot_prefab, GameObject.Find("PlayerSlots").transform, 0f, -0.66f * (float)i);
-				gameObject.GetComponent<AISlot>().init(Game.ais[i - Game.players.Count - Game.additionalTanks.Count]);
-				this.playerSlots.Add(gameObject);
+				slot = Spawn.GO(this.aiSlot_prefab, GameObject.Find("PlayerSlots").transform, 0f, -0.66f * (float)i);
+				slot.GetComponent<AISlot>().init(Game.ais[i - Game.players.Count - Game.additionalTanks.Count]);
+				this.playerSlots.Add(slot);
 			}
 			else if (i < Game.options.cap)
 			{
-				gameObject = Spawn.GO(this.waitingSlot_prefab, GameObject.Find("PlayerSlots").transform, 0f, -0.66f * (float)i);
-				this.playerSlots.Add(gameObject);
+				slot = Spawn.GO(this.waitingSlot_prefab, GameObject.Find("PlayerSlots").transform, 0f, -0.66f * (float)i);
+				this.playerSlots.Add(slot);
 			}
 			else
 			{
-				gameObject = Spawn.GO(this.blankSlot_prefab, GameObject.Find("PlayerSlots").transform, 0f, -0.66f * (float)i);
-				this.playerSlots.Add(gameObject);
+				slot = Spawn.GO(this.blankSlot_prefab, GameObject.Find("PlayerSlots").transform, 0f, -0.66f * (float)i);
+				this.playerSlots.Add(slot);
 			}
 		}
 		RoomControllerList.instance.Redraw();
