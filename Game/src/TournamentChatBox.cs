@@ -38,17 +38,17 @@ public class TournamentChatBox : kMonoBehaviour {
 		List<ChatMessage> chat = Tournament.chat.messages;
 		float yy = -0.2f;
 		for (int i = Mathf.Max(0, chat.Count-maxMessages); i < chat.Count; i++) {
-			GameObject temp;
+			GameObject chunk;
 			if (reuse.Count > 0) {
-				temp = reuse[0];
+				chunk = reuse[0];
 				reuse.RemoveAt(0);
 			} else {
 				// New chunks are spawned only when there are fewer old chunks than messages.
-				temp = Spawn.GO(chunkPrefab, transform.Find("ChunkHolder"), 0, 0, -0.2f);
+				chunk = Spawn.GO(chunkPrefab, transform.Find("ChunkHolder"), 0, 0, -0.2f);
 			}
-			temp.transform.localPosition = new Vector3(0.25f, yy, -0.2f);
-			temp.Comp<TournamentChatChunk>().Init(chat[i]);
-			chunks.Add(temp);
+			chunk.transform.localPosition = new Vector3(0.25f, yy, -0.2f);
+			chunk.Comp<TournamentChatChunk>().Init(chat[i]);
+			chunks.Add(chunk);
 		}
 		
 		foreach (GameObject chunk in reuse) {
