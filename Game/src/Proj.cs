@@ -69,15 +69,15 @@ public class Proj : kMonoBehaviour
 		}
 		// Height falls back to 60. Scale = 60/height * rad/25, so a 120px texture with rad 25 gets
 		// 0.5.
-		int num = (base.transform.Find("Sprite").SR().sprite == null || base.transform.Find("Sprite").SR().sprite.texture == null) ? 60 : base.transform.Find("Sprite").SR().sprite.texture.height;
-		float d = 60f / (float)num;
-		base.transform.Find("Sprite").SetScale(d * (float)p.rad / 25f);
+		int textureHeight = (base.transform.Find("Sprite").SR().sprite == null || base.transform.Find("Sprite").SR().sprite.texture == null) ? 60 : base.transform.Find("Sprite").SR().sprite.texture.height;
+		float heightScale = 60f / (float)textureHeight;
+		base.transform.Find("Sprite").SetScale(heightScale * (float)p.rad / 25f);
 		base.transform.Find("Sprite").transform.rotation = GO.Rotation((float)p.rot * -1f);
 		// motionNum picks the spin. 2 is motionParam*4, 4 is motionParam, 6 is a random start and
 		// a random spin within ±motionParam/2, 7 faces the velocity, 10 a fixed angle.
 		if (p.motionNum == 2)
 		{
-			this.rotSpd = (float)(p.motionParam * 4);
+			this.rotSpd = p.motionParam * 4;
 		}
 		else
 		{
@@ -89,7 +89,7 @@ public class Proj : kMonoBehaviour
 			{
 				if (p.motionNum == 6)
 				{
-					base.transform.Find("Sprite").Rotate(0f, 0f, (float)UnityEngine.Random.Range(0, 360));
+					base.transform.Find("Sprite").Rotate(0f, 0f, UnityEngine.Random.Range(0, 360));
 					this.rotSpd = (float)(Game.rand.NextDouble() - 0.5) * p.motionParam;
 				}
 				else
@@ -97,7 +97,7 @@ public class Proj : kMonoBehaviour
 					if (p.motionNum == 7)
 					{
 						this.rotSpd = 0f;
-						base.transform.Find("Sprite").transform.rotation = GO.Rotation(-90f + 180f * Mathf.Atan2(vel.y, vel.x) / 3.14159274f);
+						base.transform.Find("Sprite").transform.rotation = GO.Rotation(-90f + 180f * Mathf.Atan2(vel.y, vel.x) / Mathf.PI);
 					}
 					else
 					{
@@ -142,8 +142,8 @@ public class Proj : kMonoBehaviour
 			// Position moves with the old velocity before acceleration is added.
 			this.pos += this.vel;
 			this.vel += this.acc;
-			Vector3 a = base.transform.position;
-			Vector3 vector = new Vector3(Map.toWorldX(this.pos.x), Map.toWorldY(this.pos.y), this.Z);
+			Vector3 oldPosition = base.transform.position;
+			Vector3 newPosition = new Vector3(Map.toWorldX(this.pos.x), Map.toWorldY(this.pos.y), this.Z);
 			ParticleSystem[] componentsInChildren = this.TRAIL.GetComponentsInChildren<ParticleSystem>();
 			for (int i = 0; i < componentsInChildren.Length; i++)
 			{
@@ -155,13 +155,13 @@ public class Proj : kMonoBehaviour
 				{
 					for (int j = 0; j < particleSystem.GetComponent<Trail>().emitPerFrm; j++)
 					{
-						base.transform.position = KMath.Linear(a, vector, (float)(j + 1) / (float)particleSystem.GetComponent<Trail>().emitPerFrm);
+						base.transform.position = KMath.Linear(oldPosition, newPosition, (float)(j + 1) / (float)particleSystem.GetComponent<Trail>().emitPerFrm);
 						particleSystem.Emit(1);
 					}
 				}
 			}
 			// Puts the transform back at the true position after it was moved for emitting.
-			base.transform.position = vector;
+			base.transform.position = newPosition;
 			if (this.tracer != null && this.sender.isMe() && Settings.showTracerHistory && Game.options.tracers)
 			{
 				this.tracer.Step(this);
@@ -172,22 +172,22 @@ public class Proj : kMonoBehaviour
 				// snaps to the terrain, and acceleration is cleared.
 				if (this.p.motionNum == 2 || this.p.motionNum == 8 || this.p.motionNum == 9)
 				{
-					double angle = Map.getAngle((double)this.pos.x);
-					float d = Mathf.Cos((float)angle * 3.14159274f / 180f);
-					this.pos.x = this.pos.x + this.p.motionParam * d;
-					this.pos.y = Map.mapY((double)this.pos.x);
+					double angle = Map.getAngle(this.pos.x);
+					float slopeCos = Mathf.Cos((float)angle * Mathf.PI / 180f);
+					this.pos.x = this.pos.x + this.p.motionParam * slopeCos;
+					this.pos.y = Map.mapY(this.pos.x);
 					this.acc = new Vector3(0f, 0f, 0f);
 					if (this.p.motionNum == 8)
 					{
 						this.rotSpd = 0f;
-						base.transform.Find("Sprite").transform.rotation = GO.Rotation((float)Map.getAngle((double)this.pos.x));
+						base.transform.Find("Sprite").transform.rotation = GO.Rotation(Map.getAngle(this.pos.x));
 					}
 					if (this.p.motionNum == 9)
 					{
 						this.rotSpd = 0f;
 						// Stands perpendicular to the slope, flipped by the horizontal direction
 						// of travel.
-						base.transform.Find("Sprite").transform.rotation = GO.Rotation((float)Map.getAngle((double)this.pos.x) + (float)((this.vel.x > 0f) ? -90 : 90));
+						base.transform.Find("Sprite").transform.rotation = GO.Rotation(Map.getAngle(this.pos.x) + (float)((this.vel.x > 0f) ? -90 : 90));
 					}
 				}
 				else
@@ -202,7 +202,7 @@ public class Proj : kMonoBehaviour
 						if (this.p.motionNum == 7)
 						{
 							this.rotSpd = 0f;
-							base.transform.Find("Sprite").transform.rotation = GO.Rotation(-90f + 180f * Mathf.Atan2(vel.y, vel.x) / 3.14159274f);
+							base.transform.Find("Sprite").transform.rotation = GO.Rotation(-90f + 180f * Mathf.Atan2(vel.y, vel.x) / Mathf.PI);
 						}
 						else
 						{
@@ -216,17 +216,17 @@ public class Proj : kMonoBehaviour
 				}
 			}
 			base.transform.Find("Sprite").Rotate(0f, 0f, this.rotSpd * -1f);
-			ParticleSystem.Particle[] array = new ParticleSystem.Particle[this.TRAIL.particleCount];
-			this.TRAIL.GetParticles(array);
-			for (int k = 0; k < array.Length; k++)
+			ParticleSystem.Particle[] particles = new ParticleSystem.Particle[this.TRAIL.particleCount];
+			this.TRAIL.GetParticles(particles);
+			for (int k = 0; k < particles.Length; k++)
 			{
-				float t = array[k].remainingLifetime / array[k].startLifetime;
+				float t = particles[k].remainingLifetime / particles[k].startLifetime;
 				// Keeps trail particles just behind the projectile. Colour runs from sClr at birth
 				// to eClr at death.
-				array[k].position = new Vector3(array[k].position.x, array[k].position.y, base.transform.position.z + 0.01f);
-				array[k].color = Color.Lerp(this.sClr, this.eClr, 1f - t);
+				particles[k].position = new Vector3(particles[k].position.x, particles[k].position.y, base.transform.position.z + 0.01f);
+				particles[k].color = Color.Lerp(this.sClr, this.eClr, 1f - t);
 			}
-			this.TRAIL.SetParticles(array, array.Length);
+			this.TRAIL.SetParticles(particles, particles.Length);
 			return;
 		}
 		if (this.age == this.life)
