@@ -24,16 +24,16 @@ public class Effect_Bullet : kMonoBehaviour, SpecialEffect
 		this.sY = Map.toWorldY (i2);
 		this.eX = Map.toWorldX (i3);
 		this.eY = Map.toWorldY (i4);
-		Vector2 vector = new Vector2 (this.sX, this.sY);
-		Vector2 vector2 = new Vector2 (this.eX, this.eY);
+		Vector2 startPoint = new Vector2 (this.sX, this.sY);
+		Vector2 endPoint = new Vector2 (this.eX, this.eY);
 		// Placed at the end point and rotated to face the start, with the sprite stretched over
 		// the full distance.
 		base.transform.position = new Vector3 (this.eX, this.eY, -0.5f);
-		base.transform.rotation = GO.Rotation (ExtensionMethods.RotationTo (vector2, vector) + 90f);
+		base.transform.rotation = GO.Rotation (ExtensionMethods.RotationTo (endPoint, startPoint) + 90f);
 		base.transform.Find ("Bullet").SetScaleX (0.2f);
-		base.transform.Find ("Bullet").SetScaleY (Vector2.Distance (vector, vector2));
+		base.transform.Find ("Bullet").SetScaleY (Vector2.Distance (startPoint, endPoint));
 		base.transform.Find ("BulletGlow").SetScaleX (1f);
-		base.transform.Find ("BulletGlow").SetScaleY (Vector2.Distance (vector, vector2));
+		base.transform.Find ("BulletGlow").SetScaleY (Vector2.Distance (startPoint, endPoint));
 		base.transform.Find ("BulletGlow").SR ().color = Utils.intToColorA (ui1);
 		this.SetAlpha (1f);
 	}
