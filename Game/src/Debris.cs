@@ -74,30 +74,30 @@ public class Debris : MonoBehaviour
 
 	public void Expl (Sim_Expl e)
 	{
-		Vector2 vector = new Vector2 (Map.toWorldX ((float)e.X) * 10, Map.toWorldY ((float)e.Y) * 10);
+		Vector2 center = new Vector2 (Map.toWorldX ((float)e.X) * 10, Map.toWorldY ((float)e.Y) * 10);
 		// The upper bound is re-rolled on each pass and is exclusive, so a radius under 2 adds no
 		// rocks.
 		for (int i = 0; i < UnityEngine.Random.Range (0, e.rad / 2); i++) {
 			// New rocks stop at MAX_NUM, but the push below still reaches every existing rock.
 			if (this.debris.Count < this.MAX_NUM) {
-				GameObject gameObject = Spawn.GO (this.rocks [UnityEngine.Random.Range (0, this.rocks.Length)], transform, vector.x + UnityEngine.Random.Range (-5f, 5f), vector.y + UnityEngine.Random.Range (-5f, 5f), 0f);
-				gameObject.transform.SetScale (UnityEngine.Random.Range (1f, 3f));
-				this.debris.Add (gameObject);
+				GameObject rock = Spawn.GO (this.rocks [UnityEngine.Random.Range (0, this.rocks.Length)], transform, center.x + UnityEngine.Random.Range (-5f, 5f), center.y + UnityEngine.Random.Range (-5f, 5f), 0f);
+				rock.transform.SetScale (UnityEngine.Random.Range (1f, 3f));
+				this.debris.Add (rock);
 			}
 		}
 		foreach (GameObject fk in this.debris) {
-			Vector2 vector2 = new Vector2 (fk.transform.position.x, fk.transform.position.y) - vector;
+			Vector2 offset = new Vector2 (fk.transform.position.x, fk.transform.position.y) - center;
 			// Force falls off with distance and is capped at 2000; e.g. rad 10 at distance 5 gives
 			// 20*10/1 = 200.
-			float num = Mathf.Min (2000f, 20 * e.rad / (vector2.magnitude / 5));
-			fk.GetComponent<Rigidbody2D> ().AddForceAtPosition (vector2.normalized * num, vector);
+			float force = Mathf.Min (2000f, 20 * e.rad / (offset.magnitude / 5));
+			fk.GetComponent<Rigidbody2D> ().AddForceAtPosition (offset.normalized * force, center);
 		}
 	}
 
 	public void ResetColor ()
 	{
-		foreach (GameObject current in this.debris) {
-			current.Comp<DebrisItem> ().ResetColor ();
+		foreach (GameObject rock in this.debris) {
+			rock.Comp<DebrisItem> ().ResetColor ();
 		}
 	}
 
