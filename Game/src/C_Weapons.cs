@@ -755,21 +755,21 @@ public class C_Weapons {
         // construction stops.
         foreach (var fam in families) {
             int index = 0;
-            foreach (var weapon2 in fam.weps) {
+            foreach (var weapon in fam.weps) {
                 // Dictionary.Add throws on a repeated name, so weapon names must be unique across
                 // all families, not just within one. Resources.Load returns null when no sprite of
                 // that name exists, and that null is stored, so a missing icon shows up later as a
                 // null sprite rather than an error here.
-                wepIcons.Add(weapon2.name, Resources.Load<Sprite>(weapon2.name));
+                wepIcons.Add(weapon.name, Resources.Load<Sprite>(weapon.name));
                 // This back-link is set only for weapons listed in families, so only those weapons
                 // have a family and index.
-                weapon2.fam = fam;
+                weapon.fam = fam;
                 // The index is the position within the family's array, not the tier number given
                 // to the WeaponDef constructor. For example, in "dig" Excavation is passed tier 1
                 // but gets index 2. getWeapon and hasWeapon both work on this index, so reordering
                 // a family's array changes which weapon each stored index and upgrade level refers
                 // to.
-                weapon2.index = index++;
+                weapon.index = index++;
             }
         }
 
@@ -904,11 +904,11 @@ public class C_Weapons {
     /// adds 3.
     /// </summary>
     public int NumWeapons() {
-        int num = 0;
+        int count = 0;
         foreach (var fam in families) {
-            num += fam.weps.Length;
+            count += fam.weps.Length;
         }
-        return num;
+        return count;
     }
 
     public Sprite getProjSprite(string key) {
