@@ -54,19 +54,19 @@ public class MissionControl
 		// Replaces all progress; the layout is a set count, then for each set a key, a length and
 		// that many booleans.
 		sets = new Dictionary<string, List<bool>>();
-		int num = m.GetInt(start++);
-		for(uint i = 0; i < num; i++)
+		int setCount = m.GetInt(start++);
+		for(uint i = 0; i < setCount; i++)
 		{
 			string key = m.GetString(start++);
-			int num2 = m.GetInt(start++);
+			int missionCount = m.GetInt(start++);
 			
 			sets[key] = new List<bool>();
 			
-			for(uint i2 = 0; i2 < num2; i2++)
+			for(uint i2 = 0; i2 < missionCount; i2++)
 			{
 				sets[key].Add(m.GetBoolean(start+i2));
 			}
-			start += (uint)num2;
+			start += (uint)missionCount;
 		}
 		
 		next = start;
