@@ -149,24 +149,24 @@ public static class Results {  //Static results class.  Set this data when recei
 
 	//Counts the number of players on a team
 	public static int numOnTeam(int team) {
-		int num = 0;
+		int count = 0;
 		foreach (ResultTank t in tanks) {
 			if (t.team == team) {
-				num++;
+				count++;
 			}
 		}
-		return num;
+		return count;
 	}
 	
 	//Returns the placement of the given tank among those on their team. Ex: teams (of 3) were red, red, blue, blue, blue - if given the third tank, returns 0
 	public static int indexOnTeam(ResultTank tank) {
-		int num = 0;
+		int index = 0;
 		foreach (ResultTank t in tanks) {
 			if (t.team == tank.team) {
 				if (t == tank) {
-					return num;
+					return index;
 				} else {
-					num++;
+					index++;
 				}
 			}
 		}
