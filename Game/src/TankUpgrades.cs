@@ -91,8 +91,8 @@ public class TankUpgrades {
 	}
 
 	public void TankUpgUpdate (Message m) {
-		uint a = 0;
-		loadFromMessage (m, 0, ref a);
+		uint next = 0;
+		loadFromMessage (m, 0, ref next);
 		// Calling loadFromMessage directly does not raise Updated.
 		if (Updated != null) {
 			Updated ();
