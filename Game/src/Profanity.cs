@@ -8,38 +8,38 @@ public class Profanity
 
 	static Profanity()
 	{
-		List<string> list = new List<string>();
-		list.Add("ass*");
-		list.Add("bastard*");
-		list.Add("bitch*");
-		list.Add("boob*");
-		list.Add("boner*");
-		list.Add("tit*");
-		list.Add("cock*");
-		list.Add("clit*");
-		list.Add("cunt*");
-		list.Add("damn*");
-		list.Add("dick*");
-		list.Add("douche*");
-		list.Add("dildo*");
-		list.Add("fuck*");
-        list.Add("fag*");
-        list.Add("nigga*");
-        list.Add("nigger*");
-		list.Add("piss*");
-		list.Add("prick*");
-		list.Add("pussy*");
-		list.Add("sex*");
-		list.Add("shit*");
-        list.Add("shat*");
-		list.Add("twat*");
-		list.Add("wank*");
-		list.Add("whore*");
-		list.Add("penis*");
-		list.Add("vagina*");
-		list.Add("orgasm*");
-		list.Add("queef*");
-		Profanity.CensoredWords = list;
+		List<string> words = new List<string>();
+		words.Add("ass*");
+		words.Add("bastard*");
+		words.Add("bitch*");
+		words.Add("boob*");
+		words.Add("boner*");
+		words.Add("tit*");
+		words.Add("cock*");
+		words.Add("clit*");
+		words.Add("cunt*");
+		words.Add("damn*");
+		words.Add("dick*");
+		words.Add("douche*");
+		words.Add("dildo*");
+		words.Add("fuck*");
+        words.Add("fag*");
+        words.Add("nigga*");
+        words.Add("nigger*");
+		words.Add("piss*");
+		words.Add("prick*");
+		words.Add("pussy*");
+		words.Add("sex*");
+		words.Add("shit*");
+        words.Add("shat*");
+		words.Add("twat*");
+		words.Add("wank*");
+		words.Add("whore*");
+		words.Add("penis*");
+		words.Add("vagina*");
+		words.Add("orgasm*");
+		words.Add("queef*");
+		Profanity.CensoredWords = words;
 	}
 
 	public Profanity()
@@ -57,14 +57,14 @@ public class Profanity
 		{
 			return text;
 		}
-		string text2 = text;
+		string filtered = text;
 		// Each pattern runs on the output of the one before it.
 		foreach (string current in Profanity.CensoredWords)
 		{
 			string pattern = Profanity.ToRegexPattern(current);
-			text2 = Regex.Replace(text2, pattern, new MatchEvaluator(Profanity.StarCensoredMatch), RegexOptions.IgnoreCase | RegexOptions.CultureInvariant);
+			filtered = Regex.Replace(filtered, pattern, new MatchEvaluator(Profanity.StarCensoredMatch), RegexOptions.IgnoreCase | RegexOptions.CultureInvariant);
 		}
-		return text2;
+		return filtered;
 	}
 
 	private static string StarCensoredMatch(Match m)
