@@ -165,10 +165,10 @@ public class Scene_Game : kMonoBehaviour
 
 	private Vector2 GetMouseMapPos()
 	{
-		Vector3 vector = UnityEngine.Camera.main.ScreenToWorldPoint(Input.mousePosition);
+		Vector3 mouseWorldPos = UnityEngine.Camera.main.ScreenToWorldPoint(Input.mousePosition);
 		// x comes from the cursor and y is the ground height at that x, so the marker sits on the
 		// terrain.
-		return new Vector2(Map.worldToMapX(vector.x), Map.mapY((double)Map.worldToMapX(vector.x)));
+		return new Vector2(Map.worldToMapX(mouseWorldPos.x), Map.mapY(Map.worldToMapX(mouseWorldPos.x)));
 	}
 
 	private void Update()
