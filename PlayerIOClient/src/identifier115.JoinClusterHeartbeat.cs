@@ -141,10 +141,10 @@ namespace PlayerIOClient.Internal {
             /// fields without breaking this reader.
             /// </summary>
             public void Deserialize(identifier1078 reader) {
-                int num;
+                int fieldNumber;
                 identifier1058 wireType;
-                while (reader.ReadHeader(out num, out wireType)) {
-                    switch (num) {
+                while (reader.ReadHeader(out fieldNumber, out wireType)) {
+                    switch (fieldNumber) {
                         case 1:
                             if (wireType == identifier1058.LengthDelimited) {
                                 identifier711 = reader.ReadString();
@@ -278,7 +278,7 @@ namespace PlayerIOClient.Internal {
                         // Skipping by wire type steps over both varints and length-delimited
                         // blocks, keeping the stream aligned for the next header.
                         default:
-                            reader.Skip(num, wireType);
+                            reader.Skip(fieldNumber, wireType);
                             break;
                     }
                 }
@@ -612,10 +612,10 @@ namespace PlayerIOClient.Internal {
             /// wire type on a known number throws, and unknown numbers are skipped.
             /// </summary>
             public void Deserialize(identifier1078 reader) {
-                int num;
+                int fieldNumber;
                 identifier1058 wireType;
-                while (reader.ReadHeader(out num, out wireType)) {
-                    switch (num) {
+                while (reader.ReadHeader(out fieldNumber, out wireType)) {
+                    switch (fieldNumber) {
                         case 2:
                             if (wireType == identifier1058.LengthDelimited) {
                                 identifier730 = reader.ReadString();
@@ -744,7 +744,7 @@ namespace PlayerIOClient.Internal {
                             }
                             break;
                         default:
-                            reader.Skip(num, wireType);
+                            reader.Skip(fieldNumber, wireType);
                             break;
                     }
                 }
