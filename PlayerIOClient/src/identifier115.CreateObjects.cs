@@ -252,11 +252,11 @@ namespace PlayerIOClient.Internal
 			public identifier115.identifier270 identifier248 { get { return _ValueType; } set { _ValueType = value; } }
 			private string _String;
 			public string identifier249 { get { return _String; } set { _String = value; } }
-			private int _Int = (int)0;
+			private int _Int = 0;
 			public int identifier250 { get { return _Int; } set { _Int = value; } }
 			private uint _UInt = (uint)0;
 			public uint identifier251 { get { return _UInt; } set { _UInt = value; } }
-			private long _Long = (long)0L;
+			private long _Long = 0L;
 			public long identifier252 { get { return _Long; } set { _Long = value; } }
 			private bool _Bool;
 			public bool identifier253 { get { return _Bool; } set { _Bool = value; } }
@@ -266,7 +266,7 @@ namespace PlayerIOClient.Internal
 			public double identifier255 { get { return _Double; } set { _Double = value; } }
 			private byte[] _ByteArray;
 			public byte[] identifier256 { get { return _ByteArray; } set { _ByteArray = value; } }
-			private long _DateTime = (long)0L;
+			private long _DateTime = 0L;
 			public long identifier257 { get { return _DateTime; } set { _DateTime = value; } }
 			private System.Collections.Generic.List<identifier115.identifier260> _ArrayProperties;
 			public System.Collections.Generic.List<identifier115.identifier260> identifier258 { get { return _ArrayProperties; } set { _ArrayProperties = value; } }
@@ -286,7 +286,7 @@ namespace PlayerIOClient.Internal
 				}
 				// Zero numbers are not sent. Together with ValueType, a missing number field means
 				// zero.
-				if(identifier250 != (int)0) {
+				if(identifier250 != 0) {
 					writer.WriteTag(3, identifier1058.Varint);
 					writer.WriteInt32(identifier250);
 				}
@@ -294,7 +294,7 @@ namespace PlayerIOClient.Internal
 					writer.WriteTag(4, identifier1058.Varint);
 					writer.WriteUInt32(identifier251);
 				}
-				if(identifier252 != (long)0L) {
+				if(identifier252 != 0L) {
 					writer.WriteTag(5, identifier1058.Varint);
 					writer.WriteInt64(identifier252);
 				}
@@ -306,11 +306,11 @@ namespace PlayerIOClient.Internal
 				}
 				// -0.0F compares equal to 0F and is omitted, so its sign is lost. NaN compares
 				// unequal and is written.
-				if(identifier254 != (float)0F) {
+				if(identifier254 != 0F) {
 					writer.WriteTag(7, identifier1058.Fixed32);
 					writer.WriteFloat(identifier254);
 				}
-				if(identifier255 != (double)0D) {
+				if(identifier255 != 0D) {
 					writer.WriteTag(8, identifier1058.Fixed64);
 					writer.WriteDouble(identifier255);
 				}
@@ -322,7 +322,7 @@ namespace PlayerIOClient.Internal
 				}
 				// This stores a raw long, written as a varint like the Long field. A value of 0 is
 				// not sent.
-				if(identifier257 != (long)0L) {
+				if(identifier257 != 0L) {
 					writer.WriteTag(10, identifier1058.Varint);
 					writer.WriteInt64(identifier257);
 				}
@@ -466,28 +466,28 @@ namespace PlayerIOClient.Internal
 				if(identifier249 != null) {
 					size += identifier1079.GetTagSize(2) + identifier1079.GetStringSize(identifier249);
 				}
-				if(identifier250 != (int)0) {
+				if(identifier250 != 0) {
 					size += identifier1079.GetTagSize(3) + identifier1079.GetInt32Size(identifier250);
 				}
 				if(identifier251 != (uint)0) {
 					size += identifier1079.GetTagSize(4) + identifier1079.GetUInt32Size(identifier251);
 				}
-				if(identifier252 != (long)0L) {
+				if(identifier252 != 0L) {
 					size += identifier1079.GetTagSize(5) + identifier1079.GetInt64Size(identifier252);
 				}
 				if(identifier253 != false) {
 					size += identifier1079.GetTagSize(6) + identifier1079.GetBoolSize(identifier253);
 				}
-				if(identifier254 != (float)0F) {
+				if(identifier254 != 0F) {
 					size += identifier1079.GetTagSize(7) + identifier1079.GetFloatSize(identifier254);
 				}
-				if(identifier255 != (double)0D) {
+				if(identifier255 != 0D) {
 					size += identifier1079.GetTagSize(8) + identifier1079.GetDoubleSize(identifier255);
 				}
 				if(identifier256 != null) {
 					size += identifier1079.GetTagSize(9) + identifier1079.GetBytesSize(identifier256);
 				}
-				if(identifier257 != (long)0L) {
+				if(identifier257 != 0L) {
 					size += identifier1079.GetTagSize(10) + identifier1079.GetInt64Size(identifier257);
 				}
 				if(identifier258 != null && identifier258.Count > 0) {
@@ -524,7 +524,7 @@ namespace PlayerIOClient.Internal
 			public void Serialize(identifier1080 writer, object sizeCacheId) {
 				// Index 0 is omitted and read back as 0 by default, so the first element carries
 				// only its value.
-				if(identifier261 != (int)0) {
+				if(identifier261 != 0) {
 					writer.WriteTag(1, identifier1058.Varint);
 					writer.WriteInt32(identifier261);
 				}
@@ -564,7 +564,7 @@ namespace PlayerIOClient.Internal
 			public int CalculateSize(object sizeCacheId) {
 				if(cachedSizeId == sizeCacheId) return cachedSize;
 				int size = 0;
-				if(identifier261 != (int)0) {
+				if(identifier261 != 0) {
 					size += identifier1079.GetTagSize(1) + identifier1079.GetInt32Size(identifier261);
 				}
 				if(identifier262 != null) {
