@@ -416,14 +416,14 @@ public class Aimer : kMonoBehaviour {
 		line.rotation = q;
 		transform.Find("Glow").rotation = q;
 		
-		bool iDontCare = false;
-		transform.Find("PAText").TMP().text = POWER+", "+getDispAngle(ref iDontCare);
+		bool lookingRight = false;
+		transform.Find("PAText").TMP().text = POWER+", "+getDispAngle(ref lookingRight);
 		transform.Find("PAText").Comp<MeshRenderer>().enabled = Game.options.mission == null || Game.options.mission.weps == null;
 		
 		// Label is moved to stay on screen near the bottom and the left and right map edges (below
 		// map y 30, x under 20 or over 980).
 		if(Map.worldToMapY(transform.position.y) < 30){
-			transform.Find("PAText").localPosition = new Vector3(iDontCare? -0.6f : 0.6f,0,0);
+			transform.Find("PAText").localPosition = new Vector3(lookingRight? -0.6f : 0.6f,0,0);
 		}else if(Map.worldToMapX(transform.position.x) < 20){
 			transform.Find("PAText").localPosition = new Vector3(0.3f,-0.4f,0);
 		}else if(Map.worldToMapX(transform.position.x) > 980){
