@@ -85,12 +85,11 @@ public class RoomChatBox : kMonoBehaviour
 		}
 		else
 		{
-			bool scrollBarWasHidden = base.transform.Find("ScrollBar").transform.localScale.x == 0f;
-			base.transform.Find("ScrollBar").transform.localScale = new Vector3(1f, 1f, 1f);
-			if (scrollBarWasHidden)
+			if (base.transform.Find("ScrollBar").transform.localScale.x == 0f)
 			{
 				base.transform.Find("ScrollBar").transform.Find("Scroller").Comp<Scroller>().SetToBot();
 			}
+			base.transform.Find("ScrollBar").transform.localScale = new Vector3(1f, 1f, 1f);
 		}
 		float pct = base.transform.Find("ScrollBar").transform.Find("Scroller").Comp<Scroller>().pct;
 		float y = -0.3f;
